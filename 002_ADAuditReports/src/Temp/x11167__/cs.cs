@@ -1,0 +1,4 @@
+namespace ADAuditReports
+{
+    public delegate void LoginClick();
+}

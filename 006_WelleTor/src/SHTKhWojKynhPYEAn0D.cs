@@ -1,0 +1,61 @@
+namespace Rdl {
+    using System.Xml.Serialization;
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/sqlserver/reporting/2008/01/reportdefinition")]
+    public partial class ChartDataType {
+        
+        private object[] itemsField;
+        
+        private System.Xml.XmlAttribute[] anyAttrField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("ChartDerivedSeriesCollection", typeof(ChartDerivedSeriesCollectionType))]
+        [System.Xml.Serialization.XmlElementAttribute("ChartSeriesCollection", typeof(ChartSeriesCollectionType))]
+        public object[] Items {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return itemsField;
+            }
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set {
+                itemsField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
+        public System.Xml.XmlAttribute[] AnyAttr {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return anyAttrField;
+            }
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set {
+                anyAttrField = value;
+            }
+        }
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ChartDataType() {
+            InitializeRuntime();
+            loBN9SZp1co82Ss8U0A(this);
+        }
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool ReturnsTrue() {
+            return true;
+        }
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static bool ReturnsFalse() {
+            return false;
+        }
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void InitializeRuntime() {
+            eBEFSiQ1oNwhUa8Ijh.eEUDWpgeHRwFyCfRQD.FK8mE8pzSrNkW();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace GeneralLib.SchedulerUtil
+{
+    public class BELLARIATimer : System.Timers.Timer
+    {
+        /// <summary>
+        /// Contains an object encapsulating all custom data associated with this instance.
+        /// </summary>
+        private Object t;
+        /// <summary>
+        /// Custom Extension: Gets or sets an object encapsulating all custom data associated with this instance.
+        /// </summary>
+        public Object Tag
+        {
+            get { return t; }
+            set { t = value; }
+        }
+    }
+}
