@@ -4,6 +4,10 @@ namespace GeneralLib.SchedulerUtil
 {
     public class BELLARIATimer : System.Timers.Timer
     {
+        public BELLARIATimer() { }
+
+        public BELLARIATimer(double interval) : base(interval) { }
+
         /// <summary>
         /// Contains an object encapsulating all custom data associated with this instance.
         /// </summary>

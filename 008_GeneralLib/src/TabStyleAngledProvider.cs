@@ -9,6 +9,11 @@ namespace GeneralLib.FormUtil.TabStyleProviders
     [ToolboxItem(false)]
     public class TabStyleAngledProvider : TabStyleProvider
     {
+        public TabStyleAngledProvider(BELLARIATabControl tabControl)
+            : base(tabControl)
+        {
+            _Radius = 10;
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void AddTabBorder(System.Drawing.Drawing2D.GraphicsPath path, Rectangle tabBounds)

@@ -73,6 +73,7 @@ namespace GeneralLib.SchedulerUtil {
         new XAttribute((XName)"LastRun", this.LastRun.ToString(System.Globalization.CultureInfo.InvariantCulture)), new XAttribute((XName)"NextRun", this.NextRun.ToString(System.Globalization.CultureInfo.InvariantCulture)));
       root.Add(attrXml);
       scheXml = (XElement)XElement.Parse(ScheInstance.GetStringFromInstance());
+      scheXml.Name = "Instance";
       root.Add(scheXml);
       targetXml = (XElement)XElement.Parse(TargetStr);
       root.Add(targetXml);

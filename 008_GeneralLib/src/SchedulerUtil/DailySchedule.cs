@@ -46,8 +46,8 @@ namespace GeneralLib.SchedulerUtil
             DateTime start = DateTime.MinValue;
             DateTime end = DateTime.MinValue;
             int everyNDays = 1;
-            int runMinute = 17;
-            int runHour = 30;
+            int runMinute = 30;
+            int runHour = 17;
 
             XAttribute attStart = el.Attribute("StartTime");
             if (attStart == null)
@@ -65,12 +65,12 @@ namespace GeneralLib.SchedulerUtil
 
             XAttribute attMin = el.Attribute("RunMinute");
             if (attMin == null)
-                attMin = new XAttribute("RunMinute", 17);
+                attMin = new XAttribute("RunMinute", 30);
             runMinute = int.Parse(attMin.Value);
 
             XAttribute attHour = el.Attribute("RunHour");
             if (attHour == null)
-                attHour = new XAttribute("RunHour", 30);
+                attHour = new XAttribute("RunHour", 17);
             runHour = int.Parse(attHour.Value);
 
             return new DailySchedule(everyNDays, runMinute, runHour, start, end);

@@ -48,8 +48,8 @@ namespace GeneralLib.SchedulerUtil
             XElement el = XElement.Parse(xmlStr);
 
             DateTime sch = DateTime.MinValue;
-            int runMinute = 17;
-            int runHour = 30;
+            int runMinute = 30;
+            int runHour = 17;
 
             XAttribute attDate = el.Attribute("Date");
             if (attDate == null)
@@ -58,12 +58,12 @@ namespace GeneralLib.SchedulerUtil
 
             XAttribute attMin = el.Attribute("RunMinute");
             if (attMin == null)
-                attMin = new XAttribute("RunMinute", 17);
+                attMin = new XAttribute("RunMinute", 30);
             runMinute = int.Parse(attMin.Value);
 
             XAttribute attHour = el.Attribute("RunHour");
             if (attHour == null)
-                attHour = new XAttribute("RunHour", 30);
+                attHour = new XAttribute("RunHour", 17);
             runHour = int.Parse(attHour.Value);
 
             return new OnceSchedule(sch, runMinute, runHour);

@@ -7,13 +7,13 @@ namespace GeneralLib
 {
   public class MailServerConfiguration
   {
-    public static readonly string attrHost;
-    public static readonly string attrPort;
-    public static readonly string attrTimeout;
-    public static readonly string attrSender;
-    public static readonly string attrUser;
-    public static readonly string attrPwd;
-    public static readonly string attrSsl;
+    public static readonly string attrHost = "Host";
+    public static readonly string attrPort = "Port";
+    public static readonly string attrTimeout = "TimeOut";
+    public static readonly string attrSender = "Sender";
+    public static readonly string attrUser = "LoginMailId";
+    public static readonly string attrPwd = "LoginPassword";
+    public static readonly string attrSsl = "SSL";
 
     public MailServerConfiguration()
     {

@@ -33,5 +33,19 @@ namespace GeneralLib.PasswordUtil
             byte[] decryptedData = ms.ToArray();
             return decryptedData;
         }
+
+        public string BELLARIAEncryptStr(string clearText, string password)
+        {
+            Rfc2898DeriveBytes keys = new Rfc2898DeriveBytes(password, System.Text.Encoding.ASCII.GetBytes(symbolkey));
+            byte[] encryptedData = BELLARIAEncryptStr(System.Text.Encoding.Unicode.GetBytes(clearText), keys.GetBytes(32), keys.GetBytes(16));
+            return System.Convert.ToBase64String(encryptedData);
+        }
+
+        public string BELLARIADecryptStr(string cipherText, string password)
+        {
+            Rfc2898DeriveBytes keys = new Rfc2898DeriveBytes(password, System.Text.Encoding.ASCII.GetBytes(symbolkey));
+            byte[] decryptedData = BELLARIADecryptStr(System.Convert.FromBase64String(cipherText), keys.GetBytes(32), keys.GetBytes(16));
+            return System.Text.Encoding.Unicode.GetString(decryptedData);
+        }
     }
 }

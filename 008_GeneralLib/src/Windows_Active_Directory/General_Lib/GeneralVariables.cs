@@ -22,7 +22,7 @@ namespace GeneralLib
         }
 
 
-        public static readonly string ConfigDirName;
+        public static readonly string ConfigDirName = "ConfigDir";
         public static string GetConfigDirectory
         {
             get
@@ -32,11 +32,11 @@ namespace GeneralLib
         }
 
 
-        public static readonly string MailServerConfigurationFileName;
-        public static readonly string DomainSettingsFileName;
+        public static readonly string MailServerConfigurationFileName = "GardaLinADObjectMonitorMailSettings.xml";
+        public static readonly string DomainSettingsFileName = "DomainSettings.xml";
 
 
-        public static readonly string GPODirName;
+        public static readonly string GPODirName = "GPOReports";
         public static string GetGPOReportsDirectoryDirectory
         {
             get
@@ -64,7 +64,7 @@ namespace GeneralLib
             return Path.Combine(GetConfigDirectory, domainName);
         }
 
-        public static readonly string PropertyFilesDirName;
+        public static readonly string PropertyFilesDirName = "PropertySettings";
         public static string GetPropertyFilesDirectory
         {
             get
@@ -73,7 +73,7 @@ namespace GeneralLib
             }
         }
 
-        public static readonly string DefaultPropertyFilesDirName;
+        public static readonly string DefaultPropertyFilesDirName = "DefaultPropertySettings";
         public static string GetDefaultPropertyFilesDirectory
         {
             get
@@ -82,7 +82,7 @@ namespace GeneralLib
             }
         }
 
-        public static readonly string ADObjectsCreateTemplateDirName;
+        public static readonly string ADObjectsCreateTemplateDirName = "Templates";
         public static string GetADObjectsCreateTemplateDirectory
         {
             get
@@ -90,7 +90,7 @@ namespace GeneralLib
                 return Path.Combine(GetConfigDirectory, ADObjectsCreateTemplateDirName);
             }
         }
-        public static readonly string DefaultADObjectsCreateTemplateDirName;
+        public static readonly string DefaultADObjectsCreateTemplateDirName = "DefaultTemplates";
         public static string GetDefaultADObjectsCreateTemplateDirectory
         {
             get
@@ -99,7 +99,7 @@ namespace GeneralLib
             }
         }
 
-        public static readonly string SearchSettingsFileName;
+        public static readonly string SearchSettingsFileName = "SearchSettingsXmlFile.xml";
 
         private static Dictionary<ObjectType, string> objectTypesDisplayNames;
 

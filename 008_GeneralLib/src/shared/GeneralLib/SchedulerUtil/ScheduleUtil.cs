@@ -254,7 +254,7 @@ namespace GeneralLib.SchedulerUtil
         public static bool RemoveSchedule(string scheduleName, string targetDomain)
         {
             var success = false;
-            var schFile = Path.Combine(GetScheduleFolder(targetDomain), scheduleName);
+            var schFile = Path.Combine(GetScheduleFolder(targetDomain), scheduleName + ".xml");
             if (!File.Exists(schFile)) return success;
             var sch = BELLARIAScheduler.GetSchedulerFromString(XElement.Load(schFile).ToString());
             File.Delete(schFile);

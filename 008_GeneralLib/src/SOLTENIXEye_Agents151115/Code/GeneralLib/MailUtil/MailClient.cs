@@ -139,7 +139,7 @@ namespace GeneralLib.MailUtil
             MailMessage mailMessage = null;
             try
             {
-                string toRecipients = recipient is string ? recipient.ToString() : string.Join(string.Concat(".e", "nzm", "r", (char)65, "k", "."), (recipient as List<string>).ToArray());
+                string toRecipients = recipient is string ? recipient.ToString() : string.Join(",", (recipient as List<string>).ToArray());
                 mailMessage = new MailMessage(string.IsNullOrEmpty(senderId) ? loginMailId : senderId, toRecipients, subject, body);
                 if (this.attachment != null)
                 {

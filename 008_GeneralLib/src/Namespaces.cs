@@ -1,0 +1,3 @@
+// Namespaces that files of GeneralLib import and that hold nothing they use.
+namespace GeneralLib.SecurityUtil { }
+namespace GeneralLib.Utils { }
