@@ -4,5 +4,10 @@ set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build LogonSuite.sln -nologo -v q
+# A printer for Mono's System.Drawing.Printing (paper sizes): the CUPS queue "PDF" of cups-pdf, as default.
+if command -v lpadmin >/dev/null && ! lpstat -d 2>/dev/null | grep -q 'system default destination:'; then
+  pgrep -x cupsd >/dev/null || cupsd
+  lpadmin -p PDF -v cups-pdf:/ -E -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd && lpadmin -d PDF
+fi
 RUNNER="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 xvfb-run -a mono "$RUNNER" tests/LogonSuite.Tests/bin/Debug/LogonSuite.Tests.dll -parallel none -noshadow "$@"

@@ -174,14 +174,14 @@ namespace WelleTor
 
             columns.Items = new object[m_fields.Count];
 
-            cellWidth = double.Parse(((String)PageWidth).Replace("mm", "")) / double.Parse(m_fields.Count.ToString() + "mm");
+            cellWidth = double.Parse(((String)PageWidth).Replace("in", "")) / double.Parse(m_fields.Count.ToString());
 
             for (int i = 0; i < m_fields.Count; i++)
             {
                 columns.Items[i] = new Rdl.TablixColumnType
                 {
                     Items = new object[] {
-                    ((double)(cellWidth)).ToString() +  "mm"
+                    ((double)(cellWidth)).ToString() +  "in"
                    }
                 };
             }
@@ -507,7 +507,7 @@ namespace WelleTor
 
             style = new Rdl.StyleType();
             style.Items = new object[]{
-                "=Parameters!pstrFontName.Value",
+                BELLARIASize.fntFamily,
                 fontColor,
                 fontSize,
                 fontWeight,

@@ -86,7 +86,7 @@ namespace WelleTor
             reportViewer1.Reset();
 
             reportViewer1.LocalReport.LoadReportDefinition(m_rdl);
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("DataSetMain", exportParameter.tableDataSource));
+            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("Table", exportParameter.tableDataSource));
             reportViewer1.RefreshReport();
         }
 

@@ -31,8 +31,8 @@ namespace WelleTor
             tableDataSource = new DataTable();
             FooterText = "示例报表系统";
             pagesize = "A4";
-            pagewidth = "740";
-            pageheight = "1270";
+            pagewidth = "7.4in";
+            pageheight = "12.7in";
         }
         public string RecordCount
         {
@@ -54,8 +54,8 @@ namespace WelleTor
                 {
                     if (ps.PaperName == pagesize)
                     {
-                        pagewidth = (ps.Width / 100).ToString();
-                        pageheight = (ps.Height / 100).ToString();
+                        pagewidth = (ps.Width / 100).ToString() + "in";
+                        pageheight = (ps.Height / 100).ToString() + "in";
                         break;
                     }
                 }

@@ -143,7 +143,7 @@ namespace WelleTor
             double number = (double.Parse(((ExportParameter)exportParameter).PageWidth.Replace("in",""))-1);
             tableGen.PageWidth = number.ToString()+ "in";                                       
 
-            tableGen.Theme = ((ExportParameter)exportParameter).Theme;
+            tableGen.Theme = ((ExportParameter)exportParameter).Theme == "Gray" ? "Grey-Light" : "Colour-Light";
 
             reportItemsType = new ReportItemsType()
             {

@@ -113,7 +113,7 @@ namespace WelleTor
             reportViewer1.LocalReport.LoadReportDefinition(m_rdl);
 
             // Add the datasource
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("DataSet1", (DataTable)exportParameter.tableDataSource));
+            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("Table", (DataTable)exportParameter.tableDataSource));
 
             // Refresh the report
             reportViewer1.RefreshReport();
@@ -133,9 +133,9 @@ namespace WelleTor
                 if (lowerExtName == "pdf")
                     renderingExts[lowerExtName] = ext;
                 else if (lowerExtName == "excelopenxml")
-                    renderingExts["XLS"] = ext;
+                    renderingExts["xls"] = renderingExts["xlsx"] = ext;
                 else if (lowerExtName == "wordopenxml")
-                    renderingExts["DOC"] = ext;
+                    renderingExts["doc"] = ext;
             }
         }
 
@@ -166,6 +166,7 @@ namespace WelleTor
 
                     case FileType.PDF:
                     case FileType.XLS:
+                    case FileType.XLSX:
                     case FileType.DOC:
                         
                         // Load the Report Viewer with the data
@@ -185,9 +186,7 @@ namespace WelleTor
                             string encoding;
                             string extension;
                             byte[] bytes = reportViewer1.LocalReport.Render(
-                                    ext == "pdf" ? "PDF"
-                                    : ext == "doc" ? "WordOpenXml"
-                                    : ext, null, out mimeType, out encoding, out extension, out streams, out warningMessages);
+                                    renderingExts[ext].Name, null, out mimeType, out encoding, out extension, out streams, out warningMessages);
 
                             FileStream fs = new FileStream(exportParameter.FileName, FileMode.Create);
                             fs.Write(bytes, 0, bytes.Length);
