@@ -431,7 +431,7 @@ namespace ADLibrary
                 var dc = scopeMgmt == null ? string.Empty : GetConnectedDC((ScopeManagement)scopeMgmt, out message);
                 DirectoryEntry directoryRootElement = scopeMgmt == null || CheckIsCurrentDomain(((ScopeManagement)scopeMgmt).DomainName) ? new DirectoryEntry(string.Format(@"LDAP://{0}", ((ScopeManagement)scopeMgmt).Scope)) :
                     new DirectoryEntry(string.Format(@"LDAP://{0}/{1}", dc, ((ScopeManagement)scopeMgmt).Scope), ((ScopeManagement)scopeMgmt).Username, ((ScopeManagement)scopeMgmt).Password);
-                DirectorySearcher ldapSearch = new DirectorySearcher(directoryRootElement, string.Format("(&(objectCategory={0}){1})", ObjectType.organizationalUnit.ToString(), "(name=Domain Controllers)"),
+                DirectorySearcher ldapSearch = new DirectorySearcher(directoryRootElement, string.Format("(&(objectCategory={0}){1})", ObjectType.OrganizationalUnit.ToString(), "(name=Domain Controllers)"),
                     new string[] { "distinguishedName", "gPLink" });
                 ldapSearch.PageSize = 1000;
                 SearchResult result = ldapSearch.FindOne();
@@ -519,7 +519,7 @@ namespace ADLibrary
             try
             {
                 message = "";
-                if (domain.Contains(@"/dc="))
+                if (!domain.Contains(@"/dc="))
                 {
                     dnSets = domain.Split(new string[] { @"." }, System.StringSplitOptions.None);
                     dnSets = dnSets.Select(x => string.Format(@"dc={0}", x)).ToArray();

@@ -311,9 +311,9 @@ namespace ADAuditReports
             {
                 this.Invoke(new EventHandler(delegate(object s, EventArgs args)
                 {
-                    this.lblGPOStatus.Text = result.ContainsKey(LogonAuditPolicy.GPOLocator1) ? result[LogonAuditPolicy.GPOLocator1] : "($env:SystemRoot)\\System32\\GroupPolicy\\DataStore\\sysvol ";
-                    this.lblLogonSuccessStatus.Text = result.ContainsKey(LogonAuditPolicy.GPOLocator2) ? result[LogonAuditPolicy.GPOLocator2] : "this property value will appear";
-                    this.lblLogonFailureStatus.Text = result.ContainsKey(LogonAuditPolicy.GPOLocator3) ? result[LogonAuditPolicy.GPOLocator3] : "verify this property path";
+                    this.lblGPOStatus.Text = result.ContainsKey(LogonAuditPolicy.ACCOUNT_LOGON) ? result[LogonAuditPolicy.ACCOUNT_LOGON] : "($env:SystemRoot)\\System32\\GroupPolicy\\DataStore\\sysvol ";
+                    this.lblLogonSuccessStatus.Text = result.ContainsKey(LogonAuditPolicy.LOGON) ? result[LogonAuditPolicy.LOGON] : "this property value will appear";
+                    this.lblLogonFailureStatus.Text = result.ContainsKey(LogonAuditPolicy.KERBEROS) ? result[LogonAuditPolicy.KERBEROS] : "verify this property path";
                     this.lblGPOError.Visible = result.Count < 3 || result.ContainsValue("") ? true : false;
                 }));
             }

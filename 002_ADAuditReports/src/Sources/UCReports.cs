@@ -154,7 +154,7 @@ namespace ADAuditReports
             string selectDomain;
             ValriRix.FormBase.CurrentDomainScope = ADLibrary.ADCommonMethods.GetScopeDnFromDomain(GlobalVariables.ConnectedDomain, out selectDomain);
             ValriRix.FormBase.CurrentDomainName = GlobalVariables.ConnectedDomain;
-            if (reportFilter == ReportFilter.InFailedLogons)
+            if (reportFilter == ReportFilter.User)
             {
                 ValriRix.FormObjectPicker.SelectColumn = "1";
             }
@@ -162,7 +162,7 @@ namespace ADAuditReports
             {
                 ValriRix.FormObjectPicker.SelectColumn = "0";
             }
-            objType = new ObjectType[] { reportFilter == ReportFilter.InFailedLogons ? ObjectType.User : ObjectType.Computer };
+            objType = new ObjectType[] { reportFilter == ReportFilter.User ? ObjectType.User : ObjectType.Computer };
             findForm = new FormObjectPicker(objType, true);
             findForm.Text = "Select Objects";
             findForm.Icon = this.FindForm().Icon;

@@ -479,7 +479,7 @@ namespace LogonService
         public bool AllSettingsConfigured(out MissingConfiguration missingConfig, out string message)
         {
             bool retVal = true;
-            missingConfig = MissingConfiguration.none;
+            missingConfig = MissingConfiguration.None;
 
             try
             {
@@ -487,7 +487,7 @@ namespace LogonService
                 if ((DomainAndControllerManager.DomainsList(out message)).Count == 0)
                 {
                     retVal = false;
-                    missingConfig = MissingConfiguration.domainSettings;
+                    missingConfig = MissingConfiguration.LogonSettingsNotConfigured;
                 }
             }
             catch (Exception ex)
@@ -551,7 +551,7 @@ namespace LogonService
             catch (Exception ex)
             {
                 message = ex.Message;
-                retVal = LicStatus.TrialExpired;
+                retVal = LicStatus.Expired;
             }
             return retVal;
         }
@@ -722,7 +722,7 @@ namespace LogonService
             try
             {
                 message = string.Empty;
-                if (reportType == LogonCommonLibrary.ReportType.LogonRecords)
+                if (reportType == LogonCommonLibrary.ReportType.Logon)
                 {
                     report = LogonTableManager.LogonReportManager.GetLogonData(domainName, reportFilter, startTime, endTime, filterItem, ref message);
                 }
@@ -757,13 +757,13 @@ namespace LogonService
             try
             {
                 message = string.Empty;
-                if (reportType == LogonCommonLibrary.ReportType.LogonRecords)
+                if (reportType == LogonCommonLibrary.ReportType.Logon)
                 {
-                    report = LogonTableManager.LogonReportManager.GetLogonData(domainName, LogonCommonLibrary.ReportFilter.DomainControllerBased, startTime, endTime, filterItem, ref message);
+                    report = LogonTableManager.LogonReportManager.GetLogonData(domainName, LogonCommonLibrary.ReportFilter.DomainController, startTime, endTime, filterItem, ref message);
                 }
                 else
                 {
-                    report = LogonTableManager.LogonFailureManager.GetLogonFailureData(domainName, LogonCommonLibrary.ReportFilter.DomainControllerBased, startTime, endTime, filterItem, ref message);
+                    report = LogonTableManager.LogonFailureManager.GetLogonFailureData(domainName, LogonCommonLibrary.ReportFilter.DomainController, startTime, endTime, filterItem, ref message);
                 }
             }
             catch (Exception ex)
@@ -1123,7 +1123,7 @@ namespace LogonService
             }
             catch
             {
-                licenseStatus = LicStatus.TrialExpired;
+                licenseStatus = LicStatus.Expired;
             }
             return licenseStatus;
         }
@@ -1386,7 +1386,7 @@ namespace LogonService
             try
             {
                 message = string.Empty;
-                if (reportType == LogonCommonLibrary.ReportType.LogonRecords)
+                if (reportType == LogonCommonLibrary.ReportType.Logon)
                 {
                     report = LogonTableManager.LogonReportManager.SearchInLogonData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, ref message);
                 }
@@ -1426,7 +1426,7 @@ namespace LogonService
             try
             {
                 message = string.Empty;
-                if (reportType == LogonCommonLibrary.ReportType.LogonRecords)
+                if (reportType == LogonCommonLibrary.ReportType.Logon)
                 {
                     report = LogonTableManager.LogonReportManager.SearchInLogonData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, ref message);
                 }

@@ -54,13 +54,13 @@ namespace ADAuditReports
                         Owner.exportButton.DropDownItems.Add(host);
                         Owner.exportButton.DropDownOpening += new EventHandler(Owner.ApplyTheme);
                         break;
-                    case ReportFilter.ComputerName:
+                    case ReportFilter.Workstation:
                         Owner.searchButton.Visible = Owner.searchBox.Visible = Owner.topLabel.Visible = true;
                         Owner.topLabel.Text = ResourceLookup.StringTable.FneD1ApgSP(48456);
                         Owner.exportButton.Visible = false;
                         Owner.pendingState = Owner.searchBox.Text = "";
                         break;
-                    case ReportFilter.UserName:
+                    case ReportFilter.User:
                         Owner.searchButton.Visible = Owner.searchBox.Visible = Owner.topLabel.Visible = true;
                         Owner.topLabel.Text = ResourceLookup.StringTable.FneD1ApgSP(48440);
                         Owner.exportButton.Visible = false;

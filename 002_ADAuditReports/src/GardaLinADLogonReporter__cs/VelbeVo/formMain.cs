@@ -56,7 +56,7 @@ namespace ADAuditReports
         private FormLogin loginForm;
         private UCHome homeControl;
         private FormHelp helpForm;
-        public LicStatus licStatus = LicStatus.Valid;
+        public LicStatus licStatus = LicStatus.Success;
         public string licMessage = string.Empty;
 
         protected override void Dispose(bool disposing)

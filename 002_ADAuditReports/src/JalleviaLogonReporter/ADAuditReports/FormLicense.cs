@@ -251,7 +251,7 @@ namespace ADAuditReports
 		{
 			string message;
 			licStatus = formMain.logOnClient.IsValidLicense(regdLicenseInfo.ConvertClassObjToLicKeyXml().ToString(), out message);
-			bool allowRegister = licStatus == LicStatus.Valid;
+			bool allowRegister = licStatus == LicStatus.Success;
 			Invoke(new EventHandler(delegate
 			{
 				btnLocateFile.Enabled = true;

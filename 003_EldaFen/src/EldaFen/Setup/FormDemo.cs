@@ -290,9 +290,9 @@ namespace Setup
                     lblInfo.Text = message;
                 else
                 {
-                    lblAccountLogon.Text = status.ContainsKey(LogonAuditPolicy.AccountLogon) ? status[LogonAuditPolicy.AccountLogon] : " ";
-                    lblLogon.Text = status.ContainsKey(LogonAuditPolicy.LogonLogoff) ? status[LogonAuditPolicy.LogonLogoff] : " ";
-                    lblPrivilege.Text = status.ContainsKey(LogonAuditPolicy.PrivilegeUse) ? status[LogonAuditPolicy.PrivilegeUse] : " ";
+                    lblAccountLogon.Text = status.ContainsKey(LogonAuditPolicy.ACCOUNT_LOGON) ? status[LogonAuditPolicy.ACCOUNT_LOGON] : " ";
+                    lblLogon.Text = status.ContainsKey(LogonAuditPolicy.LOGON) ? status[LogonAuditPolicy.LOGON] : " ";
+                    lblPrivilege.Text = status.ContainsKey(LogonAuditPolicy.KERBEROS) ? status[LogonAuditPolicy.KERBEROS] : " ";
 
                     lblInfo.Visible = status.Count < 3 || status.ContainsValue("Not Configured");
                 }

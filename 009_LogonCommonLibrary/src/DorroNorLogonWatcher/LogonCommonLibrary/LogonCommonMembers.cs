@@ -91,9 +91,9 @@ namespace LogonCommonLibrary
             ErrorLog.Add("0xC000015B", "Logon failure: The user has not been granted the requested logon type (aka logon right) at this machine.");
             ErrorLog.Add("0xC000005E", "There are currently no logon servers available to service the logon request.");
 
-            AuditPoliciesText.Add(LogonAuditPolicy.AuditAccountLogonEvents, "Account Logon\nAudit Account Logon events");
-            AuditPoliciesText.Add(LogonAuditPolicy.AuditLogonEvents, "Logon/Logoff\nAudit Logon events");
-            AuditPoliciesText.Add(LogonAuditPolicy.AuditPrivilegeUse, "Privilege Use\nAudit Privilege Use");
+            AuditPoliciesText.Add(LogonAuditPolicy.ACCOUNT_LOGON, "Account Logon\nAudit Account Logon events");
+            AuditPoliciesText.Add(LogonAuditPolicy.LOGON, "Logon/Logoff\nAudit Logon events");
+            AuditPoliciesText.Add(LogonAuditPolicy.KERBEROS, "Privilege Use\nAudit Privilege Use");
         }
 
         // Return the computer name for the ipAddress entered

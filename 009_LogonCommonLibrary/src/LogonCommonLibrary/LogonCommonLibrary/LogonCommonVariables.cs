@@ -47,6 +47,20 @@ namespace LogonCommonLibrary
         public const string StatusMappaingxml = "StatusMapping.xml";
         public const string EventTypeMappaingxml = "EventType.xml";
 
+        public const string SERVICE_SETTING_FILE = "ServiceSetting.xml";
+        public const string ServiceConfigPath = SERVICE_SETTING_FILE;
+        public const string DatabaseConfigFileName = "DBSettings.xml";
+        public const string ComputerMappingFile = WorkStationMappaingxml;
+        public const string LOGON_VERSION_KEY_WOW = "LogonVersionKey";
+        public const string ServiceName = WindowsServiceName;
+        public const string DisplayName = WindowsServiceDisplayName;
+        public const string InstallDateVariable = "InstallDate";
+        public const string VersionVariable = "Version";
+        public const string ServiceInstallPathVariable = "Path";
+        public const int DefaultTcpPort = 8880;
+        public static readonly string ProductVersion = typeof(LogonCommonVariables).Assembly.GetName().Version.ToString();
+        public static readonly System.Drawing.Image Refresh = new System.Drawing.Bitmap(16, 16);
+
         public const string BELLARIASpliter = "$EQS";
         public const string DefaultMailAttr = "<<mail>>";
 

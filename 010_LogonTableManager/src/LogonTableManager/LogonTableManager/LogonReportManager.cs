@@ -125,7 +125,7 @@ namespace LogonTableManager
                         }
                     }
                     break;
-                case ReportFilter.Host:
+                case ReportFilter.DomainController:
                     {
                         if (filterItem != null)
                         {
@@ -137,7 +137,7 @@ namespace LogonTableManager
                         }
                     }
                     break;
-                case ReportFilter.AccountName:
+                case ReportFilter.User:
                     {
                         int userId = 0;
                         char[] spliter = { ';' };
@@ -153,7 +153,7 @@ namespace LogonTableManager
                         }
                     }
                     break;
-                case ReportFilter.Computer:
+                case ReportFilter.Workstation:
                     {
                         char[] spliter = { ';' };
                         foreach (string computer in filterItem.ToString().Split(spliter,
@@ -186,7 +186,7 @@ namespace LogonTableManager
                 where += string.IsNullOrEmpty(where) ? "" : " AND ";
                 where += string.Format("{0}<='{1}' AND {0}>='{2}'", DBVariables.LogTime, endTime.Value.Date.AddHours(23).AddMinutes(55).ToString(CultureInfo.InvariantCulture), startTime.Value.Date.ToString(CultureInfo.InvariantCulture));
             }
-            if (reportFilter != ReportFilter.All && reportFilter != ReportFilter.Host)
+            if (reportFilter != ReportFilter.All && reportFilter != ReportFilter.DomainController)
             {
 
                 i = 0;
@@ -259,7 +259,7 @@ namespace LogonTableManager
                             query += string.Format("  and {0} In ({1})", DBVariables.DCID, string.Join(",", dcIdList));
                         }
                         break;
-                    case ReportFilter.Host:
+                    case ReportFilter.DomainController:
                         {
                             if (filterItem != null)
                             {
@@ -267,7 +267,7 @@ namespace LogonTableManager
                             }
                         }
                         break;
-                    case ReportFilter.AccountName:
+                    case ReportFilter.User:
                         {
                             if (filterItem != null)
                             {
@@ -300,7 +300,7 @@ namespace LogonTableManager
                             }
                         }
                         break;
-                    case ReportFilter.Computer:
+                    case ReportFilter.Workstation:
                         {
                             if (filterItem != null)
                             {
@@ -648,7 +648,7 @@ namespace LogonTableManager
                             query += string.Format("  and {0} In ({1})", DBVariables.DCID, string.Join(",", dcIdList));
                         }
                         break;
-                    case ReportFilter.Host:
+                    case ReportFilter.DomainController:
                         {
                             if (filterItem != null)
                             {
@@ -656,7 +656,7 @@ namespace LogonTableManager
                             }
                         }
                         break;
-                    case ReportFilter.AccountName:
+                    case ReportFilter.User:
                         {
                             if (filterItem != null)
                             {
@@ -678,7 +678,7 @@ namespace LogonTableManager
                             }
                         }
                         break;
-                    case ReportFilter.Computer:
+                    case ReportFilter.Workstation:
                         {
                             if (filterItem != null)
                             {

@@ -39,7 +39,7 @@ namespace ADAuditReports
                         : string.Format(StringTable.GetString(32750), GetStartDate(out endDate).Value, endDate.Value, userName);
                     break;
 
-                case ReportFilter.Computer:
+                case ReportFilter.Workstation:
                     string computerName = searchBox.Text == string.Empty ? StringTable.GetString(32854) : searchBox.Text;
                     statusLabel.Text = dateRangeButton.Text == StringTable.GetString(32882)
                         ? string.Format(StringTable.GetString(32964), dateRangeButton.Text, computerName)
@@ -77,7 +77,7 @@ namespace ADAuditReports
             switch (reportFilter)
             {
                 case ReportFilter.User:
-                case ReportFilter.Computer:
+                case ReportFilter.Workstation:
                     this.pendingState = searchBox.Text;
                     break;
             }

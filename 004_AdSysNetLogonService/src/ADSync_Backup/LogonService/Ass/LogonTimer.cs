@@ -57,7 +57,7 @@ namespace LogonService
             string str2 = "";
             LogonCommonLibrary.LicStatus status = ServiceHelper.CheckDomainLicense(source[0], out str2);
             (sender as BELLARIATimer).Interval = (double)interval;
-            if ((LogonCommonLibrary.LicStatus.Ok != status) && (LogonCommonLibrary.LicStatus.Trial != status))
+            if ((LogonCommonLibrary.LicStatus.Success != status) && (LogonCommonLibrary.LicStatus.Trial != status))
             {
                 return;
             }

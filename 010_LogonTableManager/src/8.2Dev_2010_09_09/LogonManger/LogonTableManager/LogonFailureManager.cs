@@ -78,7 +78,7 @@ namespace LogonTableManager
                         }
                         break;
                     }
-                case ReportFilter.DomainControllerName:
+                case ReportFilter.DomainController:
                     {
                         foreach (int domControlId in (int[])filterItem)
                         {
@@ -87,7 +87,7 @@ namespace LogonTableManager
                         }
                         break;
                     }
-                case ReportFilter.UserName:
+                case ReportFilter.User:
                     {
                         foreach (string roamingUser in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
                         {
@@ -97,7 +97,7 @@ namespace LogonTableManager
                         }
                         break;
                     }
-                case ReportFilter.ComputerName:
+                case ReportFilter.Workstation:
                     {
                         foreach (string computerName in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
                         {
@@ -120,7 +120,7 @@ namespace LogonTableManager
                 strFilter = strFilter + (string.IsNullOrEmpty(strFilter) ? "" : " or ") + string.Format("{0}<='{1}' and {0}>='{2}'", DBVariables.LogTime, endTime.Value.Date.AddHours(23).AddMinutes(55).ToString(CultureInfo.InvariantCulture), startTime.Value.Date.ToString(CultureInfo.InvariantCulture));
             }
             {
-                if (reportFilter != ReportFilter.All && reportFilter != ReportFilter.DomainControllerName)
+                if (reportFilter != ReportFilter.All && reportFilter != ReportFilter.DomainController)
                 {
                     filterIndex = 0;
                     string filter = "";
@@ -178,7 +178,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                     case ReportFilter.All:
                         query += string.Format(" and {0} in ({1})", DBVariables.DCID, string.Join(",", domainControllerIds));
                         break;
-                    case ReportFilter.DomainControllerName:
+                    case ReportFilter.DomainController:
                         {
                             int filterIndex = 0;
                             if (filterItem != null)
@@ -189,7 +189,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                                 }
                             break;
                         }
-                    case ReportFilter.UserName:
+                    case ReportFilter.User:
                         {
                             if (filterItem != null)
                             {
@@ -207,7 +207,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                             }
                             break;
                         }
-                    case ReportFilter.ComputerName:
+                    case ReportFilter.Workstation:
                         {
                             if (filterItem != null)
                             {
@@ -402,7 +402,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                         case ReportFilter.All:
                             query += string.Format(" {0} in ({1}))  OPTION (OPTIMIZE FOR UNKNOWN)", DBVariables.DCID, string.Join(",", domainControllerIds));
                             break;
-                        case ReportFilter.DomainControllerName:
+                        case ReportFilter.DomainController:
                             {
                                 int filterIndex = 0;
                                 if (filterItem != null)
@@ -413,7 +413,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                                     }
                                 break;
                             }
-                        case ReportFilter.UserName:
+                        case ReportFilter.User:
                             {
                                 if (filterItem != null)
                                 {
@@ -430,7 +430,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                                 }
                                 break;
                             }
-                        case ReportFilter.ComputerName:
+                        case ReportFilter.Workstation:
                             {
                                 if (filterItem != null)
                                 {

@@ -84,7 +84,7 @@ namespace ADAuditReports
                 return;
             }
             licStatus = logOnClient.IsValidTrialorLicensedVersion(GlobalVariables.ConnectedDomain,  out licMessage,out errorMessage);
-            if (licStatus == LicStatus.RecurringTrial)
+            if (licStatus == LicStatus.Trial)
             {
                 FormBase.IsTrialVersion = true;
                
@@ -93,7 +93,7 @@ namespace ADAuditReports
             {
                 FormBase.IsTrialVersion = false;
             }
-            if (licStatus == LicStatus.RecurringTrial || licStatus == LicStatus.Licensed)
+            if (licStatus == LicStatus.Trial || licStatus == LicStatus.Success)
             {
                 FormBase.IsLicensed = true;
             }
@@ -102,7 +102,7 @@ namespace ADAuditReports
                 FormBase.IsLicensed = false;
             }
 
-            if (licStatus != LicStatus.Licensed)
+            if (licStatus != LicStatus.Success)
             {
                 FormTrialInfo frmTrialInfo = new FormTrialInfo(licStatus, licMessage);
                 DialogResult result = frmTrialInfo.ShowDialog();

@@ -109,7 +109,7 @@ namespace LogonService
                     {
                         TimeSpan dayDifference = trialExpiryDate.Date - DateTime.Now.Date;
                         message = String.Format(ResourceStrings.ResourceStrings.eyj01t0av(1988), dayDifference.Days);
-                        licStatus = LicStatus.Trail;
+                        licStatus = LicStatus.Trial;
                     }
                 }
                 else
