@@ -533,6 +533,11 @@ namespace ValriRix
             string strRed, strGreen, strBlue;
             int red = 0, green = 0, blue = 0;
 
+            // The themes name their colours ("Orange"), the other callers give hex codes ("9400D3").
+            Color namedColor = Color.FromName(colorCode);
+            if (namedColor.IsKnownColor)
+                return namedColor;
+
             strRed = colorCode.Substring(0, 2);
             red = int.Parse(strRed, NumberStyles.AllowHexSpecifier);
             strGreen = colorCode.Substring(2, 2);
@@ -695,6 +700,27 @@ namespace ValriRix
             }
 
             return result;
+        }
+
+        public DialogResult ShowChildDialog(Form childForm)
+        {
+            return ShowChildDialog(this, childForm);
+        }
+
+        // Paint handler of the header labels: the theme's header colour with the text centred in white (cf. "LabelHeader").
+        public static void PaintHeaderLabel(object sender, PaintEventArgs e)
+        {
+            Control ctrl = sender as Control;
+
+            e.Graphics.FillRectangle(new SolidBrush(themeManager.DataGridViewSelectedCellBackColor), ctrl.ClientRectangle);
+            TextRenderer.DrawText(e.Graphics, ctrl.Text, ctrl.Font, ctrl.ClientRectangle, Color.White,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        }
+
+        // Paint handler that draws a border in the theme colour around the control.
+        public static void DrawBorder(object sender, PaintEventArgs e)
+        {
+            ControlPaint.DrawBorder(e.Graphics, (sender as Control).ClientRectangle, themeManager.LabelHeaderForeColor, ButtonBorderStyle.Solid);
         }
 
         private void childForm_Shown(object sender, EventArgs e)

@@ -83,6 +83,7 @@ System.Text.Encoding.UTF8.GetString(new byte[] { 40, 207, 16,224, 7, 44, 57, 213
                     this.tb.Font = fontStyle;
                     this.tb.Width = cRect.Width - 15;
                     this.tb.Location = cRect.Location;
+                    this.Controls.Add(this.tb);
                 }
                 tb.Text = this.Text;
                 this.tb.BringToFront();

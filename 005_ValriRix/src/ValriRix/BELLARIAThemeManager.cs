@@ -578,6 +578,16 @@ namespace ValriRix
 		}
 		#endregion
 
+		#region Other names of the colours above
+		public Color MenuBGColor { get { return MenuButtonSelectedBackColor; } }
+		public Color MenuBackColor { get { return MenuButtonSelectedBackColor; } }
+		public Color ButtonSelectedColor { get { return DataGridViewSelectedCellBackColor; } }
+		public Color SelectedBackColor { get { return DataGridViewSelectedCellBackColor; } }
+		public Color ButtonHoverColor { get { return HeaderItemHoverBackColor; } }
+		public Color HoverBackColor { get { return HeaderItemHoverBackColor; } }
+		public Color BackgroundColor { get { return DataGridViewSelectedCellBackColor; } }
+		#endregion
+
 		#region Chart Points
 		public Dictionary<int, Color> ChartPoints
 		{

@@ -16,6 +16,8 @@ namespace ValriRix
         private System.Windows.Forms.RadioButton rbAllow;
         private System.Windows.Forms.CheckBox cbEdit;
 
+        public UCDialinNWAccessPermission() : base() { InitializeComponent(); }
+
         /// <summary> 
         /// Clean up any resources being used.
         /// </summary>

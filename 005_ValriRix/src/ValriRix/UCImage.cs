@@ -17,6 +17,8 @@ namespace ValriRix
     public class UCImage : AttributeBase
     {
         private Control parent;
+
+        public UCImage() : base() { InitializeComponent(); }
         #region Control events
         
         protected override void Dispose(bool disposing)

@@ -7,6 +7,8 @@ namespace ValriRix
 {
     public partial class UCProfileHomeFolder : AttributeBase
     {
+        public UCProfileHomeFolder() : base() { InitializeComponent(); }
+
         #region Event Handlers
 
         private void cbEdit_CheckedChanged(object sender, EventArgs e)

@@ -17,6 +17,8 @@ namespace ValriRix
         private System.Windows.Forms.RadioButton rbSet;
         private System.Windows.Forms.RadioButton rbNo;
 
+        public UCDialinCallbackOptions() : base() { InitializeComponent(); }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null)) { components.Dispose(); }

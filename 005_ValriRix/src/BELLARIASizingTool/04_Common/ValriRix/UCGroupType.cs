@@ -249,7 +249,7 @@ namespace ValriRix
             // pbHelp
             // 
             this.pbHelp.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            this.pbHelp.Image = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(""));
+            this.pbHelp.Image = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("ValriRix.help.png"));
             this.pbHelp.Location = new System.Drawing.Point(3, 3);
             this.pbHelp.Name = "pbHelp";
             this.pbHelp.Size = new System.Drawing.Size(19, 20);
