@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using LogonCommonLibrary;
 using ADLibrary;
 using GeneralLib;
+using ValriRix;
 
 namespace Setup
 {

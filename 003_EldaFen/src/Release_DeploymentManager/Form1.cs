@@ -35,7 +35,7 @@ namespace Setup
             DataTable dtAdserverNew;
 
             im.Mode = ResourceStrings.StringLookup.GetString(21098);
-            SaveInstallerMode(im);
+            im.Save();
 
             if (!File.Exists(Path.Combine(FormDemo.serviceExePath, ResourceStrings.StringLookup.GetString(21122), ResourceStrings.StringLookup.GetString(21154))))
                 return;
@@ -119,7 +119,7 @@ namespace Setup
             {
                 formProgress = new FormProgress("Loading Variables", false);
                 bgwLoad.RunWorkerAsync();
-                ShowChildFormDialog(this, formProgress);
+                ShowChildDialog(this, formProgress);
             }
         }
 
@@ -141,7 +141,7 @@ namespace Setup
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void lnkReportConsole_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start(Path.Combine(FormDemo.windowsExePath, "ADLogonReport.exe"));
+            System.Diagnostics.Process.Start(Path.Combine(FormDemo.windowsExePath, "ADAuditReports.exe"));
         }
 
         /// <summary>

@@ -86,7 +86,7 @@ namespace Setup
                 }
 
                 ServiceSetting oWCFServiceSetting =
-                    (ServiceSetting)XMLUtility.Desirialize(FormDemo.serviceExePath, WCFServiceConfigurationInfo.CONFIGURATIONFILE);
+                    ServiceSetting.Load(System.IO.Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.SERVICE_SETTING_FILE));
 
                 tbPort.SetText(oWCFServiceSetting.TcpPort.ToString());
 
@@ -120,21 +120,21 @@ namespace Setup
                     {
                         formProgress = new FormProgress((installed ? Save_port_with_other_setting : Install_service), false);
                         bgwRestart.RunWorkerAsync();
-                        this.Hide(formProgress);
+                        this.ShowChildDialog(formProgress);
                     }
                     break;
 
                 case MissingConfiguration.Database:
                     formProgress = new FormProgress(Install_database, false);
                     bgwDbInst.RunWorkerAsync();
-                    this.Hide(formProgress);
+                    this.ShowChildDialog(formProgress);
 
                     break;
 
                 case MissingConfiguration.Scoop:
                     formProgress = new FormProgress(Create_scoop, false);
                     bgwScope.RunWorkerAsync();
-                    this.Hide(formProgress);
+                    this.ShowChildDialog(formProgress);
                     break;
             }
         }
@@ -179,13 +179,13 @@ namespace Setup
                 formProgress =
                     new FormProgress((installed ? Restart_service : Install_service), false);
                 bgwRestart.RunWorkerAsync();
-                this.Hide(formProgress);
+                this.ShowChildDialog(formProgress);
             }
         }
 
         private void btnStop_Click(object sender, EventArgs e)
         {
-            var serviceController = new ServiceController(LogonCommonVariables.ASNWCFServiceName);
+            var serviceController = new ServiceController(LogonCommonVariables.ServiceName);
 
             serviceController.Stop();
             System.Threading.Thread.Sleep(2000);
@@ -194,7 +194,7 @@ namespace Setup
             this.lblStatus.SetText(statusText);
             this.tbStatus.SetText(statusText);
 
-            var status = GetInstallServiceState(LogonCommonVariables.ASNWCFServiceName);
+            var status = ServiceHelper.GetServiceState(LogonCommonVariables.ServiceName);
 
             if (ServiceState.Stopped == status)
             {

@@ -251,7 +251,7 @@ namespace Setup
 
         void bgwLoad_DoWork(object sender, DoWorkEventArgs e)
         {
-            Process[] proc = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("EldaFenService.exe"));
+            Process[] proc = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("LogonService.exe"));
 
             GPOStatus();
 
@@ -341,7 +341,7 @@ namespace Setup
             {
                 if ((sender as LinkLabel).Text == "Stop Service")
                 {
-                    Process[] proc = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("EldaFenService.exe"));
+                    Process[] proc = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("LogonService.exe"));
 
                     if (proc.Length != 0)
                     {
@@ -354,7 +354,7 @@ namespace Setup
                 }
                 else
                 {
-                    Process.Start(Path.Combine(serviceExePath, "EldaFenService.exe"), "stop");
+                    Process.Start(Path.Combine(serviceExePath, "LogonService.exe"), "stop");
                     lblServiceStatus.Text = "Service is running.";
                     llblStop.Text = "Stop Service";
                     lblStatus.Text = "Service is Starting...";
@@ -386,9 +386,9 @@ namespace Setup
         {
             try
             {
-                if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension("EldaFenService.exe")).Length == 0)
+                if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension("LogonService.exe")).Length == 0)
                 {
-                    Process.Start(Path.Combine(serviceExePath, "EldaFenService.exe"), "stop");
+                    Process.Start(Path.Combine(serviceExePath, "LogonService.exe"), "stop");
                 }
              
                 lblStatus.Text = "Service is Restarting...";
@@ -403,12 +403,12 @@ namespace Setup
         {
             try
             {
-                Process[] proc = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("EldaFenService.exe"));
+                Process[] proc = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("LogonService.exe"));
 
                 if (proc.Length != 0)
                     proc[0].Kill();
 
-                Process.Start(Path.Combine(serviceExePath, "EldaFenService.exe"), "stop");
+                Process.Start(Path.Combine(serviceExePath, "LogonService.exe"), "stop");
 
                 lblServiceStatus.Text = "Service is running.";
                 llblStop.Text = "Stop Service";
@@ -422,7 +422,7 @@ namespace Setup
 
         private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(Path.Combine(windowsExePath,"ADLogonReportingManager.exe"));
+            Process.Start(Path.Combine(windowsExePath,"ADAuditReports.exe"));
         }
         #endregion
 

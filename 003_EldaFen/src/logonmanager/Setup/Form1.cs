@@ -33,7 +33,7 @@ namespace Setup
                 {
                     ServiceController ctrl = new ServiceController(LogonCommonVariables.ServiceName);
 
-                    ServiceSetting setting = XMLUtil.Deserialise<ServiceSetting>(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
+                    ServiceSetting setting = ServiceSetting.Load(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
 
                     if (setting != null)
                     {
@@ -64,7 +64,7 @@ namespace Setup
                     domainsForm.TopLevel = false;
                     tcContainer.TabPages[1].Controls.Add(domainsForm);
                     domainsForm.Show();
-                    ApplyFormControlStyles(this, domainsForm);
+                    domainsForm.SetControlStyles();
 
                     Height = 580;
                     lblInstalledPortInfo.Text = string.Format("Service is running at port {0}.", port);
@@ -76,7 +76,7 @@ namespace Setup
                     lblServiceInfo.Visible = false;
 
                     string serName = string.Empty;
-                    ServiceSetting serv = XMLUtil.Deserialise<ServiceSetting>(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
+                    ServiceSetting serv = ServiceSetting.Load(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
                     servClient = new ILogonManager.ServiceClient(serv.Host, serv.TcpPort.ToString());
                     logonClient = servClient.GetLogonClient(out serName);
                 }
@@ -100,7 +100,7 @@ namespace Setup
                     tlpMain.RowStyles[2].Height = 0;
                     tlpMain.RowStyles[3].Height = 0;
 
-                    ShowOnStart(ucdbConfiguration1);
+                    ucdbConfiguration1.ShowOnApplicationStart();
 
                     pnlFooter.Visible = false;
                     lblSliter.Visible = false;
@@ -136,7 +136,7 @@ namespace Setup
         {
             bool state = false;
 
-            ServiceSetting setting = XMLUtil.Deserialise<ServiceSetting>(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
+            ServiceSetting setting = ServiceSetting.Load(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
 
             int port = 0;
 
@@ -172,8 +172,8 @@ namespace Setup
                     setting = (setting == null) ? new ServiceSetting() : setting;
                     setting.TcpPort = port;
                     setting.Host = FormDemo.serviceExePath;
-                    XMLUtil.Serialize(setting, Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
-                    XMLUtil.Serialize(setting, Path.Combine(FormDemo.windowsExePath, LogonCommonVariables.ServiceConfigPath));
+                    setting.Save(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
+                    setting.Save(Path.Combine(FormDemo.windowsExePath, LogonCommonVariables.ServiceConfigPath));
                 }
                 catch
                 {
@@ -182,7 +182,7 @@ namespace Setup
 
                 try
                 {
-                    Process[] processes = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("ILogonManager.exe"));
+                    Process[] processes = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("LogonService.exe"));
                     foreach (var process in processes)
                     {
                         process.Kill();
@@ -199,7 +199,7 @@ namespace Setup
                 }
 
                 Thread.Sleep(2000);
-                ServiceHelper.InstallService(LogonCommonVariables.ServiceName, LogonCommonVariables.DisplayName, Path.Combine(FormDemo.serviceExePath, "ILogonManager.exe"));
+                ServiceHelper.InstallService(LogonCommonVariables.ServiceName, LogonCommonVariables.DisplayName, Path.Combine(FormDemo.serviceExePath, "LogonService.exe"));
                 Thread.Sleep(2000);
 
                 ServiceState serviceState = ServiceHelper.GetServiceState(LogonCommonVariables.ServiceName);
@@ -243,7 +243,7 @@ namespace Setup
                 if (state)
                 {
                     serName = string.Empty;
-                    ServiceSetting serv = XMLUtil.Deserialise<ServiceSetting>(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
+                    ServiceSetting serv = ServiceSetting.Load(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
                     servClient = new ILogonManager.ServiceClient(serv.Host, serv.TcpPort.ToString());
                     logonClient = servClient.GetLogonClient(out serName);
 
@@ -256,7 +256,7 @@ namespace Setup
 
                     Invoke(new EventHandler(delegate
                     {
-                        ucdbConfiguration1.RefreshDBTable();
+                        ucdbConfiguration1.LoadDBSettings();
                     }));
                 }
             }
@@ -277,14 +277,14 @@ namespace Setup
 
             try
             {
-                ServiceSetting setting = XMLUtil.Deserialise<ServiceSetting>(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
+                ServiceSetting setting = ServiceSetting.Load(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
                 ServiceController sercnt = new ServiceController(LogonCommonVariables.ServiceName);
 
                 try
                 {
                     setting = (setting == null) ? new ServiceSetting() : setting;
                     setting.TcpPort = int.Parse(tbPort.Text);
-                    XMLUtil.Serialize(setting, Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
+                    setting.Save(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
                     lblInstalledPortInfo.Text = string.Format("Service is running at port {0}.", setting.TcpPort);
                     changesOccur = false;
                 }
@@ -301,7 +301,7 @@ namespace Setup
 
                 Invoke(new EventHandler(delegate
                 {
-                    ucdbConfiguration1.RefreshDBTable();
+                    ucdbConfiguration1.LoadDBSettings();
                 }));
             }
             catch (Exception err)

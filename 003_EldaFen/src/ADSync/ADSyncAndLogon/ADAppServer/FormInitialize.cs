@@ -35,7 +35,7 @@ namespace Setup
                 }
                 else
                 {
-                    Process[] processes = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("ADLogonInstallerGUI.exe"));
+                    Process[] processes = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("Setup.exe"));
                     if (processes.Length > 1)
                     {
                         Application.Exit();
@@ -48,7 +48,7 @@ namespace Setup
             }
             else
             {
-                ps = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("ADLogonInstallerGUI.exe"));
+                ps = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("Setup.exe"));
                 if (ps.Length > 1)
                 {
                     Application.Exit();
@@ -127,21 +127,21 @@ namespace Setup
             message = string.Empty;
             try
             {
-                if (!File.Exists(Path.Combine(FormDemo.serviceExePath, "LocalConfigPort.xml")))
+                if (!File.Exists(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.SERVICE_SETTING_FILE)))
                 {
                     int port = int.Parse("8080");
                     int iisport = GeneralLib.WebServerUtil.IISUtil.GetUnusedSitePort(port);
 
                     ServiceSetting obj = new ServiceSetting();
-                    if (File.Exists(Path.Combine(FormDemo.serviceExePath, "LocalConfig.xml")))
+                    if (File.Exists(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.SERVICE_SETTING_FILE)))
                     {
-                        obj = ServiceSetting.Load(Path.Combine(FormDemo.serviceExePath, "LocalConfig.xml"));
+                        obj = ServiceSetting.Load(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.SERVICE_SETTING_FILE));
                     }
                     obj.TcpPort = iisport;
                     obj.Host = "localhost";
 
-                    obj.Save(Path.Combine(FormDemo.serviceExePath, "LocalConfigPort.xml"));
-                    obj.Save(Path.Combine(FormDemo.windowsExePath, "LocalConfig.xml"));
+                    obj.Save(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.SERVICE_SETTING_FILE));
+                    obj.Save(Path.Combine(FormDemo.windowsExePath, LogonCommonVariables.SERVICE_SETTING_FILE));
                 }
             }
             catch (Exception ex)
@@ -157,9 +157,9 @@ namespace Setup
             message = string.Empty;
             try
             {
-                if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension("ADAppServicev2.exe")).Length == 0)
+                if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension("LogonService.exe")).Length == 0)
                 {
-                    Process.Start(Path.Combine(FormDemo.serviceExePath, "ADAppServicev2.exe"),@"install");
+                    Process.Start(Path.Combine(FormDemo.serviceExePath, "LogonService.exe"),@"install");
                 }
              }
             catch (Exception ex)

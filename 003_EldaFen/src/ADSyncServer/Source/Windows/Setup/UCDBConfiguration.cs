@@ -472,7 +472,7 @@ namespace Setup
 
                         if (state == ServiceState.START_PENDING || state == ServiceState.RUNNING)
                         {
-                            ServiceSetting objServ = (ServiceSetting)ServiceSetting.Load(System.IO.Path.Combine(FormDemo.serviceExePath, "Service.Config"));
+                            ServiceSetting objServ = (ServiceSetting)ServiceSetting.Load(System.IO.Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.SERVICE_SETTING_FILE));
                             if (objServ != null && Form1.logonClient.CreateDatabase(dbManagement, out message))
                             {
                                 success = true;
