@@ -83,7 +83,7 @@ namespace LogonService
                     {
                         foreach (KeyValuePair<string, bool> dc in dcs)
                         {
-                            DomainAndControllerManager.InsertDomainContoller(domainName, dc.Key, dc.Value, ref message);
+                            DomainAndControllerManager.InsertDomainContoller(domainName, dc.Key, dc.Value, out message);
                             ServiceHelper.InsertLastEventID(out message);
                         }
                         LogonTimer.StartTimer(domainName, out message);
@@ -217,7 +217,7 @@ namespace LogonService
             try
             {
                 LogonTimer.StopTimer(domainName, out message);
-                retVal = DomainAndControllerManager.DeleteDomain(domainName, deleteRecords, ref message);
+                retVal = DomainAndControllerManager.DeleteDomain(domainName, deleteRecords, out message);
                 if (completeDelete)
                 {
                     ServiceHelper.DeleteDefaultSettingsFromDomainFolder(domainName, out message);
@@ -570,7 +570,7 @@ namespace LogonService
             try
             {
                 message = string.Empty;
-                dctDomainControllers = DomainAndControllerManager.GetDCListToDomain(domainName, ref message);
+                dctDomainControllers = DomainAndControllerManager.GetDCListToDomain(domainName, out message);
             }
             catch (Exception ex)
             {
@@ -594,7 +594,7 @@ namespace LogonService
             try
             {
                 message = string.Empty;
-                logonReport = LogonTableManager.LogonReportManager.GetLogonData(domainName, ref message);
+                logonReport = LogonTableManager.LogonReportManager.GetLogonData(domainName, out message);
 
                 foreach (DataRow row in logonReport.Rows)
                 {
@@ -724,11 +724,11 @@ namespace LogonService
                 message = string.Empty;
                 if (reportType == LogonCommonLibrary.ReportType.Logon)
                 {
-                    report = LogonTableManager.LogonReportManager.GetLogonData(domainName, reportFilter, startTime, endTime, filterItem, ref message);
+                    report = LogonTableManager.LogonReportManager.GetLogonData(domainName, reportFilter, startTime, endTime, filterItem, out message);
                 }
                 else
                 {
-                    report = LogonTableManager.LogonFailureManager.GetLogonFailureData(domainName, reportFilter, startTime, endTime, filterItem, ref message);
+                    report = LogonTableManager.LogonFailureManager.GetLogonFailureData(domainName, reportFilter, startTime, endTime, filterItem, out message);
                 }
             }
             catch (Exception ex)
@@ -759,11 +759,11 @@ namespace LogonService
                 message = string.Empty;
                 if (reportType == LogonCommonLibrary.ReportType.Logon)
                 {
-                    report = LogonTableManager.LogonReportManager.GetLogonData(domainName, LogonCommonLibrary.ReportFilter.DomainController, startTime, endTime, filterItem, ref message);
+                    report = LogonTableManager.LogonReportManager.GetLogonData(domainName, LogonCommonLibrary.ReportFilter.DomainController, startTime, endTime, filterItem, out message);
                 }
                 else
                 {
-                    report = LogonTableManager.LogonFailureManager.GetLogonFailureData(domainName, LogonCommonLibrary.ReportFilter.DomainController, startTime, endTime, filterItem, ref message);
+                    report = LogonTableManager.LogonFailureManager.GetLogonFailureData(domainName, LogonCommonLibrary.ReportFilter.DomainController, startTime, endTime, filterItem, out message);
                 }
             }
             catch (Exception ex)
@@ -1073,7 +1073,7 @@ namespace LogonService
                             }
                         });
 
-                        int count = (LogonTableManager.DomainAndControllerManager.GetConfiguredDCListToDomain(licDomain, ref message)).Count;
+                        int count = (LogonTableManager.DomainAndControllerManager.GetConfiguredDCListToDomain(licDomain, out message)).Count;
 
                         if (licInfo.NoOfLics >= count)
                         {
@@ -1261,7 +1261,7 @@ namespace LogonService
                     string userDn = ADLibrary.ADCommonMethods.GetUserDn(userName, scopeMgt, out message);
                     List<string> lstDomainAdmin = new List<string>();
 
-                    foreach (string admin in DomainAndControllerManager.GetAdmins(domainName, ref message))
+                    foreach (string admin in DomainAndControllerManager.GetAdmins(domainName, out message))
                     {
                         lstDomainAdmin.Add(ADLibrary.ADCommonMethods.GetUserDn(admin, scopeMgt, out message));
                     }
@@ -1345,7 +1345,7 @@ namespace LogonService
                 }
 
                 ScopeManagement scopeMgt = DomainAndControllerManager.GetScopeManagement(domainName, out message);
-                if (DomainAndControllerManager.GetAdmins(domainName, ref  message).ConvertAll(delegate(string s) { return s.ToLower(); }).Contains(userName.ToLower()) || scopeMgt.Username.Equals(userName, StringComparison.InvariantCultureIgnoreCase))
+                if (DomainAndControllerManager.GetAdmins(domainName, out  message).ConvertAll(delegate(string s) { return s.ToLower(); }).Contains(userName.ToLower()) || scopeMgt.Username.Equals(userName, StringComparison.InvariantCultureIgnoreCase))
                 {
                     retVal = true;
                 }
@@ -1388,11 +1388,11 @@ namespace LogonService
                 message = string.Empty;
                 if (reportType == LogonCommonLibrary.ReportType.Logon)
                 {
-                    report = LogonTableManager.LogonReportManager.SearchInLogonData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, ref message);
+                    report = LogonTableManager.LogonReportManager.SearchInLogonData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, out message);
                 }
                 else
                 {
-                    report = LogonTableManager.LogonFailureManager.SearchInLogonFailureData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, ref message);
+                    report = LogonTableManager.LogonFailureManager.SearchInLogonFailureData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, out message);
                 }
             }
             catch (Exception ex)
@@ -1428,11 +1428,11 @@ namespace LogonService
                 message = string.Empty;
                 if (reportType == LogonCommonLibrary.ReportType.Logon)
                 {
-                    report = LogonTableManager.LogonReportManager.SearchInLogonData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, ref message);
+                    report = LogonTableManager.LogonReportManager.SearchInLogonData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, out message);
                 }
                 else
                 {
-                    report = LogonTableManager.LogonFailureManager.SearchInLogonFailureData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, ref message);
+                    report = LogonTableManager.LogonFailureManager.SearchInLogonFailureData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, out message);
                 }
             }
             catch (Exception ex)

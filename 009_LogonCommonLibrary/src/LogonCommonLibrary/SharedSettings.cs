@@ -126,7 +126,7 @@ namespace LogonCommonLibrary
         }
     }
 
-    public static class Constants
+    public static partial class Constants
     {
         public const string LogonServiceSettingsFileName = LogonCommonVariables.SERVICE_SETTING_FILE;
     }

@@ -23,22 +23,22 @@ namespace LogonTableManager
         {
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             int domainid = GetDomainID(domainName, out message);
-            dictionary["Node"] = DBVariables.DomainTable;
+            dictionary[DBVariables.TableName] = DBVariables.DomainTable;
             dictionary[DBVariables.DomainName] = domainName;
             dictionary[DBVariables.Scope] = scope;
             dictionary[DBVariables.Admins] = "";
             dictionary[DBVariables.UserName] = username;
             dictionary[DBVariables.Status] = LogonCommonLibrary.Status.ACTIVE;
-            dictionary[DBVariables.Password] = (string)PasswordUtil.PasswordUtils.GetEncryptPasswordString(password);
+            dictionary[DBVariables.Password] = (string)GeneralLib.PasswordUtil.PasswordUtils.GetEncryptPasswordString(password);
             if (domainid != 0)
             {
-                return DbUtil.UpdateCommon(DBVariables.DomainTable, dictionary, DBVariables.DomainID, domainid.ToString(), out message);
+                return DbUtil.UpdateCommon(DBVariables.DomainFilename, dictionary, DBVariables.DomainID, domainid.ToString(), out message);
             }
             if (DbUtil.DatabaseInstance.Edition == DBManager.Common.SQLITE)
             {
                 dictionary[DBVariables.DomainID] = IdentityForFileSystem(DbUtil.GetDataFromFile(DBVariables.DomainFilename, out message), DBVariables.DomainID, out message);
             }
-            return DbUtil.InsertCommon(DBVariables.DomainTable, dictionary, out message);
+            return DbUtil.InsertCommon(DBVariables.DomainFilename, dictionary, out message);
         }
 
         /// <summary>
@@ -72,11 +72,11 @@ namespace LogonTableManager
                 }
 
                 Dictionary<string, string> dictionary = new Dictionary<string, string>();
-                dictionary["Node"] = DBVariables.DomainTable;
+                dictionary[DBVariables.TableName] = DBVariables.DomainTable;
                 dictionary[DBVariables.Admins] = string.Join(",", userIdllist);
                 if (domainid != 0)
                 {
-                    return DbUtil.UpdateCommon(DBVariables.DomainTable, dictionary, DBVariables.DomainID, domainid.ToString(), out message);
+                    return DbUtil.UpdateCommon(DBVariables.DomainFilename, dictionary, DBVariables.DomainID, domainid.ToString(), out message);
                 }
             }
             catch (Exception e)
@@ -164,14 +164,14 @@ namespace LogonTableManager
                     if (!deleteRecords)
                     {
                         Dictionary<string, string> attributeList = new Dictionary<string, string>();
-                        attributeList["Node"] = DBVariables.DomainTable;
+                        attributeList[DBVariables.TableName] = DBVariables.DomainTable;
                         attributeList[DBVariables.Status] = Status.INACTIVE;
-                        result = DbUtil.UpdateCommon(DBVariables.DomainTable, attributeList, DBVariables.DomainID, domainId.ToString(), out message);
+                        result = DbUtil.UpdateCommon(DBVariables.DomainFilename, attributeList, DBVariables.DomainID, domainId.ToString(), out message);
                         foreach (DataRow row in DbUtil.GetDataTable((string.Format("select {0} from {1} where {2}={3}", DBVariables.DCID, DBVariables.DomainControllerTable, DBVariables.DomainID, domainId)), out message).Rows)
                         {
-                            attributeList["Node"] = DBVariables.DomainControllerTable;
+                            attributeList[DBVariables.TableName] = DBVariables.DomainControllerTable;
                             attributeList[DBVariables.Status] = Status.INACTIVE;
-                            result = DbUtil.UpdateCommon(DBVariables.DomainControllerTable, attributeList, DBVariables.DCID, row[DBVariables.DCID].ToString(), out message);
+                            result = DbUtil.UpdateCommon(DBVariables.DomainControllerFilename, attributeList, DBVariables.DCID, row[DBVariables.DCID].ToString(), out message);
 
                         }
 
@@ -283,7 +283,7 @@ namespace LogonTableManager
                     foreach (DataRow row in table1.Rows)
                     {
                         dictionary = new Dictionary<string, string>();
-                        dictionary[DBVariables.Node] = DBVariables.DomainTable;
+                        dictionary[DBVariables.TableName] = DBVariables.DomainTable;
                         dictionary[DBVariables.DomainName] = row[DBVariables.DomainName].ToString();
                         dictionary[DBVariables.Scope] = row[DBVariables.Scope].ToString();
                         dictionary[DBVariables.UserName] = row[DBVariables.UserName].ToString();
@@ -381,7 +381,7 @@ namespace LogonTableManager
         public static bool InsertDomainContoller(string domainName, string dcName, bool read, out string message)
         {
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary["Node"] = DBVariables.DomainControllerTable;
+            dictionary[DBVariables.TableName] = DBVariables.DomainControllerTable;
             dictionary[DBVariables.DomainID] = GetDomainID(domainName, out message).ToString();
             dictionary[DBVariables.DCName] = dcName;
             dictionary[DBVariables.LogRead] = (read ? StatusText.Enabled : StatusText.Disabled);
@@ -395,11 +395,11 @@ namespace LogonTableManager
                     dictionary[DBVariables.DCID] = IdentityForFileSystem(DbUtil.GetDataFromFile(DBVariables.DomainControllerFilename, out message), DBVariables.DCID, out message);
                 }
                
-                return DbUtil.InsertCommon(DBVariables.DomainControllerTable, dictionary, out message);
+                return DbUtil.InsertCommon(DBVariables.DomainControllerFilename, dictionary, out message);
             }
             else
             {
-                return DbUtil.UpdateCommon(DBVariables.DomainControllerTable, dictionary, DBVariables.DCID, existid.ToString(), out message);
+                return DbUtil.UpdateCommon(DBVariables.DomainControllerFilename, dictionary, DBVariables.DCID, existid.ToString(), out message);
             }
 
         }
@@ -623,7 +623,7 @@ namespace LogonTableManager
                     foreach (DataRow dataRow in dataTable.Rows)
                     {
                         dictionary = new Dictionary<string, string>();
-                        dictionary[DBVariables.Node] = DBVariables.DomainControllerTable;
+                        dictionary[DBVariables.TableName] = DBVariables.DomainControllerTable;
                         dictionary[DBVariables.DomainID] = dataRow[DBVariables.DomainID].ToString();
                         dictionary[DBVariables.DCName] = dataRow[DBVariables.DCName].ToString();
                         dictionary[DBVariables.LogRead] = dataRow[DBVariables.LogRead].ToString();
@@ -810,7 +810,7 @@ namespace LogonTableManager
                 if (datarow[DBVariables.DomainName].ToString().ToLower() == domainName.ToLower())
                 {
                     scopeManagement.Username = datarow[DBVariables.UserName].ToString();
-                    scopeManagement.Password = (string)PasswordUtil.PasswordUtils.GetDecryptedPasswordString(datarow[DBVariables.Password].ToString());
+                    scopeManagement.Password = (string)GeneralLib.PasswordUtil.PasswordUtils.GetDecryptedPasswordString(datarow[DBVariables.Password].ToString());
                     scopeManagement.DomainName = domainName;
                     scopeManagement.Scope = datarow[DBVariables.Scope].ToString();
                     foreach (DataRow dataRow in dataTablDC.Select(string.Format("{0}='{1}'", DBVariables.DomainID, datarow[DBVariables.DomainID])))

@@ -41,14 +41,14 @@ namespace LogonTableManager
             data = new Dictionary<string, string>();
 
             if (DBManager.DbUtil.DatabaseInstance.Edition == Constants.DB_Excel)
-                data[DBVariables.UserID] = DomainAndControllerManager.IdentityForFileSystem(DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, ref message), DBVariables.UserID, out message);
+                data[DBVariables.UserID] = DomainAndControllerManager.IdentityForFileSystem(DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, out message), DBVariables.UserID, out message);
 
-            data[DBVariables.UserMappingTable] = DBVariables.UserMappingTable;
+            data[DBVariables.TableName] = DBVariables.UserMappingTable;
             data[DBVariables.UserName] = username.Trim();
             data[DBVariables.UserSID] = userSid.Trim();
             data[DBVariables.DomainID] = domainId.ToString();
 
-            return DBManager.DbUtil.InsertCommon(Constants.DB_UserMapping, data, ref message);
+            return DBManager.DbUtil.InsertCommon(Constants.DB_UserMapping, data, out message);
         }
 
         /// <summary>
@@ -69,13 +69,13 @@ namespace LogonTableManager
             {
                 if (DBManager.DbUtil.DatabaseInstance.Edition != Constants.DB_Excel)
                 {
-                    data = DBManager.DbUtil.GetDataTable(string.Format(Constants.QRY_CHECK_USER_SID, DBVariables.UserMappingTable, DBVariables.UserSID, EscapeSqlValue(userSID), DBVariables.DomainID, domainid), ref message);
+                    data = DBManager.DbUtil.GetDataTable(string.Format(Constants.QRY_CHECK_USER_SID, DBVariables.UserMappingTable, DBVariables.UserSID, EscapeSqlValue(userSID), DBVariables.DomainID, domainid), out message);
 
                     state = data.Rows.Count > 0;
                 }
                 else
                 {
-                    data = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, ref message);
+                    data = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, out message);
                     if (data.Rows.Count > 0)
                          state = data.Select(string.Format(Constants.FILTER_BY_USERID_AND_DOMAINID, DBVariables.UserSID, EscapeSqlValue(userSID),DBVariables.DomainID, domainid)).Length > 0;
                 }
@@ -112,7 +112,7 @@ namespace LogonTableManager
 
                 if (DBManager.DbUtil.DatabaseInstance.Edition != Constants.DB_Excel)
                 {
-                    data = DBManager.DbUtil.GetDataTable(string.Format(Constants.QRY_SELECT_USER_ID, DBVariables.UserMappingTable, DBVariables.UserSID, EscapeSqlValue(userSid), DBVariables.DomainID, domainId, DBVariables.UserName, EscapeSqlValue(username)), ref message);
+                    data = DBManager.DbUtil.GetDataTable(string.Format(Constants.QRY_SELECT_USER_ID, DBVariables.UserMappingTable, DBVariables.UserSID, EscapeSqlValue(userSid), DBVariables.DomainID, domainId, DBVariables.UserName, EscapeSqlValue(username)), out message);
 
                     if (data.Rows.Count > 0)
                         id = int.Parse(data.Rows[0][DBVariables.UserID].ToString());
@@ -120,7 +120,7 @@ namespace LogonTableManager
                 }
                 else
                 {
-                    data = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, ref message);
+                    data = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, out message);
 
                     if (data.Rows.Count > 0)
                     {
@@ -161,7 +161,7 @@ namespace LogonTableManager
             
             if (DBManager.DbUtil.DatabaseInstance.Edition != Constants.DB_Excel)
             {
-                data = DBManager.DbUtil.GetDataTable(string.Format(Constants.QRY_SELECT_USER_SID, DBVariables.UserMappingTable, DBVariables.UserName, EscapeSqlValue(userName), DBVariables.DomainID, domainId), ref message);
+                data = DBManager.DbUtil.GetDataTable(string.Format(Constants.QRY_SELECT_USER_SID, DBVariables.UserMappingTable, DBVariables.UserName, EscapeSqlValue(userName), DBVariables.DomainID, domainId), out message);
                 found = data.Rows.Count > 0;
 
                 if (found)
@@ -169,7 +169,7 @@ namespace LogonTableManager
             }
             else
             {
-                data = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, ref message);
+                data = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, out message);
 
                 if (data.Rows.Count > 0)
                 {
@@ -195,12 +195,12 @@ namespace LogonTableManager
             {
                 if (DBManager.DbUtil.DatabaseInstance.Edition != Constants.DB_Excel)
                 {
-                    foreach (DataRow row in DBManager.DbUtil.GetDataTable(string.Format(Constants.QRY_SELECT_ALL, DBVariables.UserMappingTable), ref message).Rows)
+                    foreach (DataRow row in DBManager.DbUtil.GetDataTable(string.Format(Constants.QRY_SELECT_ALL, DBVariables.UserMappingTable), out message).Rows)
                         result[int.Parse(row[DBVariables.UserID].ToString())] = row[DBVariables.UserName].ToString();
                 }
                 else
                 {
-                    foreach (DataRow row in DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, ref message).Rows)
+                    foreach (DataRow row in DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, out message).Rows)
                         result[int.Parse (row[DBVariables.UserID].ToString())] = row[DBVariables.UserName].ToString();
                 }
             }
@@ -226,12 +226,12 @@ namespace LogonTableManager
                 domainId = DomainAndControllerManager.GetDomainID(domainName, out message);
                 if (DBManager.DbUtil.DatabaseInstance.Edition != Constants.DB_Excel)
                 {
-                    foreach (DataRow row in DBManager.DbUtil.GetDataTable(string.Format(Constants.QRY_SELECT_BYID, DBVariables.UserMappingTable, DBVariables.DomainID, domainId), ref message).Rows)
+                    foreach (DataRow row in DBManager.DbUtil.GetDataTable(string.Format(Constants.QRY_SELECT_BYID, DBVariables.UserMappingTable, DBVariables.DomainID, domainId), out message).Rows)
                         result[int.Parse(row[DBVariables.UserID].ToString())] = row[DBVariables.UserName].ToString();
                 }
                 else
                 {
-                    DataTable tempDtEx = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, ref message);
+                    DataTable tempDtEx = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, out message);
 
                     if ( tempDtEx.Rows.Count > 0)
                     {
@@ -291,17 +291,17 @@ namespace LogonTableManager
                     DataTable userMapping;
                     Dictionary<string, string> tableColumns;
 
-                    userMapping = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, ref message);
+                    userMapping = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, out message);
                     foreach (DataRow row in userMapping.Rows)
                     {
                         tableColumns = new Dictionary<string, string>();
 
-                        tableColumns[DBVariables.UserMappingTable] = DBVariables.UserMappingTable;
+                        tableColumns[DBVariables.TableName] = DBVariables.UserMappingTable;
                         tableColumns[DBVariables.UserName] = row[DBVariables.UserName].ToString();
                         tableColumns[DBVariables.UserSID] = row[DBVariables.UserSID].ToString();
                         tableColumns[DBVariables.DomainID] = row[DBVariables.DomainID].ToString();
 
-                        DBManager.DbUtil.InsertCommon(Constants.DB_UserMapping, tableColumns, ref message);
+                        DBManager.DbUtil.InsertCommon(Constants.DB_UserMapping, tableColumns, out message);
                     }
                 }
             }
@@ -327,14 +327,14 @@ namespace LogonTableManager
 
                 if (DBManager.DbUtil.DatabaseInstance.Edition != Constants.DB_Excel)
                 {
-                    data = DBManager.DbUtil.GetDataTable(string.Format(Constants.QRY_SELECT_USER_BY_ID, DBVariables.UserMappingTable, DBVariables.DomainID, domainId, DBVariables.UserID, EscapeSqlValue(userId)), ref message);
+                    data = DBManager.DbUtil.GetDataTable(string.Format(Constants.QRY_SELECT_USER_BY_ID, DBVariables.UserMappingTable, DBVariables.DomainID, domainId, DBVariables.UserID, EscapeSqlValue(userId)), out message);
 
                     if (data.Rows.Count > 0)
                         userName = data.Rows[0][DBVariables.UserName].ToString();
                 }
                 else
                 {
-                    data = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, ref message);
+                    data = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, out message);
                     rows = data.Select(string.Format(Constants.FILTER_BY_USERID, DBVariables.DomainID, domainId, DBVariables.UserID, EscapeSqlValue(userId)));
                     if (rows.Length > 0)
                         userName = rows[0][DBVariables.UserName].ToString();

@@ -35,10 +35,10 @@ namespace LogonTableManager
                 //computer id must be populated. There is no identity in database since standard version
                 if (DbUtil.DatabaseInstance.Edition == DBConstant.StandardEdition)  //in case of sql compact, it is file based not database
                     dic[DBVariables.ComputerID] = DomainAndControllerManager.IdentityForFileSystem(DbUtil.GetDataFromFile(LogonCommonVariables.ComputerMappingFile, out message), DBVariables.ComputerID, out message);
-                dic["tn"] = DBVariables.WorkstationMappingTable;
+                dic[DBVariables.TableName] = DBVariables.WorkstationMappingTable;
                 dic[DBVariables.ComputerName] = computerName;
                 dic[DBVariables.DomainID] = domainid.ToString();
-                return DbUtil.InsertCommon("IndInsert", dic, out message);
+                return DbUtil.InsertCommon(LogonCommonVariables.ComputerMappingFile, dic, out message);
             }
             else
             {
@@ -277,10 +277,10 @@ namespace LogonTableManager
                     foreach (DataRow dr in dt.Rows)
                     {
                         dic = new Dictionary<string, string>();
-                        dic["tn"] = DBVariables.WorkstationMappingTable;
+                        dic[DBVariables.TableName] = DBVariables.WorkstationMappingTable;
                         dic[DBVariables.ComputerName] = dr[DBVariables.ComputerName].ToString();
                         dic[DBVariables.DomainID] = dr[DBVariables.DomainID].ToString();
-                        DbUtil.InsertCommon("IndInsert", dic, out message);
+                        DbUtil.InsertCommon(LogonCommonVariables.ComputerMappingFile, dic, out message);
                     }                    
                 }
             }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace LogonCommonLibrary
 {
-    public class DBVariables
+    public partial class DBVariables
     {
         #region"File & Server Information"
         public static string DBFileName="";

@@ -28,7 +28,7 @@ namespace LogonTableManager
             commomData[DBVariables.LogonType] = logType.Trim();
             commomData[DBVariables.EventType] = eventType;
             commomData[DBVariables.LogTime] = logTime.ToString(CultureInfo.InvariantCulture);
-            return DbUtil.InsertCommon(DBVariables.UserLogonoffTable, commomData, ref message);
+            return DbUtil.InsertCommon(DBVariables.UserLogonoffTable, commomData, out message);
         }
 
         public static DataTable GetLogonData(string domain, out string message)
@@ -49,7 +49,7 @@ namespace LogonTableManager
                         where += string.Format(i == 0 ? "{0}={1}" : " Or {0}={1}", DBVariables.DCID, id);
                         ++i;
                     }
-                    logon = DbUtil.GetDataFromFile(@"AD Collector\Logonoff_Data.xml", ref message);
+                    logon = DbUtil.GetDataFromFile(DBVariables.LogonTimeFilename, out message);
 
                     DataTable logonDataTable = new DataTable("User");
 
@@ -91,7 +91,7 @@ namespace LogonTableManager
                 and [dbo].[Logonoffs].[EventType] = [dbo].[Events].[EventID]  
                 and [dbo].[Logonoffs].[LogonType] = [dbo].[LogonType].[LogonTypeId]", DBVariables.UserID, DBVariables.UserName, DBVariables.ComputerID, DBVariables.ComputerName, DBVariables.DCID, DBVariables.DCName, DBVariables.EventType, DBVariables.LogonType, DBVariables.LogTime, DBVariables.LogonoffTable, DBVariables.UserMappingTable, DBVariables.WorkstationMappingTable, DBVariables.DomainControllerTable, string.Join(",", dcIdList));
 
-                logon = DbUtil.GetDataTable(query, ref message);
+                logon = DbUtil.GetDataTable(query, out message);
             }
             catch (Exception e)
             {
@@ -113,7 +113,7 @@ namespace LogonTableManager
             Dictionary<int, string> computerDictionary = WorkStationMappingManager.GetAllComputerWithId(out message);
             Dictionary<int, string> domainControllerDictionary = DomainAndControllerManager.GetAllDomainControllerWithId(out message);
             DataTable logon;
-            logon = DbUtil.GetDataFromFile(@"AD Collector\Logonoff_Data.xml", ref message);
+            logon = DbUtil.GetDataFromFile(DBVariables.LogonTimeFilename, out message);
             switch (reportFilter)
             {
                 case ReportFilter.All:
@@ -331,11 +331,11 @@ namespace LogonTableManager
                 if (startTime != null && endTime != null)
                 {
                     query += string.Format(" and {0} >= @startTime and {0} <= @endTime", DBVariables.LogTime);
-                    logon = DbUtil.GetDatabetweenDate(query, startTime.Value, endTime.Value, ref message);
+                    logon = DbUtil.GetDatabetweenDate(query, startTime.Value, endTime.Value, out message);
                 }
                 else
                 {
-                    logon = DbUtil.GetDataTable(query, ref message);
+                    logon = DbUtil.GetDataTable(query, out message);
                 }
             }
             catch (Exception e)
@@ -374,9 +374,9 @@ namespace LogonTableManager
             message = string.Empty;
             try
             {
-                if (File.Exists(Path.Combine(LogonCommonVariables.GetConfigDirectory, @"AD Collector\Logonoff_Data.xml")))
+                if (File.Exists(Path.Combine(LogonCommonVariables.GetConfigDirectory, DBVariables.LogonTimeFilename)))
                 {
-                    DataTable DT = DbUtil.GetDataFromFile(@"AD Collector\Logonoff_Data.xml", ref message);
+                    DataTable DT = DbUtil.GetDataFromFile(DBVariables.LogonTimeFilename, out message);
                     foreach (DataRow dr in DT.Rows)
                     {
                         Dictionary<string, string> keyValueData = new Dictionary<string, string>
@@ -410,7 +410,7 @@ namespace LogonTableManager
                                                                           dr[DBVariables.LogTime].ToString()
                                                                       },
                                                                   };
-                        DbUtil.InsertCommon(DBVariables.UserLogonoffTable, keyValueData, ref message);
+                        DbUtil.InsertCommon(DBVariables.UserLogonoffTable, keyValueData, out message);
 
                     }
                 }
@@ -713,11 +713,11 @@ namespace LogonTableManager
                 if (startTime != null && endTime != null)
                 {
                     query += string.Format(" and {0} >= @startTime and {0} <= @endTime", DBVariables.LogTime);
-                    logon = DbUtil.GetDatabetweenDate(query, startTime.Value, endTime.Value, ref message);
+                    logon = DbUtil.GetDatabetweenDate(query, startTime.Value, endTime.Value, out message);
                 }
                 else
                 {
-                    logon = DbUtil.GetDataTable(query, ref message);
+                    logon = DbUtil.GetDataTable(query, out message);
                 }
             }
             catch (Exception e)

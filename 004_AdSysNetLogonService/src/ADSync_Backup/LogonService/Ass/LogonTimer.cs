@@ -108,7 +108,7 @@ namespace LogonService
             try
             {
                 Dictionary<string, BELLARIATimer> dictionary = new Dictionary<string, BELLARIATimer>();
-                foreach (KeyValuePair<string, bool> item in LogonTableManager.DomainAndControllerManager.GetDCListToDomain(domainName, ref message))
+                foreach (KeyValuePair<string, bool> item in LogonTableManager.DomainAndControllerManager.GetDCListToDomain(domainName, out message))
                 {
                     if (!item.Value)
                     {

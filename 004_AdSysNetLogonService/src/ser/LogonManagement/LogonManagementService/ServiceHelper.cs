@@ -39,7 +39,7 @@ namespace LogonService
                 message = string.Empty;
 
                 DBManager.DbUtil.DatabaseInstance = dbManagement;
-                if (DBManager.DbUtil.CreateSqlDatabase(dbManagement.DatabaseName, ref message))
+                if (DBManager.DbUtil.CreateSqlDatabase(dbManagement.DatabaseName, out message))
                 {
                     message = message + " Database created.";
                     Thread.Sleep(500);
@@ -49,14 +49,14 @@ namespace LogonService
                         message = message + " Tables created.";
                         status = true;
 
-                        LogonTableManager.DomainAndControllerManager.InsertDomainDataFromFile(ref message);
-                        LogonTableManager.DomainAndControllerManager.InsertDomainControllerDataFromFile(ref message);
-                        LogonTableManager.UserMappingManager.InsertDataFromFile(ref message);
-                        LogonTableManager.WorkStationMappingManager.InsertDataFromFile(ref message);
-                        LogonTableManager.LogonReportManager.InsertDataFromFile(ref message);
-                        LogonTableManager.LogonFailureManager.InsertDataFromFile(ref message);
-                        LogonTableManager.RecordManager.InsertDataFromFile(ref message);
-                        LogonTableManager.ErrorMappingManager.InsertStatusDataFromFile(ref message);
+                        LogonTableManager.DomainAndControllerManager.InsertDomainDataFromFile(out message);
+                        LogonTableManager.DomainAndControllerManager.InsertDomainControllerDataFromFile(out message);
+                        LogonTableManager.UserMappingManager.InsertDataFromFile(out message);
+                        LogonTableManager.WorkStationMappingManager.InsertDataFromFile(out message);
+                        LogonTableManager.LogonReportManager.InsertDataFromFile(out message);
+                        LogonTableManager.LogonFailureManager.InsertDataFromFile(out message);
+                        LogonTableManager.RecordManager.InsertDataFromFile(out message);
+                        LogonTableManager.ErrorMappingManager.InsertStatusDataFromFile(out message);
 
                         fieldsList[DBVariables.LogonTypeMappingTable] = DBVariables.LogonTypeMappingTable;
 
@@ -65,7 +65,7 @@ namespace LogonService
                         {
                             fieldsList[DBVariables.LogonTypeValue] = logonType;
                             fieldsList[DBVariables.LogonTypeId] = ((int)(LogonTypes)Enum.Parse(typeof(LogonTypes), logonType)).ToString();
-                            DBManager.DbUtil.InsertCommon(DBVariables.LogonTypeMappingTable, fieldsList, ref message);
+                            DBManager.DbUtil.InsertCommon(DBVariables.LogonTypeMappingTable, fieldsList, out message);
                         }
 
                         fieldsList[DBVariables.EventTypeMappingTable] = DBVariables.EventTypeMappingTable;
@@ -75,7 +75,7 @@ namespace LogonService
                         {
                             fieldsList[DBVariables.EventTypeId] = ((int)(EventTypeMapping)Enum.Parse(typeof(EventTypeMapping), eventType)).ToString();
                             fieldsList[DBVariables.EventTypeValue] = eventType;
-                            DBManager.DbUtil.InsertCommon(DBVariables.EventTypeMappingTable, fieldsList, ref message);
+                            DBManager.DbUtil.InsertCommon(DBVariables.EventTypeMappingTable, fieldsList, out message);
                         }
                     }
                 }
@@ -305,7 +305,7 @@ namespace LogonService
                 status = LogonTableManager.DomainAndControllerManager.InsertDomainDetail(domainName, scope, userName, password, out message);
                 foreach (KeyValuePair<string, bool> dcItem in dcs)
                 {
-                    if (LogonTableManager.DomainAndControllerManager.InsertDomainContoller(domainName, dcItem.Key, dcItem.Value, ref message))
+                    if (LogonTableManager.DomainAndControllerManager.InsertDomainContoller(domainName, dcItem.Key, dcItem.Value, out message))
                         InsertLastEventID(out message);
                     InsertLastEventID(out message);
                 }
@@ -324,7 +324,7 @@ namespace LogonService
             try
             {
                 message = string.Empty;
-                domainControllers = LogonTableManager.DomainAndControllerManager.GetDCListToDomain(domainName, ref message);
+                domainControllers = LogonTableManager.DomainAndControllerManager.GetDCListToDomain(domainName, out message);
             }
             catch (Exception Err)
             {
@@ -370,18 +370,18 @@ namespace LogonService
                         if (!dcList.Value) 
                             continue;
 
-                        if (LogonTableManager.RecordManager.GetLastReaderRecordId(dcObject.Key, dcList.Key, ref status, ref message) != 0)
+                        if (LogonTableManager.RecordManager.GetLastReaderRecordId(dcObject.Key, dcList.Key, out status, out message) != 0)
                             continue;
 
                         eventId = 0;
                         osVersion = ADLibrary.ADCommonMethods.GetOsVersion(scopeInfo, dcList.Key, out message);
 
                         if (osVersion.ToLower().Contains("2008"))
-                            eventId = new EventLogsReader.LogonoffReader().GetLastRecordID2008(dcObject.Key, dcList.Key, ref message);
+                            eventId = new EventLogsReader.LogonoffReader().GetLastRecordID2008(dcObject.Key, dcList.Key, out message);
                         else if (osVersion.ToLower().Contains("windows 2003"))
-                            eventId = EventLogsReader.LogonoffReader.GetLastRecordID2003(dcObject.Key, dcList.Key, ref message);
+                            eventId = EventLogsReader.LogonoffReader.GetLastRecordID2003(dcObject.Key, dcList.Key, out message);
 
-                        LogonTableManager.RecordManager.UpdateRecordDetails(dcObject.Key, dcList.Key, 0, eventId, DateTime.Now, false, ref message);
+                        LogonTableManager.RecordManager.UpdateRecordDetails(dcObject.Key, dcList.Key, 0, eventId, DateTime.Now, false, out message);
                     }
                 }
             }

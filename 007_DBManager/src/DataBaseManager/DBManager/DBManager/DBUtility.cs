@@ -49,7 +49,7 @@ namespace DBManager
             {
                 switch (item.Key)
                 {
-                    case "table":
+                    case DBVariables.TableName:
                         table = item.Value;
                         continue;
                     default:
@@ -82,7 +82,7 @@ namespace DBManager
             {
                 switch (item.Key)
                 {
-                    case "table":
+                    case DBVariables.TableName:
                         table = item.Value;
                         continue;
                     default:
@@ -106,7 +106,7 @@ namespace DBManager
                 var val = string.Empty;
                 if (DatabaseInstance == null)
                 {
-                    var dbConfiguration = LogonCommonMethods.LoadSettings("DBSettings.xml");
+                    var dbConfiguration = LogonCommonMethods.LoadSettings(LogonCommonVariables.DatabaseConfigFileName);
                     if (!string.IsNullOrEmpty(dbConfiguration))
                     {
                         DatabaseInstance = DBManagement.GetInstanceFromXmlString(dbConfiguration) as DBManagement;
@@ -177,7 +177,7 @@ namespace DBManager
             {
                 if (dbManagement == null)
                 {
-                    var dbConfiguration = LogonCommonMethods.LoadSettings("DBSettings.xml");
+                    var dbConfiguration = LogonCommonMethods.LoadSettings(LogonCommonVariables.DatabaseConfigFileName);
                     if (string.IsNullOrEmpty(dbConfiguration))
                     {
                         dbManagement = new DBManagement();
@@ -295,7 +295,7 @@ namespace DBManager
             {
                 if (DatabaseInstance == null)
                 {
-                    DatabaseInstance = DBManagement.GetInstanceFromXmlString(LogonCommonMethods.LoadSettings("DBSettings.xml")) as DBManagement;
+                    DatabaseInstance = DBManagement.GetInstanceFromXmlString(LogonCommonMethods.LoadSettings(LogonCommonVariables.DatabaseConfigFileName)) as DBManagement;
                 }
                 if (sqlConn == null || sqlConn.State == ConnectionState.Closed)
                 {
@@ -532,11 +532,11 @@ namespace DBManager
         public static bool InsertFileSystem(string fileName, Dictionary<string, string> dataval, out string message)
         {
 
-            var table = string.Empty;
+            var table = "DocumentElement";
 
             try
             {
-                switch (dataval["table"])
+                switch (dataval[DBVariables.TableName])
                 {
                     case "Logon":
                         table = "Logon";
@@ -592,11 +592,11 @@ namespace DBManager
                     xele = XElement.Parse(xmlStr);
                 }
 
-                var ele = new XElement(dataval["tableName"]);
+                var ele = new XElement(dataval[DBVariables.TableName]);
 
                 foreach (var item in dataval)
                 {
-                    if (item.Key != "table")
+                    if (item.Key != DBVariables.TableName)
                     {
                         ele.Add(new XElement(item.Key, item.Value));
                     }
@@ -652,7 +652,7 @@ namespace DBManager
 
                 var table = string.Empty;
                 message = string.Empty;
-                switch (dataval["table"].ToLower())
+                switch (dataval[DBVariables.TableName].ToLower())
                 {
                     case "logon":
                         table = "Logon";
@@ -673,12 +673,12 @@ namespace DBManager
 
                 var xele = XElement.Parse(LogonCommonMethods.LoadSettings(fileName));
 
-                var xmlName = dataval["tableName"];
+                var xmlName = dataval[DBVariables.TableName];
                 var ele = new XElement(xmlName);
 
                 foreach (var item in newDataVal)
                 {
-                    if (item.Key != "table")
+                    if (item.Key != DBVariables.TableName)
                     {
                         ele.Add(new XElement(item.Key, item.Value));
                     }

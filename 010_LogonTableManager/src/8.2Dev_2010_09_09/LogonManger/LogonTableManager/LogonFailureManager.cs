@@ -44,7 +44,7 @@ namespace LogonTableManager
                     {DBVariables.LogonType, logonType}
                 };
 
-                bool boolStatus = DBManager.DbUtil.InsertCommon(DBVariables.LogonFaliureTable, tableValues, ref message);
+                bool boolStatus = DBManager.DbUtil.InsertCommon(DBVariables.LogonFailureFilename, tableValues, out message);
 
                 return boolStatus;
             }
@@ -66,7 +66,7 @@ namespace LogonTableManager
             Dictionary<int, string> users = UserMappingManager.GetAllUserWithId(out message);
             Dictionary<int, string> workstations = WorkStationMappingManager.GetAllComputerWithId(out message);
             Dictionary<int, string> domaincontrollers = DomainAndControllerManager.GetAllDomainControllerWithId(out message);
-            DataTable logonFailure = DBManager.DbUtil.GetDataFromFile(DBVariables.LogonFaliureTable, ref message);
+            DataTable logonFailure = DBManager.DbUtil.GetDataFromFile(DBVariables.LogonFailureFilename, out message);
             switch (reportFilter)
             {
                 case ReportFilter.All:
@@ -139,7 +139,7 @@ namespace LogonTableManager
                     row[DBVariables.ComputerName] = (int.Parse(row[DBVariables.ComputerID].ToString()) == 0) ? "" : workstations[int.Parse(row[DBVariables.ComputerID].ToString())];
                     row[DBVariables.UserName] = users.ContainsKey(int.Parse(row[DBVariables.UserID].ToString())) ? users[int.Parse(row[DBVariables.UserID].ToString())] : "";
                     row[DBVariables.DCName] = (int.Parse(row[DBVariables.DCID].ToString()) == 0) ? "" : domaincontrollers[int.Parse(row[DBVariables.DCID].ToString())];
-                    row[DBVariables.LogonType] = Enum.GetName(typeof(LogonType), int.Parse(row[DBVariables.LogonType].ToString()));
+                    row[DBVariables.LogonType] = Enum.GetName(typeof(LogOnType), int.Parse(row[DBVariables.LogonType].ToString()));
                     row[DBVariables.Status] = ((ErrorMappingManager.StatusValue != null) && ErrorMappingManager.StatusValue.ContainsKey(row[DBVariables.Status].ToString()) ? ErrorMappingManager.StatusValue[row[DBVariables.Status].ToString()] : "Unknown");
                 }
                 foreach (DataColumn column in logonFailure.Columns)
@@ -231,11 +231,11 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                 if ((startTime.HasValue) && (endTime.HasValue))
                 {
                     query = query + string.Format(")  and ({0}<=@end and {0}>=@start)", DBVariables.LogTime);
-                    result = DBManager.DbUtil.GetDatabetweenDate(query, startTime.Value, endTime.Value, ref message);
+                    result = DBManager.DbUtil.GetDatabetweenDate(query, startTime.Value, endTime.Value, out message);
                 }
                 else
                 {
-                    result = DBManager.DbUtil.GetDataTable(query, ref message);
+                    result = DBManager.DbUtil.GetDataTable(query, out message);
                 }
             }
             catch (Exception ex)
@@ -277,7 +277,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
             {
                 if (File.Exists(Path.Combine(LogonCommonVariables.GetConfigDirectory, DBVariables.LogonFaliureTable)))
                 {
-                    DataTable logonFailure = DBManager.DbUtil.GetDataFromFile(DBVariables.LogonFaliureTable, ref message);
+                    DataTable logonFailure = DBManager.DbUtil.GetDataFromFile(DBVariables.LogonFailureFilename, out message);
                     Dictionary<string, string> tableValues;
                     foreach (DataRow logonfailure in logonFailure.Rows)
                     {
@@ -312,7 +312,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
 
                                               }
                                       };
-                        DBManager.DbUtil.InsertCommon(DBVariables.LogonFaliureTable, tableValues, ref message);
+                        DBManager.DbUtil.InsertCommon(DBVariables.LogonFailureFilename, tableValues, out message);
                     }
                 }
             }
@@ -455,11 +455,11 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                     if ((startTime.HasValue) && (endTime.HasValue))
                     {
                         query = query + string.Format(")  and ({0}<=@end and {0}>=@start)", DBVariables.LogTime);
-                        result = DBManager.DbUtil.GetDatabetweenDate(query, startTime.Value, endTime.Value, ref message);
+                        result = DBManager.DbUtil.GetDatabetweenDate(query, startTime.Value, endTime.Value, out message);
                     }
                     else
                     {
-                        result = DBManager.DbUtil.GetDataTable(query, ref message);
+                        result = DBManager.DbUtil.GetDataTable(query, out message);
                     }
                 }
                 catch (Exception ex)
