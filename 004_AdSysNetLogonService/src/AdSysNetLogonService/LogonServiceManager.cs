@@ -50,7 +50,7 @@ namespace LogonService
 
             if (null == logonHost)
             {
-                selfHost = new ServiceHost(typeof(ILogonManager.LogonManager), baseAddress);
+                selfHost = new ServiceHost(typeof(LogonManager), baseAddress);
                 logonHost = selfHost;
             }
             else
@@ -73,8 +73,11 @@ namespace LogonService
             NetTcpBinding binding = new NetTcpBinding();
             binding.MaxReceivedMessageSize = 2147483647;
             binding.MaxBufferPoolSize = 2147483647;
-            binding.ReliableSession.InactivityTimeout = TimeSpan.MaxValue;
-            binding.ReliableSession.Enabled = true;
+            if (binding.ReliableSession != null)
+            {
+                binding.ReliableSession.InactivityTimeout = TimeSpan.MaxValue;
+                binding.ReliableSession.Enabled = true;
+            }
             binding.ReceiveTimeout = TimeSpan.MaxValue;
             binding.SendTimeout = TimeSpan.MaxValue;
             binding.ReaderQuotas.MaxDepth = 100;
@@ -87,7 +90,7 @@ namespace LogonService
             //
             // Add an endpoint.
             //
-            selfHost.AddServiceEndpoint(typeof(ILogonManager.ILogonService), binding, "");
+            selfHost.AddServiceEndpoint(typeof(ILogonManager.ILogonClient), binding, "");
 
             // Set the timeout to long time since this will take a while
             selfHost.OpenTimeout = TimeSpan.FromMinutes(3.0);

@@ -347,13 +347,13 @@ namespace LogonService
             result = string.Empty;
             try
             {
-                foreach (ScopeManagement scope in DomainSettings.ConfiguredScopes.Values)
+                foreach (ScopeInfo scope in DomainAndControllerManager.DomainsList(out message))
                 {
                     try
                     {
                         if (scope.DomainName != domainName)
                         {
-                            System.IO.File.Copy(System.IO.Path.Combine(LogonCommonVariables.GetConfigDirectory, domainName, fileName), System.IO.Path.Combine(LogonCommonVariables.GetConfigDirectory, scope.Scope, fileName), true);
+                            System.IO.File.Copy(System.IO.Path.Combine(LogonCommonVariables.GetConfigDirectory, domainName, fileName), System.IO.Path.Combine(LogonCommonVariables.GetConfigDirectory, scope.DomainName, fileName), true);
                             message = "Success";
                         }
                     }
@@ -598,7 +598,7 @@ namespace LogonService
 
                 foreach (DataRow row in logonReport.Rows)
                 {
-                    row[LogonCommonLibrary.DBVariables.LogonType] = Enum.GetName(typeof(LogonCommonLibrary.LogonType), int.Parse(row[LogonCommonLibrary.DBVariables.LogonType].ToString()));
+                    row[LogonCommonLibrary.DBVariables.LogonType] = Enum.GetName(typeof(LogonCommonLibrary.LogOnType), int.Parse(row[LogonCommonLibrary.DBVariables.LogonType].ToString()));
                     row[LogonCommonLibrary.DBVariables.EventType] = Enum.GetName(typeof(LogonCommonLibrary.EventType), int.Parse(row[LogonCommonLibrary.DBVariables.EventType].ToString()));
                 }
             }
@@ -1167,7 +1167,7 @@ namespace LogonService
                 RoleManagement mgmt = RoleManagement.GetInstanceFromXmlString(roleManagement);
                 ScopeManagement scopeMgmt = DomainAndControllerManager.GetScopeManagement(domainName, out message);
                 mgmt.Users = ADLibrary.ADCommonMethods.GetObjectGuidFromDn(mgmt.Users, scopeMgmt).Values.ToList();
-                return LogonCommonLibrary.LogonCommonMethods.SaveSettings(mgmt.GetXmlStringFromInstance(), System.IO.Path.Combine(domainName, DomainAndControllerManager.RoleFileName));
+                return LogonCommonLibrary.LogonCommonMethods.SaveSettings(mgmt.GetXmlStringFromInstance(), System.IO.Path.Combine(domainName, LogonCommonVariables.RoleSettingsFileName));
             }
             catch (Exception ex)
             {
@@ -1191,7 +1191,7 @@ namespace LogonService
 
             try
             {
-                roleString = LogonCommonLibrary.LogonCommonMethods.LoadSettings(System.IO.Path.Combine(domainName, DomainAndControllerManager.RoleFileName));
+                roleString = LogonCommonLibrary.LogonCommonMethods.LoadSettings(System.IO.Path.Combine(domainName, LogonCommonVariables.RoleSettingsFileName));
                 if (roleString != "")
                 {
                     RoleManagement roleManagement = RoleManagement.GetInstanceFromXmlString(roleString);

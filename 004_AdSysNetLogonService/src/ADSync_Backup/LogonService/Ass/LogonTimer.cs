@@ -13,7 +13,7 @@ namespace LogonService
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void StartLogReading()
         {
-            LogonCommonLibrary.TimerSettings stat = LogonCommonLibrary.TimerSettings.Load(System.IO.Path.Combine(LogonCommonLibrary.LogonCommonVariables.GetConfigDirectory, "timerSett.xml"));
+            LogonCommonLibrary.TimerSettings stat = LogonCommonLibrary.TimerSettings.Load(System.IO.Path.Combine(LogonCommonLibrary.LogonCommonVariables.GetConfigDirectory, LogonCommonLibrary.LogonCommonVariables.TimerSettingsXmlFileName));
             if (stat != null)
             {
                 interval = stat.interval;
@@ -63,13 +63,13 @@ namespace LogonService
             }
             string reg = "";
             string val = ADLibrary.ADCommonMethods.GetOsVersion(LogonTableManager.DomainAndControllerManager.GetScopeManagement(source[0], out reg), source[1], out reg);
-            if (val.Contains("20"))
+            if (val.StartsWith("6.") || val.StartsWith("10"))
             {
                 EventLogsReader.LogonoffReader reader = new EventLogsReader.LogonoffReader();
                 reader.InsertLogOnData2008(source[0], source[1]);
                 return;
             }
-            if (val.Contains("2003"))
+            if (val.StartsWith("5."))
             {
                 EventLogsReader.LogonoffReader reader2 = new EventLogsReader.LogonoffReader();
                 reader2.InsertLogOnData2003(source[0], source[1]);

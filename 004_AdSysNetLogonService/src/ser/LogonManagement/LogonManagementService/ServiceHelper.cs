@@ -58,22 +58,23 @@ namespace LogonService
                         LogonTableManager.RecordManager.InsertDataFromFile(out message);
                         LogonTableManager.ErrorMappingManager.InsertStatusDataFromFile(out message);
 
-                        fieldsList[DBVariables.LogonTypeMappingTable] = DBVariables.LogonTypeMappingTable;
+                        fieldsList[DBVariables.TableName] = DBVariables.LogonTypeMappingTable;
 
-                        var logonTypeColleciton = Enum.GetNames(typeof(LogonTypes));
+                        var logonTypeColleciton = Enum.GetNames(typeof(LogOnType));
                         foreach (string logonType in logonTypeColleciton)
                         {
                             fieldsList[DBVariables.LogonTypeValue] = logonType;
-                            fieldsList[DBVariables.LogonTypeId] = ((int)(LogonTypes)Enum.Parse(typeof(LogonTypes), logonType)).ToString();
+                            fieldsList[DBVariables.LogonTypeId] = ((int)(LogOnType)Enum.Parse(typeof(LogOnType), logonType)).ToString();
                             DBManager.DbUtil.InsertCommon(DBVariables.LogonTypeMappingTable, fieldsList, out message);
                         }
 
-                        fieldsList[DBVariables.EventTypeMappingTable] = DBVariables.EventTypeMappingTable;
+                        fieldsList = new Dictionary<string, string>();
+                        fieldsList[DBVariables.TableName] = DBVariables.EventTypeMappingTable;
 
-                        var eventTypeCollection = Enum.GetNames(typeof(EventTypeMapping));
+                        var eventTypeCollection = Enum.GetNames(typeof(EventType));
                         foreach (string eventType in eventTypeCollection)
                         {
-                            fieldsList[DBVariables.EventTypeId] = ((int)(EventTypeMapping)Enum.Parse(typeof(EventTypeMapping), eventType)).ToString();
+                            fieldsList[DBVariables.EventTypeId] = ((int)(EventType)Enum.Parse(typeof(EventType), eventType)).ToString();
                             fieldsList[DBVariables.EventTypeValue] = eventType;
                             DBManager.DbUtil.InsertCommon(DBVariables.EventTypeMappingTable, fieldsList, out message);
                         }
@@ -376,9 +377,9 @@ namespace LogonService
                         eventId = 0;
                         osVersion = ADLibrary.ADCommonMethods.GetOsVersion(scopeInfo, dcList.Key, out message);
 
-                        if (osVersion.ToLower().Contains("2008"))
+                        if (osVersion.StartsWith("6.") || osVersion.StartsWith("10"))
                             eventId = new EventLogsReader.LogonoffReader().GetLastRecordID2008(dcObject.Key, dcList.Key, out message);
-                        else if (osVersion.ToLower().Contains("windows 2003"))
+                        else if (osVersion.StartsWith("5."))
                             eventId = EventLogsReader.LogonoffReader.GetLastRecordID2003(dcObject.Key, dcList.Key, out message);
 
                         LogonTableManager.RecordManager.UpdateRecordDetails(dcObject.Key, dcList.Key, 0, eventId, DateTime.Now, false, out message);
