@@ -7,6 +7,7 @@ dotnet build LogonSuite.sln -nologo -v q
 # A printer for Mono's System.Drawing.Printing (paper sizes): the CUPS queue "PDF" of cups-pdf, as default.
 if command -v lpadmin >/dev/null && ! lpstat -d 2>/dev/null | grep -q 'system default destination:'; then
   pgrep -x cupsd >/dev/null || cupsd
+  for _ in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.2; done
   lpadmin -p PDF -v cups-pdf:/ -E -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd && lpadmin -d PDF
 fi
 RUNNER="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
