@@ -589,7 +589,7 @@ namespace LogonService
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DataTable GetLogonReport(string domainName, out string message)
         {
-            DataTable logonReport = new DataTable();
+            DataTable logonReport = new DataTable("LogonReport");
 
             try
             {
@@ -796,7 +796,7 @@ namespace LogonService
             catch (Exception ex)
             {
                 message = ex.Message;
-                adObjTable = new DataTable();
+                adObjTable = new DataTable("ADObjectsProperties");
             }
 
             return adObjTable;
