@@ -101,7 +101,7 @@ namespace Setup
             }
             else
             {
-                System.Diagnostics.Process.Start(System.IO.Path.Combine(windowsExePath, "Service SolleVex Network AD Logon Reporting Manager.exe"));
+                System.Diagnostics.Process.Start(System.IO.Path.Combine(serviceExePath, "LogonService.exe"), "stop");
             }
         }
 
