@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Globalization;
 using System.Xml.Linq;
+using GeneralLib.PasswordUtil;
+using Microsoft.Win32;
 using ILogonManager;
 using LogonCommonLibrary;
 using Xunit;
@@ -30,6 +33,27 @@ namespace LogonSuite.Tests
 
                 Assert.Equal(LicStatus.Trial, client.IsValidTrialorLicensedVersion("corp.local", out licMessage, out message));
                 Assert.Equal(string.Empty, client.GetLicenseInfo(out message));
+            }
+        }
+
+        [Fact]
+        public void TrialExpiresThirtyDaysAfterTheFirstStart()
+        {
+            using (var host = new LogonServiceHost())
+            using (RegistryKey root = RegistryKey.OpenBaseKey(RegistryHive.ClassesRoot, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
+            using (RegistryKey trial = root.OpenSubKey(ADLibrary.ADConstants.KEY_BROWSERHELPEROBJECT_WOW, true))
+            {
+                string started = (string)trial.GetValue(""), message, licMessage;
+                try
+                {
+                    trial.SetValue("", PasswordUtils.GetEncryptPasswordString(DateTime.Now.AddDays(-31).ToString(CultureInfo.InvariantCulture)));
+                    trial.Flush();
+                    Assert.Equal(LicStatus.Expired, host.Client().IsValidTrialorLicensedVersion("corp.local", out licMessage, out message));
+                }
+                finally
+                {
+                    trial.SetValue("", started);
+                }
             }
         }
     }
@@ -108,6 +132,37 @@ namespace LogonSuite.Tests
             client.CopySettingsToAllDomains("north.local", LogonCommonVariables.MailContentSettingsFileName, out message);
             string copied = client.LoadSettings(Path.Combine("south.local", LogonCommonVariables.MailContentSettingsFileName), out message);
             Assert.True(MailContentSettings.GetObjectFromXmlString(copied, out message).CaseSensitiveSearch);
+        }
+
+        [Fact]
+        public void LicencesAreSavedOnlyWithinTheirCountAndCheckedForTheirPeriod()
+        {
+            string message;
+            var dcs = new Dictionary<string, bool> { { "dc1.lic.local", true }, { "dc2.lic.local", true } };
+            Assert.True(client.InsertDomain("lic.local", "dc=lic,dc=local", "admin", "pw", dcs, out message), message);
+            var licence = new LicenseInfo { DomainName = "lic.local", NoOfLics = 1, ValidFrom = DateTime.Today.AddDays(-1), ValidUntil = DateTime.Today.AddDays(60) };
+            var licences = new Licenses();
+            licences.RegdLicenses.Add(licence);
+            string file = Path.Combine(host.Folder, LogonCommonVariables.LicensesXmlFileName);
+            try
+            {
+                Assert.False(client.SaveLicence("lic.local", licences.GetXmlFromInstance().ToString(), out message));
+                Assert.False(File.Exists(file));
+                licence.NoOfLics = 2;
+                Assert.True(client.SaveLicence("lic.local", licences.GetXmlFromInstance().ToString(), out message), message);
+
+                LicenseInfo registered = Licenses.GetLicensesFromXml(XElement.Parse(client.GetLicenseInfo(out message))).RegdLicenses.Single();
+                Assert.Equal(2, registered.NoOfLics);
+                Assert.NotEqual(string.Empty, registered.LicStatus);
+
+                licence.ValidUntil = DateTime.Today.AddDays(-2);
+                Assert.Equal(LicStatus.OutOfPeriod, client.IsValidLicense(licence.ConvertClassObjToLicKeyXml().ToString(), out message));
+            }
+            finally
+            {
+                File.Delete(file);
+                client.DeleteDomain("lic.local", true, true, out message);
+            }
         }
     }
 }
