@@ -13,7 +13,7 @@ namespace GeneralLib.ADUtil
                 case ObjectType.Group:
                 case ObjectType.Computer:
                 case ObjectType.Contact:
-                    query = "select * from ObjectClass='" + objType + "'";
+                    query = "(objectClass=" + objType + ")";
                     break;
                 case ObjectType.msDS_PasswordSettings:
                 case ObjectType.GroupPolicyContainer:
