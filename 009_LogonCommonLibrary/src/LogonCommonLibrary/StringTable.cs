@@ -60,7 +60,7 @@ namespace ef1Bjw6JxXAGX04dxe
             { 5764, "FooterText" }, { 5788, "Theme" }, { 5802, "needLogo" }, { 5822, "needFooter" },
             { 5846, "needPageNumber" }, { 5878, "PageSize" }, { 5898, "mail" }, { 6066, "tableName" },
             { 6088, "StatusMapping.xml" }, { 6126, "StatusMapping.xml" }, { 6164, "StatusMapping.xml" }, { 6202, "tableName" },
-            { 6224, "StatusMapping.xml" }, { 6262, "StatusMapping.xml" }, { 6300, "StatusMapping.xml" }, { 6338, "SQL Server" },
+            { 6224, "StatusMapping.xml" }, { 6262, "StatusMapping.xml" }, { 6300, "StatusMapping.xml" }, { 6338, "FileSystem" },
             { 6362, "select * from {0} where {1} = '{2}'" }, { 6436, "StatusMapping.xml" },
         };
 

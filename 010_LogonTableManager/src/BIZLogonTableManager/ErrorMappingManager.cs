@@ -95,6 +95,8 @@ cidmin[DBVariables.StatusId] = statuscode;
 cidmin[DBVariables.StatusValue] = status;
 
 DbUtil.InsertCommon(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6088), cidmin, out message);
+if (_statusValue != null)
+_statusValue[statuscode] = status;
 }
 }
 catch (Exception ex)
@@ -114,7 +116,7 @@ DataTable dataTable = new DataTable();
 
 bool isExists = false;
 
-if ((((DBManagement)(DbUtil.DatabaseInstance)).Edition == ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6338)))
+if ((((DBManagement)(DbUtil.DatabaseInstance)).Edition != ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6338)))
 {
 dataTable = DbUtil.GetDataTable((string)(string.Format(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6362), DBVariables.StatusMappingTable, DBVariables.StatusId, Convert.ToString(statuscode).Replace("'", "''"))), out message);
 

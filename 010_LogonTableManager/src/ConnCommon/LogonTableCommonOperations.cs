@@ -137,7 +137,7 @@ namespace LogonTableManager
             }
             else
             {
-                dataTable = DbUtil.GetDataFromFile(DBVariables.DomainFilename, out message);
+                return new List<string>(GetAllDomainWithId(out message).Values);
             }
             foreach (DataRow row in dataTable.Rows)
             {
@@ -159,46 +159,43 @@ namespace LogonTableManager
             try
             {
                 int domainId = GetDomainID(domainName, out message);
-                if (DbUtil.DatabaseInstance.Edition != DBManager.Common.SQLITE)
+                if (!deleteRecords)
                 {
-                    if (!deleteRecords)
+                    Dictionary<string, string> attributeList = new Dictionary<string, string>();
+                    attributeList[DBVariables.TableName] = DBVariables.DomainTable;
+                    attributeList[DBVariables.Status] = Status.INACTIVE;
+                    result = DbUtil.UpdateCommon(DBVariables.DomainFilename, attributeList, DBVariables.DomainID, domainId.ToString(), out message);
+                    foreach (int dcID in GetDcListIDToDomain(domainName, out message).Values)
                     {
-                        Dictionary<string, string> attributeList = new Dictionary<string, string>();
-                        attributeList[DBVariables.TableName] = DBVariables.DomainTable;
+                        attributeList[DBVariables.TableName] = DBVariables.DomainControllerTable;
                         attributeList[DBVariables.Status] = Status.INACTIVE;
-                        result = DbUtil.UpdateCommon(DBVariables.DomainFilename, attributeList, DBVariables.DomainID, domainId.ToString(), out message);
-                        foreach (DataRow row in DbUtil.GetDataTable((string.Format("select {0} from {1} where {2}={3}", DBVariables.DCID, DBVariables.DomainControllerTable, DBVariables.DomainID, domainId)), out message).Rows)
-                        {
-                            attributeList[DBVariables.TableName] = DBVariables.DomainControllerTable;
-                            attributeList[DBVariables.Status] = Status.INACTIVE;
-                            result = DbUtil.UpdateCommon(DBVariables.DomainControllerFilename, attributeList, DBVariables.DCID, row[DBVariables.DCID].ToString(), out message);
-
-                        }
+                        result = DbUtil.UpdateCommon(DBVariables.DomainControllerFilename, attributeList, DBVariables.DCID, dcID.ToString(), out message);
 
                     }
-                    else
+
+                }
+                else if (DbUtil.DatabaseInstance.Edition != DBManager.Common.SQLITE)
+                {
+                    string dcList = "0=1";
+                    int tempIndex = 1;
+                    foreach (int dcID in GetDcListIDToDomain(domainName, out message).Values)
                     {
-                        string dcList = "";
-                        int tempIndex = 0;
-                        foreach (int dcID in GetDcListIDToDomain(domainName, out message).Values)
-                        {
-                            dcList += string.Format(tempIndex == 0 ? "{0}={1}" : " or {0}={1}", DBVariables.DCID, dcID);
-                            tempIndex = 1;
-                        }
-                        DbUtil.DeleteRows(string.Format("select * from {0} where {1}", DBVariables.LogonoffTable, dcList), out message);
-                        DbUtil.DeleteRows(string.Format("select * from {0} where {1}", DBVariables.LogonFaliureTable, dcList), out message);
-                        DbUtil.DeleteRows(string.Format("select * from {0} where {1}", DBVariables.RecordManagementTable, dcList), out message);
-
-                        DbUtil.DeleteRows(string.Format("select * from {0} where {1}={2}", DBVariables.UserMappingTable, DBVariables.DomainID, domainId), out message);
-                        DbUtil.DeleteRows(string.Format("select * from {0} where {1}={2}", DBVariables.WorkstationMappingTable, DBVariables.DomainID, domainId), out message);
-                        DbUtil.DeleteRows(string.Format("select * from {0} where {1}={2}", DBVariables.DomainControllerTable, DBVariables.DomainID, domainId), out message);
-                        result = DbUtil.DeleteRows(string.Format("select * from {0} where {1}={2}", DBVariables.DomainTable, DBVariables.DomainID, domainId), out message);
+                        dcList += string.Format(tempIndex == 0 ? "{0}={1}" : " or {0}={1}", DBVariables.DCID, dcID);
+                        tempIndex = 1;
                     }
+                    DbUtil.DeleteRows(string.Format("delete from {0} where {1}", DBVariables.LogonoffTable, dcList), out message);
+                    DbUtil.DeleteRows(string.Format("delete from {0} where {1}", DBVariables.LogonFaliureTable, dcList), out message);
+                    DbUtil.DeleteRows(string.Format("delete from {0} where {1}", DBVariables.RecordManagementTable, dcList), out message);
+
+                    DbUtil.DeleteRows(string.Format("delete from {0} where {1}={2}", DBVariables.UserMappingTable, DBVariables.DomainID, domainId), out message);
+                    DbUtil.DeleteRows(string.Format("delete from {0} where {1}={2}", DBVariables.WorkstationMappingTable, DBVariables.DomainID, domainId), out message);
+                    DbUtil.DeleteRows(string.Format("delete from {0} where {1}={2}", DBVariables.DomainControllerTable, DBVariables.DomainID, domainId), out message);
+                    result = DbUtil.DeleteRows(string.Format("delete from {0} where {1}={2}", DBVariables.DomainTable, DBVariables.DomainID, domainId), out message);
                 }
                 else
                 {
-                    string dcList = "";
-                    int tempIndex = 0;
+                    string dcList = "0=1";
+                    int tempIndex = 1;
                     foreach (int dcID in GetDcListIDToDomain(domainName, out message).Values)
                     {
                         dcList += string.Format(tempIndex == 0 ? "{0}={1}" : " or {0}={1}", DBVariables.DCID, dcID);
@@ -225,8 +222,8 @@ namespace LogonTableManager
                     dataTable.WriteXml(System.IO.Path.Combine(LogonCommonLibrary.LogonCommonVariables.GetConfigDirectory, DBVariables.DomainFilename));
 
 
-                    dataFileTable = DbUtil.GetDataFromFile(DBVariables.RecordManagementFilename, out message);
-                    DeleteRowsAndSave(dataFileTable, string.Format("{0}={1}", DBVariables.DomainID, domainId), DBVariables.RecordManagementFilename);
+                    dataFileTable = DbUtil.GetDataFromFile(DBVariables.DomainControllerFilename, out message);
+                    DeleteRowsAndSave(dataFileTable, string.Format("{0}={1}", DBVariables.DomainID, domainId), DBVariables.DomainControllerFilename);
 
                     result = true;
                 }
@@ -257,7 +254,7 @@ namespace LogonTableManager
                 {
                     dataTable = DbUtil.GetDataFromFile(DBVariables.DomainFilename, out message);
                 }
-                DataRow[] dataRow = dataTable.Select(string.Format("{0} != 0", DBVariables.Status));
+                DataRow[] dataRow = dataTable.Select(string.Format("{0} <> 0", DBVariables.Status));
                 foreach (DataRow row in dataRow)
                 {
                     domainList[int.Parse(row[DBVariables.DomainID].ToString())] = row[DBVariables.DomainName].ToString();
@@ -761,8 +758,10 @@ namespace LogonTableManager
                 dataTableDComain = DbUtil.GetDataFromFile(DBVariables.DomainControllerFilename, out message);
                 foreach (DataRow domaindataRow in dataTableDomain.Rows)
                 {
+                    if (domaindataRow[DBVariables.Status].ToString() == Status.INACTIVE)
+                        continue;
                     Dictionary<string, bool> dclist = new Dictionary<string, bool>();
-                    foreach (DataRow dcrow in dataTableDComain.Select(string.Format("{0} = {1} and {2} != {3}", DBVariables.DomainID, domaindataRow[DBVariables.DomainID], DBVariables.Status, 0)))
+                    foreach (DataRow dcrow in dataTableDComain.Select(string.Format("{0} = {1} and {2} <> {3}", DBVariables.DomainID, domaindataRow[DBVariables.DomainID], DBVariables.Status, 0)))
                     {
                         dclist[dcrow[DBVariables.DCName].ToString()] = dcrow[DBVariables.LogRead].ToString().ToLower() == true.ToString().ToLower() || dcrow[DBVariables.LogRead].ToString() == StatusText.Enabled;
                     }
@@ -851,6 +850,8 @@ namespace LogonTableManager
             {
                 foreach (DataRow datarow in dataTableDomain.Rows)
                 {
+                    if (datarow[DBVariables.Status].ToString() == Status.INACTIVE)
+                        continue;
                     ScopeInfo scopeInfo = new ScopeInfo();
                     scopeInfo.DomainName = datarow[DBVariables.DomainName].ToString();
                     scopeInfo.Scope = datarow[DBVariables.Scope].ToString();
@@ -864,7 +865,7 @@ namespace LogonTableManager
                     Dictionary<string, bool> dcs = new Dictionary<string, bool>();
                     foreach (DataRow dcrow in dataTablDC.Rows)
                     {
-                        if (dcrow[DBVariables.DomainID].ToString() == datarow[DBVariables.DomainID].ToString())
+                        if (dcrow[DBVariables.DomainID].ToString() == datarow[DBVariables.DomainID].ToString() && dcrow[DBVariables.Status].ToString() != Status.INACTIVE)
                         {
                             dcs[dcrow[DBVariables.DCName].ToString()] = dcrow[DBVariables.LogRead].ToString().ToLower() == true.ToString().ToLower() || dcrow[DBVariables.LogRead].ToString() == StatusText.Enabled;
                         }
@@ -890,7 +891,9 @@ namespace LogonTableManager
             {
                 if (fileData.Rows.Count > 0)
                 {
-                    maxidentity = int.Parse(fileData.Rows[fileData.Rows.Count - 1][identityColumn].ToString());
+                    maxidentity = 0;
+                    foreach (DataRow row in fileData.Rows)
+                        maxidentity = Math.Max(maxidentity, int.Parse(row[identityColumn].ToString()));
                     identity = (maxidentity + 1).ToString();
                 }
             }

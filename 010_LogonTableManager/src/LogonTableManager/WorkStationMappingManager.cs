@@ -169,7 +169,7 @@ namespace LogonTableManager
             try
             {
                 DataTable dt = new DataTable();
-                if (DbUtil.DatabaseInstance.Edition != "SQL Server Compact Edition")
+                if (DbUtil.DatabaseInstance.Edition != DBConstant.StandardEdition)
                 {
                     //table doesnt have domainname. Skipped the filter and just load everything as workstation is per computer
                     dt = DbUtil.GetDataTable(string.Format("SELECT {0},{1} FROM {2}", DBVariables.ComputerID, DBVariables.ComputerName, DBVariables.WorkstationMappingTable), out message);

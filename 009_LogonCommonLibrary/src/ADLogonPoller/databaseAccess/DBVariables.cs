@@ -134,7 +134,7 @@ namespace LogonCommonLibrary
                        "{1} Integer Not Null Primary Key AutoIncrement, " +
                        "{2} Text Unique,\n" +
                        "{3} Integer Not Null REFERENCES {4}({3}),\n" +
-                       "{5} Integer ,\n" +
+                       "{5} Text ,\n" +
                        "{6} Integer )\n",
                        DomainControllerTable, DCID, DCName, DomainID, DomainTable, LogRead, Status));
 
@@ -165,7 +165,7 @@ namespace LogonCommonLibrary
                        "{2} Integer Not Null REFERENCES {3}({2}),\n" +
                        "{6} DateTime,\n" +
                        "{7} Integer,\n" +
-                       "{5} Integer,\n" +
+                       "{5} Text,\n" +
                        "{4} Integer REFERENCES {9}({4}),\n" +
                        "{10} Text)\n",
                        LogonFaliureTable, UserID, DCID, DomainControllerTable, ComputerID, Status, LogTime, LogonType, UserMappingTable, WorkstationMappingTable, Error));
@@ -175,7 +175,7 @@ namespace LogonCommonLibrary
                         "{2} DateTime,\n" +
                         "{3} Integer,\n" +
                         "{4} Integer Not Null Unique REFERENCES {5}({4}),\n" +
-                        "{6} Integer)\n",
+                        "{6} Text)\n",
                         RecordManagementTable, LastEventId, LastReadTime, RecordCount, DCID, DomainControllerTable, EventReadStatus));
 
             tableCreationQueries.Add(string.Format("Create Table IF NOT EXISTS {0} ( " +
@@ -189,7 +189,7 @@ namespace LogonCommonLibrary
             EventTypeMappingTable, EventTypeId, EventTypeValue));
 
             tableCreationQueries.Add(string.Format("Create Table IF NOT EXISTS {0} (" +
-           "{1} Integer Not Null Primary Key AutoIncrement, " +
+           "{1} Text Not Null Primary Key, " +
            "{2} Text )",
            StatusMappingTable, StatusId, StatusValue));
             #endregion

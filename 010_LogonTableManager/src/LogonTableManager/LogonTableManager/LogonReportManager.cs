@@ -82,14 +82,11 @@ namespace LogonTableManager
 
                     return logonDataTable;
                 }
-                string query = string.Format(@"SELECT {0}.{1},{2}.{3},{4}.{5},{6}.{7},[dbo].[DomainController].[DCID],[dbo].[DomainController].[DCName],
-                [dbo].[Events].[EventName],[dbo].[LogonType].[LogonTypeValue],[dbo].[Logonoffs].[LogTime]  
-                FROM [dbo].[Logonoffs],[dbo].[UserMapping],[dbo].[WorkstationMapping],[dbo].[DomainController],[dbo].[LogonType],[dbo].[Events]  
-                where [dbo].[Logonoffs].[UserID] = [dbo].[UserMapping].[UserID]  
-                and [dbo].[Logonoffs].[ComputerID] = [dbo].[WorkstationMapping].[ComputerID]  
-                and [dbo].[Logonoffs].[DCID] = [dbo].[DomainController].[DCID]  
-                and [dbo].[Logonoffs].[EventType] = [dbo].[Events].[EventID]  
-                and [dbo].[Logonoffs].[LogonType] = [dbo].[LogonType].[LogonTypeId]", DBVariables.UserID, DBVariables.UserName, DBVariables.ComputerID, DBVariables.ComputerName, DBVariables.DCID, DBVariables.DCName, DBVariables.EventType, DBVariables.LogonType, DBVariables.LogTime, DBVariables.LogonoffTable, DBVariables.UserMappingTable, DBVariables.WorkstationMappingTable, DBVariables.DomainControllerTable, string.Join(",", dcIdList));
+                string query = string.Format(@"SELECT {10}.{1},{11}.{3},{12}.{5},{9}.{6},{9}.{7},{9}.{8} FROM {9}
+                inner join {10} on {10}.{0} = {9}.{0}
+                inner join {11} on {11}.{2} = {9}.{2}
+                inner join {12} on {12}.{4} = {9}.{4}
+                where {9}.{4} In ({13})", DBVariables.UserID, DBVariables.UserName, DBVariables.ComputerID, DBVariables.ComputerName, DBVariables.DCID, DBVariables.DCName, DBVariables.EventType, DBVariables.LogonType, DBVariables.LogTime, DBVariables.LogonoffTable, DBVariables.UserMappingTable, DBVariables.WorkstationMappingTable, DBVariables.DomainControllerTable, string.Join(",", dcIdList));
 
                 logon = DbUtil.GetDataTable(query, out message);
             }
@@ -183,8 +180,8 @@ namespace LogonTableManager
 
             if (startTime != null && endTime != null)
             {
-                where += string.IsNullOrEmpty(where) ? "" : " AND ";
-                where += string.Format("{0}<='{1}' AND {0}>='{2}'", DBVariables.LogTime, endTime.Value.Date.AddHours(23).AddMinutes(55).ToString(CultureInfo.InvariantCulture), startTime.Value.Date.ToString(CultureInfo.InvariantCulture));
+                where = string.IsNullOrEmpty(where) ? "" : "(" + where + ") AND ";
+                where += string.Format("Convert({0}, 'System.DateTime')<=#{1}# AND Convert({0}, 'System.DateTime')>=#{2}#", DBVariables.LogTime, endTime.Value.Date.AddHours(23).AddMinutes(55).ToString(CultureInfo.InvariantCulture), startTime.Value.Date.ToString(CultureInfo.InvariantCulture));
             }
             if (reportFilter != ReportFilter.All && reportFilter != ReportFilter.DomainController)
             {
@@ -196,8 +193,8 @@ namespace LogonTableManager
                     whereU += string.Format(i == 0 ? "{0}={1}" : " Or {0}={1}", DBVariables.DCID, id);
                     ++i;
                 }
-                where += string.IsNullOrEmpty(where) ? "" : " AND ";
-                where += whereU;
+                where = string.IsNullOrEmpty(where) ? "" : "(" + where + ") AND ";
+                where += "(" + whereU + ")";
             }
 
             logon.Columns.Add(DBVariables.UserName);
@@ -236,20 +233,15 @@ namespace LogonTableManager
             DataTable logon = new DataTable("User");
             // Get dc id list
             List<int> dcIdList = DomainAndControllerManager.GetDcListIDToDomain(domainName, out message).Values.ToList();
-            string query = string.Format(@"SELECT {0}.{1},{2}.{3},{4}.{5},{6}.{7},[dbo].[DomainController].[DCID],[dbo].[DomainController].[DCName],
-                  [dbo].[Events].[EventName],[dbo].[LogonType].[LogonTypeValue],[dbo].[Logonoffs].[LogTime],[dbo].[LogoffReason].[LogOffReasonValue]  
-                  FROM [dbo].[Logonoffs],[dbo].[UserMapping],[dbo].[WorkstationMapping],[dbo].[DomainController],[dbo].[LogonType],[dbo].[Events],[dbo].[DomainMapping],[dbo].[LogoffReason]
-                  where [dbo].[Logonoffs].[UserID] = [dbo].[UserMapping].[UserID]  
-                  and [dbo].[Logonoffs].[ComputerID] = [dbo].[WorkstationMapping].[ComputerID]  
-                  and [dbo].[Logonoffs].[DCID] = [dbo].[DomainController].[DCID]  
-                  and [dbo].[Logonoffs].[LogonType] = [dbo].[LogonType].[LogonTypeId]  
-                  and [dbo].[Logonoffs].[EventType] = [dbo].[Events].[EventID]  
-                  and [dbo].[Logonoffs].[DomainID] = [dbo].[DomainMapping].[DomainID]  
-                  and [dbo].[DomainController].[DCName]=[dbo].[DomainMapping].[DomainControllerName]  
-                  and [dbo].[LogonType].[LogonTypeId] In(2,3,5,7) 
-                  and [dbo].[Logonoffs].[LogOffReasonID] = [dbo].[LogoffReason].[LogOffReasonID]    
-                  and [dbo].[DomainMapping].[DomainName] = '{18}'
-                  and [dbo].[Logonoffs].[DomainID]={19}", DBVariables.UserID, DBVariables.UserName, DBVariables.ComputerID, DBVariables.ComputerName, DBVariables.DCID, DBVariables.DCName, DBVariables.EventType, DBVariables.LogonType, DBVariables.LogTime, DBVariables.LogonoffTable, DBVariables.UserMappingTable, DBVariables.WorkstationMappingTable, DBVariables.DomainControllerTable, DBVariables.LogonTypeMappingTable, DBVariables.LogonTypeId, DBVariables.LogonTypeValue, DBVariables.DomainTable, DBVariables.DomainName, EscapeSqlValue(domainName), DBVariables.DomainID);
+            string query = string.Format(@"SELECT {1},{3},{5},{6},{7},{8} FROM (SELECT {9}.{0},{10}.{1},{9}.{2},{11}.{3},{9}.{4},{12}.{5},{20}.{22},{13}.{15},{9}.{8},{16}.{17}
+                  FROM {9} inner join {10} on {10}.{0} = {9}.{0}
+                  inner join {11} on {11}.{2} = {9}.{2}
+                  inner join {12} on {12}.{4} = {9}.{4}
+                  inner join {13} on {13}.{14} = {9}.{7}
+                  inner join {20} on {20}.{21} = {9}.{6}
+                  inner join {16} on {16}.{19} = {12}.{19}
+                  where {13}.{14} In(2,3,5,7)) AS LogonData
+                  where {17} = '{18}'", DBVariables.UserID, DBVariables.UserName, DBVariables.ComputerID, DBVariables.ComputerName, DBVariables.DCID, DBVariables.DCName, DBVariables.EventType, DBVariables.LogonType, DBVariables.LogTime, DBVariables.LogonoffTable, DBVariables.UserMappingTable, DBVariables.WorkstationMappingTable, DBVariables.DomainControllerTable, DBVariables.LogonTypeMappingTable, DBVariables.LogonTypeId, DBVariables.LogonTypeValue, DBVariables.DomainTable, DBVariables.DomainName, EscapeSqlValue(domainName), DBVariables.DomainID, DBVariables.EventTypeMappingTable, DBVariables.EventTypeId, DBVariables.EventTypeValue);
             try
             {
                 switch (reportFilter)
@@ -278,24 +270,18 @@ namespace LogonTableManager
                                                                                          RemoveEmptyEntries))
                                 {
                                     int userId = 0;
-                                    string domainUserName = "";
-                                    string domainAlias = "";
-                                    WorkStationMappingManager.CheckValidComputer(account, domainName, out userId,
-                                                                                 out domainUserName, out domainAlias,
-                                                                                 out message);
+                                    UserMappingManager.CheckValidUser(account, domainName, out userId, out message);
                                     query +=
                                         flag == 0
-                                            ? string.Format(" and({0}={1} OR {2}='{3}' OR {2}='{4}'",
-                                                            DBVariables.ComputerID, userId, DBVariables.ComputerName,
-                                                            EscapeSqlValue(domainUserName), EscapeSqlValue(domainAlias))
-                                            : string.Format(" OR {0}={1} OR {2}='{3}' OR {2}='{4}'",
-                                                            DBVariables.ComputerID, userId, DBVariables.ComputerName,
-                                                            EscapeSqlValue(domainUserName), EscapeSqlValue(domainAlias));
+                                            ? string.Format(" and({0}={1} OR {2}='{3}'",
+                                                            DBVariables.UserID, userId, DBVariables.UserName, EscapeSqlValue(account))
+                                            : string.Format(" OR {0}={1} OR {2}='{3}'",
+                                                            DBVariables.UserID, userId, DBVariables.UserName, EscapeSqlValue(account));
                                     ++flag;
                                 }
                                 if (flag > 0)
                                 {
-                                    query += string.Format(" OR UserMapping.UserName = '')");
+                                    query += string.Format(" OR {0} = '')", DBVariables.UserName);
                                 }
                             }
                         }
@@ -330,7 +316,7 @@ namespace LogonTableManager
                 }
                 if (startTime != null && endTime != null)
                 {
-                    query += string.Format(" and {0} >= @startTime and {0} <= @endTime", DBVariables.LogTime);
+                    query += string.Format(" and {0} >= @StartDate and {0} <= @EndDate", DBVariables.LogTime);
                     logon = DbUtil.GetDatabetweenDate(query, startTime.Value, endTime.Value, out message);
                 }
                 else
@@ -564,19 +550,15 @@ namespace LogonTableManager
             // Get dc id list
             List<int> dcIdList = DomainAndControllerManager.GetDcListIDToDomain(domainName, out message).Values.ToList();
 
-            string query = string.Format(@"SELECT {0}.{1},{2}.{3},{4}.{5},{6}.{7},[dbo].[DomainController].[DCID],[dbo].[DomainController].[DCName],
-                [dbo].[Events].[EventName],[dbo].[LogonType].[LogonTypeValue],[dbo].[Logonoffs].[LogTime],[dbo].[LogoffReason].[LogOffReasonValue],[dbo].[Logonoffs].[SessionID]  
-                FROM [dbo].[Logonoffs],[dbo].[UserMapping],[dbo].[WorkstationMapping],[dbo].[DomainController],[dbo].[LogonType],[dbo].[Events],[dbo].[DomainMapping],[dbo].[LogoffReason]
-                where [dbo].[Logonoffs].[UserID] = [dbo].[UserMapping].[UserID]  
-                and [dbo].[Logonoffs].[ComputerID] = [dbo].[WorkstationMapping].[ComputerID]  
-                and [dbo].[Logonoffs].[DCID] = [dbo].[DomainController].[DCID]  
-                and [dbo].[Logonoffs].[LogonType] = [dbo].[LogonType].[LogonTypeId]  
-                and [dbo].[Logonoffs].[EventType] = [dbo].[Events].[EventID]  
-                and [dbo].[Logonoffs].[DomainID] = [dbo].[DomainMapping].[DomainID] 
-                and [dbo].[DomainMapping].[DomainName]='{18}'  
-                and [dbo].[DomainController].[DCName]=[dbo].[DomainMapping].[DomainControllerName]  
-                and [dbo].[LogonType].[LogonTypeId] In(2,3,5,7)  
-                and [dbo].[Logonoffs].[LogOffReasonID] = [dbo].[LogoffReason].[LogOffReasonID] and [dbo].[Logonoffs].[DomainID]={19}", DBVariables.UserID, DBVariables.UserName, DBVariables.ComputerID, DBVariables.ComputerName, DBVariables.DCID, DBVariables.DCName, DBVariables.EventType, DBVariables.LogonType, DBVariables.LogTime, DBVariables.LogonoffTable, DBVariables.UserMappingTable, DBVariables.WorkstationMappingTable, DBVariables.DomainControllerTable, DBVariables.LogonTypeMappingTable, DBVariables.LogonTypeId, DBVariables.LogonTypeValue, DBVariables.DomainTable, DBVariables.DomainName, EscapeSqlValue(domainName), DBVariables.DomainID);
+            string query = string.Format(@"SELECT {1},{3},{5},{6},{7},{8} FROM (SELECT {9}.{0},{10}.{1},{9}.{2},{11}.{3},{9}.{4},{12}.{5},{20}.{22},{13}.{15},{9}.{8},{16}.{17}
+                FROM {9} inner join {10} on {10}.{0} = {9}.{0}
+                inner join {11} on {11}.{2} = {9}.{2}
+                inner join {12} on {12}.{4} = {9}.{4}
+                inner join {13} on {13}.{14} = {9}.{7}
+                inner join {20} on {20}.{21} = {9}.{6}
+                inner join {16} on {16}.{19} = {12}.{19}
+                where {13}.{14} In(2,3,5,7)) AS LogonData
+                where {17} = '{18}'", DBVariables.UserID, DBVariables.UserName, DBVariables.ComputerID, DBVariables.ComputerName, DBVariables.DCID, DBVariables.DCName, DBVariables.EventType, DBVariables.LogonType, DBVariables.LogTime, DBVariables.LogonoffTable, DBVariables.UserMappingTable, DBVariables.WorkstationMappingTable, DBVariables.DomainControllerTable, DBVariables.LogonTypeMappingTable, DBVariables.LogonTypeId, DBVariables.LogonTypeValue, DBVariables.DomainTable, DBVariables.DomainName, EscapeSqlValue(domainName), DBVariables.DomainID, DBVariables.EventTypeMappingTable, DBVariables.EventTypeId, DBVariables.EventTypeValue);
             try
             {
                 string searchCondition = "";
@@ -613,7 +595,7 @@ namespace LogonTableManager
                     case "All":
                         query += string.Format(" and ({0} {1} OR {2} {1} OR {3} {1} OR {5} {1}{4} OR {7} {6} '{8}')",
                                                DBVariables.UserName, searchCondition, DBVariables.ComputerName, DBVariables.DCName,
-                                               biswhere ? "" : condition.ToLower() != "doesnotcontain" ? "" : " OR [dbo].[WorkstationMapping].[ComputerName] is null",
+                                               biswhere ? "" : condition.ToLower() != "doesnotcontain" ? "" : " OR ComputerName is null",
                                                DBVariables.LogonTypeValue,
                                                condition.ToLower() == "doesnotcontain" || condition.ToLower() == "notequalto" ? "<>" : "=",
                                                DBVariables.LogTime, GetLogonTime(keyword, out message));
@@ -704,7 +686,7 @@ namespace LogonTableManager
                                 }
                                 if (count > 0)
                                 {
-                                    query += ") AND [dbo].[UserMapping].[WSLogon] in (1,2,4)";
+                                    query += ")";
                                 }
                             }
                         }
@@ -712,7 +694,7 @@ namespace LogonTableManager
                 }
                 if (startTime != null && endTime != null)
                 {
-                    query += string.Format(" and {0} >= @startTime and {0} <= @endTime", DBVariables.LogTime);
+                    query += string.Format(" and {0} >= @StartDate and {0} <= @EndDate", DBVariables.LogTime);
                     logon = DbUtil.GetDatabetweenDate(query, startTime.Value, endTime.Value, out message);
                 }
                 else

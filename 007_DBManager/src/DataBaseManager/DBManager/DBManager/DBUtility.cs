@@ -574,7 +574,7 @@ namespace DBManager
 
                 var dt = GetDataFromFile(fileName, out message);
 
-                if (dt.Rows.Count > 100)
+                if (dt.Rows.Count > 100 && (dataval[DBVariables.TableName] == DBVariables.LogonoffTable || dataval[DBVariables.TableName] == DBVariables.LogonFaliureTable))
                 {
                     var rowsToDelete = dt.Rows.Count - 100 + 1;
                     var rows = dt.AsEnumerable().Take(rowsToDelete).ToArray();
@@ -622,7 +622,7 @@ namespace DBManager
 
         public static bool UpdateFileSystem(string fileName, Dictionary<string, string> dataval, string updateKey, string updateValue, out string message)
         {
-            var newDataVal = dataval;
+            var newDataVal = new Dictionary<string, string>(dataval);
             try
             {
                 var dt = GetDataFromFile(fileName, out message);
@@ -708,7 +708,7 @@ namespace DBManager
             try
             {
                 message = string.Empty;
-                var ds = new DataSet();
+                var ds = new DataSet { Locale = System.Globalization.CultureInfo.InvariantCulture };
                 ds.ReadXml(Path.Combine(LogonCommonVariables.GetConfigDirectory, fileName));
                 dt = ds.Tables[0];
             }

@@ -34,7 +34,7 @@ namespace LogonTableManager
 
                 tableValues = new Dictionary<string, string>
                 {
-                    {DBVariables.LogonFaliureTable, DBVariables.LogonFaliureTable},
+                    {DBVariables.TableName, DBVariables.LogonFaliureTable},
                     {DBVariables.UserID, UserMappingManager.GetUserID((userSID.Trim()), username, domainName, out message).ToString()},
                     {DBVariables.ComputerID, WorkStationMappingManager.GetComputerID(workStation, domainId, out message).ToString()},
                     {DBVariables.DCID, DomainAndControllerManager.GetDomainControllerID(domainName, dcName, out message).ToString()},
@@ -106,8 +106,8 @@ namespace LogonTableManager
                             int compUID = 0;
                             WorkStationMappingManager.CheckValidComputer(computerName, (string)domainName, out compUID, out strName, out strDomain, out message);
 
-                            strFilter += (string.IsNullOrEmpty(strFilter))?string.Format("{0}='{1}'  and  {2}='{3}' and WorkStationMapping.Domain='{4}'", DBVariables.ComputerID, compUID, DBVariables.ComputerName, strName, strDomain): 
-                                string.Format(" or {0}='{1}' and  {2}='{3}' and WorkStationMapping.Domain='{4}'", DBVariables.ComputerID, compUID, DBVariables.ComputerName, strName, strDomain) ;
+                            strFilter += (string.IsNullOrEmpty(strFilter))?string.Format("{0}='{1}' or {2}='{3}' or {2}='{4}'", DBVariables.ComputerID, compUID, DBVariables.ComputerName, strName, strDomain): 
+                                string.Format(" or {0}='{1}' or {2}='{3}' or {2}='{4}'", DBVariables.ComputerID, compUID, DBVariables.ComputerName, strName, strDomain) ;
 
                         }
                         if ((filterItem.ToString()).Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries).Length > 0)
@@ -115,9 +115,9 @@ namespace LogonTableManager
                         break;
                     }
             }
-            if ((startTime.HasValue) || (endTime.HasValue))
+            if ((startTime.HasValue) && (endTime.HasValue))
             {
-                strFilter = strFilter + (string.IsNullOrEmpty(strFilter) ? "" : " or ") + string.Format("{0}<='{1}' and {0}>='{2}'", DBVariables.LogTime, endTime.Value.Date.AddHours(23).AddMinutes(55).ToString(CultureInfo.InvariantCulture), startTime.Value.Date.ToString(CultureInfo.InvariantCulture));
+                strFilter = (string.IsNullOrEmpty(strFilter) ? "" : "(" + strFilter + ") and ") + string.Format("Convert({0}, 'System.DateTime')<=#{1}# and Convert({0}, 'System.DateTime')>=#{2}#", DBVariables.LogTime, endTime.Value.Date.AddHours(23).AddMinutes(55).ToString(CultureInfo.InvariantCulture), startTime.Value.Date.ToString(CultureInfo.InvariantCulture));
             }
             {
                 if (reportFilter != ReportFilter.All && reportFilter != ReportFilter.DomainController)
@@ -129,7 +129,7 @@ namespace LogonTableManager
                         filter += string.Format((filterIndex == 0 ? "{0}='{1}'" : " or {0}='{1}'"), DBVariables.DCID, domControlId);
                         filterIndex++;
                     }
-                    strFilter += (string.IsNullOrEmpty(strFilter) ? "" : " and ") + filter;
+                    strFilter = (string.IsNullOrEmpty(strFilter) ? "" : "(" + strFilter + ") and ") + "(" + filter + ")";
                 }
                 logonFailure.Columns.Add(DBVariables.UserName);
                 logonFailure.Columns.Add(DBVariables.ComputerName);
@@ -164,13 +164,13 @@ namespace LogonTableManager
         {
             DataTable result = new DataTable("LogonFailure");
             List<int> domainControllerIds = (DomainAndControllerManager.GetDcListIDToDomain((string)domainName, out message).Values).ToList();
-            string query = string.Format(@"select {0},{1},{2},{3},{4},{5},{6},{7},{8},{9} from {10} 
+            string query = string.Format(@"select {1},{3},{5},{19},{8},{15},{20} from (select {10}.{0},{11}.{1},{10}.{2},{12}.{3},{10}.{4},{13}.{5},{17}.{19},{10}.{8},{14}.{15},{10}.{20},{21}.{22} from {10}
 inner join {11} on {11}.{0} = {10}.{0}
 inner join {12} on {12}.{2} = {10}.{2}
 inner join {13} on {10}.{4} = {13}.{4}
 inner join {14} on {10}.{9} = {14}.{16}
 inner join {17} on {17}.{18} = {10}.{7}
-inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.UserID, DBVariables.UserName, DBVariables.ComputerID, DBVariables.ComputerName, DBVariables.DCID, DBVariables.DCName, DBVariables.EventType, DBVariables.LogonType, DBVariables.LogTime, DBVariables.Status, DBVariables.LogonFaliureTable, DBVariables.UserMappingTable, DBVariables.WorkstationMappingTable, DBVariables.DomainControllerTable, DBVariables.StatusMappingTable, DBVariables.StatusValue, DBVariables.StatusId, DBVariables.LogonTypeMappingTable, DBVariables.LogonTypeId, DBVariables.LogonTypeValue, DBVariables.Error, DBVariables.DomainTable, DBVariables.DomainName, EscapeSqlValue(domainName), DBVariables.DomainID);
+inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'", DBVariables.UserID, DBVariables.UserName, DBVariables.ComputerID, DBVariables.ComputerName, DBVariables.DCID, DBVariables.DCName, DBVariables.EventType, DBVariables.LogonType, DBVariables.LogTime, DBVariables.Status, DBVariables.LogonFaliureTable, DBVariables.UserMappingTable, DBVariables.WorkstationMappingTable, DBVariables.DomainControllerTable, DBVariables.StatusMappingTable, DBVariables.StatusValue, DBVariables.StatusId, DBVariables.LogonTypeMappingTable, DBVariables.LogonTypeId, DBVariables.LogonTypeValue, DBVariables.Error, DBVariables.DomainTable, DBVariables.DomainName, EscapeSqlValue(domainName), DBVariables.DomainID);
             try
             {
                 switch (reportFilter)
@@ -187,6 +187,8 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                                     query += string.Format((filterIndex == 0 ? " and ({0}='{1}'" : " or {0}='{1}'"), DBVariables.DCID, domControlId);
                                     filterIndex++;
                                 }
+                            if (filterIndex > 0)
+                                query += ")";
                             break;
                         }
                     case ReportFilter.User:
@@ -218,7 +220,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                                     string workStationName = "";
                                     string domName = "";
                                     WorkStationMappingManager.CheckValidComputer(computerName, (string)domainName, out compId, out workStationName, out domName, out message);
-                                    query += (filterIndex == 0 ? string.Format(" and ({0}='{1}' and  {2}='{3}' and WorkStationMapping.Domain='{4}'", DBVariables.ComputerID, compId, DBVariables.ComputerName, EscapeSqlValue(workStationName), EscapeSqlValue(domName)) : string.Format(" or {0}='{1}' and  {2}='{3}' and WorkStationMapping.Domain='{4}'", DBVariables.ComputerID, compId, DBVariables.ComputerName, EscapeSqlValue(workStationName), EscapeSqlValue(domName)));
+                                    query += (filterIndex == 0 ? string.Format(" and ({0}='{1}' or {2}='{3}' or {2}='{4}'", DBVariables.ComputerID, compId, DBVariables.ComputerName, EscapeSqlValue(workStationName), EscapeSqlValue(domName)) : string.Format(" or {0}='{1}' or {2}='{3}' or {2}='{4}'", DBVariables.ComputerID, compId, DBVariables.ComputerName, EscapeSqlValue(workStationName), EscapeSqlValue(domName)));
                                     filterIndex++;
                                 }
                                 if (filterIndex > 0)
@@ -230,7 +232,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
 
                 if ((startTime.HasValue) && (endTime.HasValue))
                 {
-                    query = query + string.Format(")  and ({0}<=@end and {0}>=@start)", DBVariables.LogTime);
+                    query = query + string.Format(" and ({0}<=@EndDate and {0}>=@StartDate)", DBVariables.LogTime);
                     result = DBManager.DbUtil.GetDatabetweenDate(query, startTime.Value, endTime.Value, out message);
                 }
                 else
@@ -252,7 +254,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
             DataTable result = new DataTable("LogonFailure");
             try
             {
-                if ((DBManager.DbUtil.DatabaseInstance.Edition == "express"))
+                if ((DBManager.DbUtil.DatabaseInstance.Edition == DBVariables.DatabaseTypeFile))
                 {
                     result = GetLogonFailureDataFromFile(domainName, reportFilter, startTime, endTime, filterItem, out message);
                 }
@@ -275,7 +277,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
             message = string.Empty;
             try
             {
-                if (File.Exists(Path.Combine(LogonCommonVariables.GetConfigDirectory, DBVariables.LogonFaliureTable)))
+                if (File.Exists(Path.Combine(LogonCommonVariables.GetConfigDirectory, DBVariables.LogonFailureFilename)))
                 {
                     DataTable logonFailure = DBManager.DbUtil.GetDataFromFile(DBVariables.LogonFailureFilename, out message);
                     Dictionary<string, string> tableValues;
@@ -284,7 +286,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                         tableValues = new Dictionary<string, string>
                                       {
                                           {
-                                              DBVariables.LogonFaliureTable, DBVariables.LogonFaliureTable
+                                              DBVariables.TableName, DBVariables.LogonFaliureTable
                                               },
                                           {
                                               DBVariables.UserID,
@@ -327,13 +329,13 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
         {
             DataTable result = new DataTable("LogonFailure");
             List<int> domainControllerIds = (DomainAndControllerManager.GetDcListIDToDomain((string)domainName, out message).Values).ToList();
-            string query = string.Format(@"select {0},{1},{2},{3},{4},{5},{6},{7},{8},{9} from {10} 
+            string query = string.Format(@"select {1},{3},{5},{19},{8},{15},{20} from (select {10}.{0},{11}.{1},{10}.{2},{12}.{3},{10}.{4},{13}.{5},{17}.{19},{10}.{8},{14}.{15},{10}.{20},{21}.{22} from {10}
 inner join {11} on {11}.{0} = {10}.{0}
 inner join {12} on {12}.{2} = {10}.{2}
 inner join {13} on {10}.{4} = {13}.{4}
 inner join {14} on {10}.{9} = {14}.{16}
 inner join {17} on {17}.{18} = {10}.{7}
-inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.UserID, DBVariables.UserName, DBVariables.ComputerID, DBVariables.ComputerName, DBVariables.DCID, DBVariables.DCName, DBVariables.EventType, DBVariables.LogonType, DBVariables.LogTime, DBVariables.Status, DBVariables.LogonFaliureTable, DBVariables.UserMappingTable, DBVariables.WorkstationMappingTable, DBVariables.DomainControllerTable, DBVariables.StatusMappingTable, DBVariables.StatusValue, DBVariables.StatusId, DBVariables.LogonTypeMappingTable, DBVariables.LogonTypeId, DBVariables.LogonTypeValue, DBVariables.Error, DBVariables.DomainTable, DBVariables.DomainName, EscapeSqlValue(domainName), DBVariables.DomainID);
+inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'", DBVariables.UserID, DBVariables.UserName, DBVariables.ComputerID, DBVariables.ComputerName, DBVariables.DCID, DBVariables.DCName, DBVariables.EventType, DBVariables.LogonType, DBVariables.LogTime, DBVariables.Status, DBVariables.LogonFaliureTable, DBVariables.UserMappingTable, DBVariables.WorkstationMappingTable, DBVariables.DomainControllerTable, DBVariables.StatusMappingTable, DBVariables.StatusValue, DBVariables.StatusId, DBVariables.LogonTypeMappingTable, DBVariables.LogonTypeId, DBVariables.LogonTypeValue, DBVariables.Error, DBVariables.DomainTable, DBVariables.DomainName, EscapeSqlValue(domainName), DBVariables.DomainID);
             try
             {
                 MailContentSettings settingsObject;
@@ -343,56 +345,56 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                 switch (((string)condition).ToLower())
                 {
                     case "startswith":
-                        conditionVal = string.Format("like '{0}%' escape '^'  OPTION (OPTIMIZE FOR UNKNOWN)", EscapeSqlValue(keyword));
+                        conditionVal = string.Format("like '{0}%' escape '^'", EscapeSqlValue(keyword));
                         csSearch = true;
                         break;
                     case "endswith":
-                        conditionVal = string.Format("like '%{0}' escape '^'  OPTION (OPTIMIZE FOR UNKNOWN)", EscapeSqlValue(keyword));
+                        conditionVal = string.Format("like '%{0}' escape '^'", EscapeSqlValue(keyword));
                         csSearch = true;
                         break;
                     case "contains":
-                        conditionVal = string.Format("like '%{0}%' escape '^'  OPTION (OPTIMIZE FOR UNKNOWN)", EscapeSqlValue(keyword));
+                        conditionVal = string.Format("like '%{0}%' escape '^'", EscapeSqlValue(keyword));
                         csSearch = true;
                         break;
                     case "not like":
-                        conditionVal = string.Format("not like '%{0}%' escape '^'  OPTION (OPTIMIZE FOR UNKNOWN)", EscapeSqlValue(keyword));
+                        conditionVal = string.Format("not like '%{0}%' escape '^'", EscapeSqlValue(keyword));
                         csSearch = false;
                         break;
                     case "not equal to":
-                        conditionVal = string.Format("!= '{0}'  OPTION (OPTIMIZE FOR UNKNOWN)", EscapeSqlValue(keyword));
+                        conditionVal = string.Format("!= '{0}'", EscapeSqlValue(keyword));
                         csSearch = false;
                         break;
                     case "equal to":
-                        conditionVal = string.Format("= '{0}'  OPTION (OPTIMIZE FOR UNKNOWN)", EscapeSqlValue(keyword));
+                        conditionVal = string.Format("= '{0}'", EscapeSqlValue(keyword));
                         csSearch = false;
                         break;
                 }
                 switch ((string)column)
                 {
                     case "All":
-                        query += string.Format(" and ({0}{1}{4} {9} {2}{1}{4} {9} {3}{1}{4} {9} {5}{1}{4} {9} {6} = '{7}' {9} {8}{1}{4} or ", DBVariables.UserName, conditionVal, DBVariables.ComputerName, DBVariables.DCName, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : (((string)condition).ToLower() != "equal to" ? "" : " COLLATE SQL_Latin1_General_CP1_CI_AI")), DBVariables.StatusValue, DBVariables.LogTime, EscapeSqlValue(LogonReportManager.GetLogonTime((string)keyword, out message)), DBVariables.LogonTypeValue, (((string)condition).ToLower() == "not like" || ((string)condition).ToLower() == "not equal to" ? "and" : "or"));
+                        query += string.Format(" and ({0}{4} {1} {9} {2}{4} {1} {9} {3}{4} {1} {9} {5}{4} {1} {9} {6} = '{7}' {9} {8}{4} {1})", DBVariables.UserName, conditionVal, DBVariables.ComputerName, DBVariables.DCName, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : (((string)condition).ToLower() != "equal to" ? "" : " COLLATE SQL_Latin1_General_CP1_CI_AI")), DBVariables.StatusValue, DBVariables.LogTime, EscapeSqlValue(LogonReportManager.GetLogonTime((string)keyword, out message)), DBVariables.LogonTypeValue, (((string)condition).ToLower() == "not like" || ((string)condition).ToLower() == "not equal to" ? "and" : "or"));
                         break;
                     case "UserName":
-                        query += string.Format(" and ({0}{1}{2} or ", column, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
+                        query += string.Format(" and ({0}{2} {1})", column, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
                         break;
                     case "DCName":
-                        query += string.Format(" and ( {0}{1}{2} or ", column, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
+                        query += string.Format(" and ( {0}{2} {1})", column, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
                         break;
                     case "ComputerName":
-                        query += string.Format(" and ( {0}{1}{2} or ", column, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
+                        query += string.Format(" and ( {0}{2} {1})", column, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
                         break;
                     case "Status":
-                        query += string.Format("and ( {0}{1}{2} or ", DBVariables.StatusValue, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
+                        query += string.Format(" and ( {0}{2} {1})", DBVariables.StatusValue, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
                         break;
                     case "TimeStamp":
                         string logonTime = LogonReportManager.GetLogonTime((string)keyword,out message);
-                        query += string.Format(" and ( {0} = '{1}' COLLATE SQL_Latin1_General_CP1_CI_AI or ", column, EscapeSqlValue(logonTime));
+                        query += string.Format(" and ( {0} = '{1}')", column, EscapeSqlValue(logonTime));
                         break;
                     case "LogonType":
-                        query += string.Format("and ( {0}{1}{2} or ", DBVariables.LogonTypeValue, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
+                        query += string.Format(" and ( {0}{2} {1})", DBVariables.LogonTypeValue, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
                         break;
                     default:
-                        query += string.Format(" and ( {0}{1}{2} or ", QuoteSqlIdentifier(column), conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
+                        query += string.Format(" and ( {0}{2} {1})", QuoteSqlIdentifier(column), conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
                         break;
                 }
                 try
@@ -400,7 +402,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                      switch (reportFilter)
                     {
                         case ReportFilter.All:
-                            query += string.Format(" {0} in ({1}))  OPTION (OPTIMIZE FOR UNKNOWN)", DBVariables.DCID, string.Join(",", domainControllerIds));
+                            query += string.Format(" and {0} in ({1})", DBVariables.DCID, string.Join(",", domainControllerIds));
                             break;
                         case ReportFilter.DomainController:
                             {
@@ -408,9 +410,11 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                                 if (filterItem != null)
                                     foreach (int domControlId in (int[])filterItem)
                                     {
-                                        query += string.Format((filterIndex == 0 ? " ({0}='{1}'" : " or {0}='{1}'"), DBVariables.DCID, domControlId);
+                                        query += string.Format((filterIndex == 0 ? " and ({0}='{1}'" : " or {0}='{1}'"), DBVariables.DCID, domControlId);
                                         filterIndex++;
                                     }
+                                if (filterIndex > 0)
+                                    query += ")";
                                 break;
                             }
                         case ReportFilter.User:
@@ -426,7 +430,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                                         validusers[filterIndex] = userId;
                                         filterIndex++;
                                     }
-                                    query += string.Format(" {0} in ({1}))", DBVariables.UserID, string.Join(",", validusers));
+                                    query += string.Format(" and {0} in ({1})", DBVariables.UserID, string.Join(",", validusers));
                                 }
                                 break;
                             }
@@ -442,11 +446,11 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
                                         string workStationName = "";
                                         string domName = "";
                                         WorkStationMappingManager.CheckValidComputer(computerName, (string)domainName, out compId, out workStationName, out domName, out message);
-                                        query += (filterIndex == 0 ? string.Format(" ({0}='{1}' and {2}='{3}' and WorkStationMapping.Domain='{4}'", DBVariables.ComputerID, compId, DBVariables.ComputerName, EscapeSqlValue(workStationName), EscapeSqlValue(domName)) : string.Format(" or {0}='{1}' and  {2}='{3}' and WorkStationMapping.Domain='{4}'", DBVariables.ComputerID, compId, DBVariables.ComputerName, EscapeSqlValue(workStationName), EscapeSqlValue(domName)));
+                                        query += (filterIndex == 0 ? string.Format(" and ({0}='{1}' or {2}='{3}' or {2}='{4}'", DBVariables.ComputerID, compId, DBVariables.ComputerName, EscapeSqlValue(workStationName), EscapeSqlValue(domName)) : string.Format(" or {0}='{1}' or {2}='{3}' or {2}='{4}'", DBVariables.ComputerID, compId, DBVariables.ComputerName, EscapeSqlValue(workStationName), EscapeSqlValue(domName)));
                                         filterIndex++;
                                     }
                                     if (filterIndex > 0)
-                                        query += " and " + DBVariables.ComputerID + " = '0' )";
+                                        query += " or " + DBVariables.ComputerID + " = '0' )";
                                 }
                                 break;
                             }
@@ -454,7 +458,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
 
                     if ((startTime.HasValue) && (endTime.HasValue))
                     {
-                        query = query + string.Format(")  and ({0}<=@end and {0}>=@start)", DBVariables.LogTime);
+                        query = query + string.Format(" and ({0}<=@EndDate and {0}>=@StartDate)", DBVariables.LogTime);
                         result = DBManager.DbUtil.GetDatabetweenDate(query, startTime.Value, endTime.Value, out message);
                     }
                     else
@@ -485,7 +489,7 @@ inner join {21}  on {21}.{24} = {10}.{1}  where {21}.{22}='{23}'", DBVariables.U
 
             try
             {
-                if ((DBManager.DbUtil.DatabaseInstance.Edition == "express"))
+                if ((DBManager.DbUtil.DatabaseInstance.Edition == DBVariables.DatabaseTypeFile))
                 {
                     result = SearchInLogonFailureDataFromFile(GetLogonFailureData(domainName, reportFilter, startTime, endTime, filterItem, out message), column, condition, keyword, out message);
                 }
