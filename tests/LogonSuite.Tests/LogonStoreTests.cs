@@ -26,7 +26,7 @@ namespace LogonSuite.Tests
         {
             DBVariables.DomainFilename, DBVariables.DomainControllerFilename, DBVariables.UserMappingFilename,
             DBVariables.WorkstationFilename, DBVariables.LogonTimeFilename, DBVariables.LogonFailureFilename,
-            DBVariables.RecordManagementFilename, LogonCommonVariables.StatusMappaingxml, LogonCommonVariables.MailContentSettingsFileName
+            DBVariables.RecordManagementFilename, LogonCommonVariables.StatusMappaingxml
         };
 
         readonly bool createdConfigDir;
@@ -179,22 +179,41 @@ namespace LogonSuite.Tests
         }
 
         [Fact]
+        public void TheFileStoreCapsEventRowsButKeepsEveryMapping()
+        {
+            AddDomain(Domain, "dc1.corp.example");
+            string ws;
+            for (int i = 0; i < 101; i++)
+                Assert.True(WorkStationMappingManager.InsertWorkStation("WS" + i, "dc1.corp.example", 1, out ws, out message), message);
+            for (int i = 0; i < 102; i++)
+                Logon("alice", AliceSid, "dc1.corp.example", new DateTime(2024, 1, 1).AddMinutes(i), "WS" + (i % 101));
+
+            Assert.Equal(101, WorkStationMappingManager.GetAllComputerWithId(Domain, out message).Count);
+            Assert.Equal(1, WorkStationMappingManager.GetComputerID("WS0", 1, out message));
+            DataTable all = LogonReportManager.GetLogonData(Domain, ReportFilter.All, null, null, null, out message);
+            Assert.Equal(100, all.Rows.Count);
+            Assert.Equal(new[] { "WS2", "WS0" }, new[] { all.Rows[0][DBVariables.ComputerName], all.Rows[99][DBVariables.ComputerName] });
+        }
+
+        [Fact]
         public void LogonFailuresCarryTheirStatusTextAndAreFiltered()
         {
             AddDomain(Domain, "dc1.corp.example", "dc2.corp.example");
             Failure("alice", AliceSid, "dc1.corp.example", new DateTime(2024, 3, 1, 9, 0, 0), "0xc000006d", "0xc000006a", "WS01");
             Failure("bob", BobSid, "dc2.corp.example", new DateTime(2024, 3, 5, 9, 0, 0), "0xc0000234", "0x9", "WS02");
+            Failure("mallory", "S-1-0-0", "dc2.corp.example", new DateTime(2024, 3, 6, 9, 0, 0), "0xc000006d", "0xc0000064", "WS02");
+            Failure("eve", "S-1-0-0", "dc2.corp.example", new DateTime(2024, 3, 6, 9, 1, 0), "0xc000006d", "0xc0000064", "WS02");
 
             DataTable all = LogonFailureManager.GetLogonFailureData(Domain, ReportFilter.All, null, null, null, out message);
-            Assert.Equal(new[] { "alice", "bob" }, Column(all, DBVariables.UserName));
+            Assert.Equal(new[] { "alice", "bob", "mallory", "eve" }, Column(all, DBVariables.UserName));
             Assert.Equal(new[] { "Status-Account exists, but the password was incorrect.-This is either due to a bad username or authentication information", "User logon to account locked out by administrator" },
-                Column(all, DBVariables.StatusValue));
-            Assert.Equal(new[] { "Network", "Network" }, Column(all, DBVariables.LogonTypeValue));
+                Column(all, DBVariables.StatusValue).Take(2));
+            Assert.Equal(new[] { "Network", "Network" }, Column(all, DBVariables.LogonTypeValue).Take(2));
 
-            Assert.Equal(new[] { "bob" }, Column(LogonFailureManager.GetLogonFailureData(Domain, ReportFilter.User, null, null, "bob", out message), DBVariables.UserName));
+            Assert.Equal(new[] { "eve" }, Column(LogonFailureManager.GetLogonFailureData(Domain, ReportFilter.User, null, null, "eve", out message), DBVariables.UserName));
             Assert.Equal(new[] { "alice" }, Column(LogonFailureManager.GetLogonFailureData(Domain, ReportFilter.Workstation, null, null, "WS01", out message), DBVariables.UserName));
             int dc2 = DomainAndControllerManager.GetDomainControllerID(Domain, "dc2.corp.example", out message);
-            Assert.Equal(new[] { "bob" }, Column(LogonFailureManager.GetLogonFailureData(Domain, ReportFilter.DomainController, null, null, new[] { dc2 }, out message), DBVariables.UserName));
+            Assert.Equal(new[] { "bob", "mallory", "eve" }, Column(LogonFailureManager.GetLogonFailureData(Domain, ReportFilter.DomainController, null, null, new[] { dc2 }, out message), DBVariables.UserName));
             Assert.Equal(new[] { "alice" }, Column(LogonFailureManager.GetLogonFailureData(Domain, ReportFilter.All, new DateTime(2024, 3, 1), new DateTime(2024, 3, 2), null, out message), DBVariables.UserName));
             Assert.Equal(new[] { "bob" }, Column(LogonFailureManager.GetLogonFailureData(Domain, ReportFilter.User, new DateTime(2024, 3, 1), null, "bob", out message), DBVariables.UserName));
         }
@@ -253,7 +272,7 @@ namespace LogonSuite.Tests
         [Fact]
         public void SoftDeleteHidesTheDomainAndKeepsItsEvents()
         {
-            AddDomain(Domain, "dc1.corp.example");
+            AddDomain(Domain, "dc1.corp.example", "dc2.corp.example");
             Logon("alice", AliceSid, "dc1.corp.example", new DateTime(2024, 1, 2, 9, 0, 0), "WS01");
 
             Assert.True(DomainAndControllerManager.DeleteDomain(Domain, false, out message), message);
@@ -261,9 +280,11 @@ namespace LogonSuite.Tests
             Assert.Empty(DomainAndControllerManager.GetAllDomain(out message));
             Assert.Empty(DomainAndControllerManager.DomainsList(out message));
             Assert.Empty(DomainAndControllerManager.GetDCListToDomain(Domain, out message));
+            Assert.Equal(new[] { "dc1.corp.example", "dc2.corp.example" }, DomainAndControllerManager.GetAllDomainControllerWithId(Domain, out message).Values.OrderBy(n => n));
             Assert.Single(DbUtil.GetDataFromFile(DBVariables.LogonTimeFilename, out message).Rows);
 
             AddDomain(Domain, "dc1.corp.example");
+            Assert.Equal(new[] { "dc1.corp.example" }, DomainAndControllerManager.DomainsList(out message).Single().DomainControllers.Keys);
             Assert.Single(LogonReportManager.GetLogonData(Domain, ReportFilter.All, null, null, null, out message).Rows);
         }
 
