@@ -179,12 +179,12 @@ namespace LogonCommonLibrary
                         RecordManagementTable, LastEventId, LastReadTime, RecordCount, DCID, DomainControllerTable, EventReadStatus));
 
             tableCreationQueries.Add(string.Format("Create Table IF NOT EXISTS {0} ( " +
-                       "{1} Integer Not Null Primary Key AutoIncrement, " +
+                       "{1} Integer Not Null Primary Key, " +
                        "{2} Text ) ",
                        LogonTypeMappingTable, LogonTypeId, LogonTypeValue));
 
             tableCreationQueries.Add(string.Format("Create Table IF NOT EXISTS {0} ( " +
-            "{1} Integer Not Null Primary Key AutoIncrement, " +
+            "{1} Integer Not Null Primary Key, " +
             "{2} Text )",
             EventTypeMappingTable, EventTypeId, EventTypeValue));
 
