@@ -10,9 +10,6 @@ namespace LogonTableManager
 {
     public class DomainAndControllerManager
     {
-        /// <summary>The role settings file of a domain (in the domain's config folder).</summary>
-        public const string RoleFileName = LogonCommonVariables.RoleSettingsFileName;
-
         /// <summary>
         /// Inserts the domain detail.
         /// </summary>
