@@ -99,7 +99,9 @@ namespace ILogonManager
                 binding.Security.Mode = SecurityMode.None;
                 binding.Security.Transport.ClientCredentialType = TcpClientCredentialType.None;
                 EndpointAddress address = new EndpointAddress(string.Format("net.tcp://{0}:{1}/LogonService", host, port));
-                return new ChannelFactory<ILogonClient>(binding, address).CreateChannel();
+                ILogonClient client = new ChannelFactory<ILogonClient>(binding, address).CreateChannel();
+                ((IClientChannel)client).Open();
+                return client;
             }
             catch (Exception ex)
             {
