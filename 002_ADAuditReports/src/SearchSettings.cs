@@ -47,7 +47,7 @@ namespace ADAuditReports
 		{
 			ChangesOccure = false;
 
-            PrepareForm(this);
+            SetControlStyles(this);
 
 			ValriRix.FormBase.fontMode = ValriRix.FontMode.Windows;
 

@@ -1,5 +1,6 @@
 namespace ADAuditReports
 {
+  using GeneralLib;
   using ValriRix;
   using WelleTor;
   using LogonCommonLibrary;

@@ -6,6 +6,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ValriRix;
+using GeneralLib;
 using GeneralLib.DesktopControls;
 using LogonCommonLibrary;
 using System.Security;
@@ -133,7 +134,7 @@ namespace ADAuditReports
 
         private void LoadDataInBackground(object sender, DoWorkEventArgs e)
         {
-            this.Invoke(new EventHandler(GenReport));
+            this.Invoke(new EventHandler(urlSearch_Click));
         }
 
         private void OnLoadCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -14,7 +14,6 @@ namespace ADAuditReports
     public partial class UCReports: UserControl
     {
         private IContainer components;
-        private TableLayoutPanel mainLayoutPanel;
         private SplitContainer splitContainer;
         private DataGridView reportGrid;
         private BackgroundWorker dataWorker;
@@ -64,7 +63,6 @@ namespace ADAuditReports
         private DataGridViewTextBoxColumn dateColumn;
         private DataGridViewTextBoxColumn reportColumnThree;
         private DataGridViewTextBoxColumn domainColumn;
-        private DataGridViewTextBoxColumn reportColumnFive;
         private DataGridViewTextBoxColumn descriptionColumn;
         private DataGridViewTextBoxColumn lastLogonColumn;
 

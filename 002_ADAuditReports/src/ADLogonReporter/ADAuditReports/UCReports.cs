@@ -47,7 +47,7 @@ namespace ADAuditReports
             reportType = (ReportType)Enum.Parse(typeof(ReportType), options[0]);
             progressForm = new FormProgress(StringTable.GetString(30102), false);
             emailWorker.RunWorkerAsync();
-            ParentForm.ShowModal(progressForm);
+            FormBase.ShowChildDialog(ParentForm, progressForm);
         }
 
         private void RunReportWork2(object sender, DoWorkEventArgs e)
@@ -65,12 +65,12 @@ namespace ADAuditReports
             splitContainer.Paint += new PaintEventHandler(PaintSplitterBackground);
             progressForm = new FormProgress(StringTable.GetString(30152), false);
             exportWorker.RunWorkerAsync();
-            ParentForm.ShowModal(progressForm);
+            FormBase.ShowChildDialog(ParentForm, progressForm);
         }
 
         private void RunExportWork(object sender, DoWorkEventArgs e)
         {
-            Invoke(new EventHandler(lYrHxtf36Q));
+            Invoke(new EventHandler(GenerateSearchOptions));
         }
 
         private void OnDateRangeMenuClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -86,7 +86,7 @@ namespace ADAuditReports
         {
             progressForm = new FormProgress(StringTable.GetString(30218), false);
             dataWorker.RunWorkerAsync();
-            ParentForm.ShowModal(progressForm);
+            FormBase.ShowChildDialog(ParentForm, progressForm);
         }
 
         private void OnExportCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -111,7 +111,7 @@ namespace ADAuditReports
             exportButton.Image = e.ClickedItem.Image;
         }
 
-        private void RunReportWork(object sender, DoWorkEventArgs e)
+        private void RunEmailWork(object sender, DoWorkEventArgs e)
         {
             ReportRequest request = new ReportRequest();
             request.Owner = this;
@@ -130,7 +130,7 @@ namespace ADAuditReports
                 dateColumn.HeaderText = StringTable.GetString(30466);
                 reportColumnThree.HeaderText = StringTable.GetString(30494);
                 domainColumn.HeaderText = StringTable.GetString(30526);
-                qPxPQ6HINS.HeaderText = StringTable.GetString(30554);
+                reportColumnFive.HeaderText = StringTable.GetString(30554);
                 descriptionColumn.HeaderText = StringTable.GetString(30582);
             }
             else
@@ -139,7 +139,7 @@ namespace ADAuditReports
                 dateColumn.HeaderText = StringTable.GetString(30300);
                 reportColumnThree.HeaderText = StringTable.GetString(30330);
                 domainColumn.HeaderText = StringTable.GetString(30364);
-                qPxPQ6HINS.HeaderText = StringTable.GetString(30394);
+                reportColumnFive.HeaderText = StringTable.GetString(30394);
                 descriptionColumn.Visible = lastLogonColumn.Visible = false;
             }
         }

@@ -41,7 +41,7 @@ namespace ADAuditReports
 
                         foreach (KeyValuePair<int, string> pair in domainControllers)
                         {
-                            checkList.Items.Add(new FormUtil.ListItemExtender(pair.Value, pair.Key), true);
+                            checkList.Items.Add(new GeneralLib.FormUtil.ListItemExtender(pair.Value, pair.Key), true);
                             controllerIds[Owner.pageIndex] = pair.Key;
                             Owner.itemNames[Owner.pageIndex] = pair.Value;
                             Owner.pageIndex++;
@@ -49,7 +49,7 @@ namespace ADAuditReports
 
                         Owner.pendingState = controllerIds;
 
-                        checkList.Click += new EventHandler(Owner.fO5HsotWJf);
+                        checkList.Click += new EventHandler(Owner.OnFilterListChanged);
                         ToolStripControlHost host = new ToolStripControlHost(checkList);
                         Owner.exportButton.DropDownItems.Add(host);
                         Owner.exportButton.DropDownOpening += new EventHandler(Owner.ApplyTheme);

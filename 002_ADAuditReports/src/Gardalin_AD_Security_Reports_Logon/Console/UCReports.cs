@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using GeneralLib;
 using LogonCommonLibrary;
 using WelleTor;
+using ValriRix;
 
 
 namespace ADAuditReports
@@ -20,7 +21,7 @@ namespace ADAuditReports
             int[] values = new int[(sender as CheckedListBox).CheckedItems.Count];
             itemNames = new string[(sender as CheckedListBox).CheckedItems.Count];
             var index = 0;
-            foreach (FormUtil.ListItemExtender item in (sender as CheckedListBox).CheckedItems)
+            foreach (GeneralLib.FormUtil.ListItemExtender item in (sender as CheckedListBox).CheckedItems)
             {
                 values[index] = (int)item.Value;
                 itemNames[index] = (string)item.Text;

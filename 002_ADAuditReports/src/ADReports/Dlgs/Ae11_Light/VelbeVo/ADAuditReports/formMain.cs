@@ -44,7 +44,7 @@ namespace ADAuditReports
 
             this.Text = string.Format(ResourceLookup.StringTable.GetString(46814), LogonCommonVariables.ApplicationName, Assembly.GetExecutingAssembly().GetName().Version);
             ThemeDropDown.DropDownItems.Clear();
-            values = Enum.GetNames(typeof(Themes));
+            values = Enum.GetNames(typeof(GeneralLib.Export.BELLARIAThemes));
             int ii = 0;
             while (ii < values.Length)
             {
