@@ -64,13 +64,26 @@ namespace ADAuditReports
             }
 
             string message = string.Empty;
-            try
+            string error = null;
+            ILogonClient client = new ServiceClient(txtHost.Text.Trim(), port.ToString()).GetLogonClient(out message);
+            if (client == null)
             {
-                new ServiceClient(txtHost.Text.Trim(), port.ToString()).GetLogonClient(out message).ServiceVersion(out message);
+                error = message;
             }
-            catch (Exception ex)
+            else
             {
-                SetMessage(string.Format("The logon service does not answer at {0}:{1}. {2}", txtHost.Text.Trim(), port, ex.Message));
+                try
+                {
+                    client.ServiceVersion(out message);
+                }
+                catch (Exception ex)
+                {
+                    error = ex.Message;
+                }
+            }
+            if (error != null)
+            {
+                SetMessage(string.Format("The logon service does not answer at {0}:{1}. {2}", txtHost.Text.Trim(), port, error));
                 return;
             }
 
