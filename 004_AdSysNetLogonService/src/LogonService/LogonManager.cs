@@ -83,7 +83,7 @@ namespace LogonService
                     {
                         foreach (KeyValuePair<string, bool> dc in dcs)
                         {
-                            DomainAndControllerManager.InsertDomainContoller(domainName, dc.Key, dc.Value, ref message);
+                            DomainAndControllerManager.InsertDomainContoller(domainName, dc.Key, dc.Value, out message);
                             ServiceHelper.InsertLastEventID(out message);
                         }
                         LogonTimer.StartTimer(domainName, out message);
@@ -217,7 +217,7 @@ namespace LogonService
             try
             {
                 LogonTimer.StopTimer(domainName, out message);
-                retVal = DomainAndControllerManager.DeleteDomain(domainName, deleteRecords, ref message);
+                retVal = DomainAndControllerManager.DeleteDomain(domainName, deleteRecords, out message);
                 if (completeDelete)
                 {
                     ServiceHelper.DeleteDefaultSettingsFromDomainFolder(domainName, out message);
@@ -347,13 +347,13 @@ namespace LogonService
             result = string.Empty;
             try
             {
-                foreach (ScopeManagement scope in DomainSettings.ConfiguredScopes.Values)
+                foreach (ScopeInfo scope in DomainAndControllerManager.DomainsList(out message))
                 {
                     try
                     {
                         if (scope.DomainName != domainName)
                         {
-                            System.IO.File.Copy(System.IO.Path.Combine(LogonCommonVariables.GetConfigDirectory, domainName, fileName), System.IO.Path.Combine(LogonCommonVariables.GetConfigDirectory, scope.Scope, fileName), true);
+                            System.IO.File.Copy(System.IO.Path.Combine(LogonCommonVariables.GetConfigDirectory, domainName, fileName), System.IO.Path.Combine(LogonCommonVariables.GetConfigDirectory, scope.DomainName, fileName), true);
                             message = "Success";
                         }
                     }
@@ -570,7 +570,7 @@ namespace LogonService
             try
             {
                 message = string.Empty;
-                dctDomainControllers = DomainAndControllerManager.GetDCListToDomain(domainName, ref message);
+                dctDomainControllers = DomainAndControllerManager.GetDCListToDomain(domainName, out message);
             }
             catch (Exception ex)
             {
@@ -589,16 +589,16 @@ namespace LogonService
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DataTable GetLogonReport(string domainName, out string message)
         {
-            DataTable logonReport = new DataTable();
+            DataTable logonReport = new DataTable("LogonReport");
 
             try
             {
                 message = string.Empty;
-                logonReport = LogonTableManager.LogonReportManager.GetLogonData(domainName, ref message);
+                logonReport = LogonTableManager.LogonReportManager.GetLogonData(domainName, out message);
 
                 foreach (DataRow row in logonReport.Rows)
                 {
-                    row[LogonCommonLibrary.DBVariables.LogonType] = Enum.GetName(typeof(LogonCommonLibrary.LogonType), int.Parse(row[LogonCommonLibrary.DBVariables.LogonType].ToString()));
+                    row[LogonCommonLibrary.DBVariables.LogonType] = Enum.GetName(typeof(LogonCommonLibrary.LogOnType), int.Parse(row[LogonCommonLibrary.DBVariables.LogonType].ToString()));
                     row[LogonCommonLibrary.DBVariables.EventType] = Enum.GetName(typeof(LogonCommonLibrary.EventType), int.Parse(row[LogonCommonLibrary.DBVariables.EventType].ToString()));
                 }
             }
@@ -724,11 +724,11 @@ namespace LogonService
                 message = string.Empty;
                 if (reportType == LogonCommonLibrary.ReportType.Logon)
                 {
-                    report = LogonTableManager.LogonReportManager.GetLogonData(domainName, reportFilter, startTime, endTime, filterItem, ref message);
+                    report = LogonTableManager.LogonReportManager.GetLogonData(domainName, reportFilter, startTime, endTime, filterItem, out message);
                 }
                 else
                 {
-                    report = LogonTableManager.LogonFailureManager.GetLogonFailureData(domainName, reportFilter, startTime, endTime, filterItem, ref message);
+                    report = LogonTableManager.LogonFailureManager.GetLogonFailureData(domainName, reportFilter, startTime, endTime, filterItem, out message);
                 }
             }
             catch (Exception ex)
@@ -759,11 +759,11 @@ namespace LogonService
                 message = string.Empty;
                 if (reportType == LogonCommonLibrary.ReportType.Logon)
                 {
-                    report = LogonTableManager.LogonReportManager.GetLogonData(domainName, LogonCommonLibrary.ReportFilter.DomainController, startTime, endTime, filterItem, ref message);
+                    report = LogonTableManager.LogonReportManager.GetLogonData(domainName, LogonCommonLibrary.ReportFilter.DomainController, startTime, endTime, filterItem, out message);
                 }
                 else
                 {
-                    report = LogonTableManager.LogonFailureManager.GetLogonFailureData(domainName, LogonCommonLibrary.ReportFilter.DomainController, startTime, endTime, filterItem, ref message);
+                    report = LogonTableManager.LogonFailureManager.GetLogonFailureData(domainName, LogonCommonLibrary.ReportFilter.DomainController, startTime, endTime, filterItem, out message);
                 }
             }
             catch (Exception ex)
@@ -796,7 +796,7 @@ namespace LogonService
             catch (Exception ex)
             {
                 message = ex.Message;
-                adObjTable = new DataTable();
+                adObjTable = new DataTable("ADObjectsProperties");
             }
 
             return adObjTable;
@@ -1073,7 +1073,7 @@ namespace LogonService
                             }
                         });
 
-                        int count = (LogonTableManager.DomainAndControllerManager.GetConfiguredDCListToDomain(licDomain, ref message)).Count;
+                        int count = (LogonTableManager.DomainAndControllerManager.GetConfiguredDCListToDomain(licDomain, out message)).Count;
 
                         if (licInfo.NoOfLics >= count)
                         {
@@ -1167,7 +1167,7 @@ namespace LogonService
                 RoleManagement mgmt = RoleManagement.GetInstanceFromXmlString(roleManagement);
                 ScopeManagement scopeMgmt = DomainAndControllerManager.GetScopeManagement(domainName, out message);
                 mgmt.Users = ADLibrary.ADCommonMethods.GetObjectGuidFromDn(mgmt.Users, scopeMgmt).Values.ToList();
-                return LogonCommonLibrary.LogonCommonMethods.SaveSettings(mgmt.GetXmlStringFromInstance(), System.IO.Path.Combine(domainName, DomainAndControllerManager.RoleFileName));
+                return LogonCommonLibrary.LogonCommonMethods.SaveSettings(mgmt.GetXmlStringFromInstance(), System.IO.Path.Combine(domainName, LogonCommonVariables.RoleSettingsFileName));
             }
             catch (Exception ex)
             {
@@ -1191,7 +1191,7 @@ namespace LogonService
 
             try
             {
-                roleString = LogonCommonLibrary.LogonCommonMethods.LoadSettings(System.IO.Path.Combine(domainName, DomainAndControllerManager.RoleFileName));
+                roleString = LogonCommonLibrary.LogonCommonMethods.LoadSettings(System.IO.Path.Combine(domainName, LogonCommonVariables.RoleSettingsFileName));
                 if (roleString != "")
                 {
                     RoleManagement roleManagement = RoleManagement.GetInstanceFromXmlString(roleString);
@@ -1261,7 +1261,7 @@ namespace LogonService
                     string userDn = ADLibrary.ADCommonMethods.GetUserDn(userName, scopeMgt, out message);
                     List<string> lstDomainAdmin = new List<string>();
 
-                    foreach (string admin in DomainAndControllerManager.GetAdmins(domainName, ref message))
+                    foreach (string admin in DomainAndControllerManager.GetAdmins(domainName, out message))
                     {
                         lstDomainAdmin.Add(ADLibrary.ADCommonMethods.GetUserDn(admin, scopeMgt, out message));
                     }
@@ -1345,7 +1345,7 @@ namespace LogonService
                 }
 
                 ScopeManagement scopeMgt = DomainAndControllerManager.GetScopeManagement(domainName, out message);
-                if (DomainAndControllerManager.GetAdmins(domainName, ref  message).ConvertAll(delegate(string s) { return s.ToLower(); }).Contains(userName.ToLower()) || scopeMgt.Username.Equals(userName, StringComparison.InvariantCultureIgnoreCase))
+                if (DomainAndControllerManager.GetAdmins(domainName, out  message).ConvertAll(delegate(string s) { return s.ToLower(); }).Contains(userName.ToLower()) || scopeMgt.Username.Equals(userName, StringComparison.InvariantCultureIgnoreCase))
                 {
                     retVal = true;
                 }
@@ -1388,11 +1388,11 @@ namespace LogonService
                 message = string.Empty;
                 if (reportType == LogonCommonLibrary.ReportType.Logon)
                 {
-                    report = LogonTableManager.LogonReportManager.SearchInLogonData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, ref message);
+                    report = LogonTableManager.LogonReportManager.SearchInLogonData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, out message);
                 }
                 else
                 {
-                    report = LogonTableManager.LogonFailureManager.SearchInLogonFailureData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, ref message);
+                    report = LogonTableManager.LogonFailureManager.SearchInLogonFailureData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, out message);
                 }
             }
             catch (Exception ex)
@@ -1428,11 +1428,11 @@ namespace LogonService
                 message = string.Empty;
                 if (reportType == LogonCommonLibrary.ReportType.Logon)
                 {
-                    report = LogonTableManager.LogonReportManager.SearchInLogonData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, ref message);
+                    report = LogonTableManager.LogonReportManager.SearchInLogonData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, out message);
                 }
                 else
                 {
-                    report = LogonTableManager.LogonFailureManager.SearchInLogonFailureData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, ref message);
+                    report = LogonTableManager.LogonFailureManager.SearchInLogonFailureData(domainName, reportFilter, reportItem, startDate, endDate, column, condition, searchkey, out message);
                 }
             }
             catch (Exception ex)
