@@ -109,6 +109,8 @@ namespace ADAuditReports
                 domainButton.Text = LogonCommonLibrary.GlobalVariables.ConnectedDomain;
                 return;
             }
+            if (domainButton.DropDownItems.Count == 0)
+                return;
 
             domainButton.Text = String.IsNullOrEmpty(strLogonDomain) ? domainButton.DropDownItems[0].Text : strLogonDomain;
             LogonCommonLibrary.GlobalVariables.ConnectedScope = ADLibrary.ADCommonMethods.GetScopeDnFromDomain(domainButton.Text, out defaultContextPassed);

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.ServiceModel;
 using System.Windows.Forms;
 using ValriRix;
 using LogonCommonLibrary;
@@ -75,6 +76,7 @@ namespace ADAuditReports
                 try
                 {
                     client.ServiceVersion(out message);
+                    ((ICommunicationObject)client).Close();
                 }
                 catch (Exception ex)
                 {

@@ -17,12 +17,14 @@ namespace ADAuditReports
         }
 
         /// <summary>
-        /// Tells whether the logon service answers at the client's address.
+        /// Tells whether the logon service answers the console's calls: through the console's channel (logOnClient, made
+        /// from this client) when there is one. Under Mono a channel that is made and not yet used holds the service's
+        /// listener, so a second channel would wait for it.
         /// </summary>
         public bool IsServiceConnected(ServiceClient client)
         {
             string message = string.Empty;
-            ILogonClient logonClient = client.GetLogonClient(out message);
+            ILogonClient logonClient = logOnClient ?? client.GetLogonClient(out message);
             if (logonClient == null)
             {
                 return false;
