@@ -28,7 +28,7 @@ namespace ADAuditReports
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
 
-            lblMessage = new Label { Location = new Point(12, 10), Size = new Size(396, 50), Text = "Enter the address of the logon service." };
+            lblMessage = new Label { Location = new Point(12, 10), Size = new Size(396, 50), Name = "lblMessage", Text = "Enter the address of the logon service." };
             Label lblHost = new Label { Location = new Point(12, 70), Size = new Size(80, 20), Text = "Host:" };
             txtHost = new TextBox { Location = new Point(100, 68), Size = new Size(308, 20), Name = "txtHost" };
             Label lblPort = new Label { Location = new Point(12, 100), Size = new Size(80, 20), Text = "Port:" };
