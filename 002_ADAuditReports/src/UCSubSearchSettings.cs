@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using GeneralLib;
 using GeneralLib.DesktopControls;
@@ -26,7 +27,7 @@ namespace ADAuditReports
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
             dgvProperties.Columns.Add("Property", "Property");
             dgvProperties.Columns.Add("Column", "Column name");
-            dgvProperties.Columns.Add("Modes", "Search modes (" + string.Join(", ", Enum.GetNames(typeof(SearchMode))) + ")");
+            dgvProperties.Columns.Add("Modes", "Search modes (" + string.Join(", ", Enum.GetValues(typeof(SearchMode)).Cast<SearchMode>().Distinct()) + ")");
             chkNeedAnd.CheckedChanged += delegate { ChangesOccure = true; };
             dgvProperties.CellValueChanged += delegate { ChangesOccure = true; };
             dgvProperties.UserDeletedRow += delegate { ChangesOccure = true; };
@@ -50,7 +51,7 @@ namespace ADAuditReports
                 int modes;
                 setting.propColList.TryGetValue(property, out column);
                 setting.propertyWidSearchMode.TryGetValue(property, out modes);
-                dgvProperties.Rows.Add(property, column, string.Join(", ", ObjTypeSearchSetting.GetStringModesFromInt(modes)));
+                dgvProperties.Rows.Add(property, column, string.Join(", ", ObjTypeSearchSetting.GetStringModesFromInt(modes).Distinct()));
             }
             ChangesOccure = false;
         }
@@ -68,7 +69,7 @@ namespace ADAuditReports
                 string column = Convert.ToString(row.Cells[1].Value).Trim();
                 if (column.Length > 0)
                     setting.propColList[property] = column;
-                List<string> modes = new List<string>(Convert.ToString(row.Cells[2].Value).Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries));
+                List<string> modes = new List<string>(Convert.ToString(row.Cells[2].Value).Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries).Distinct());
                 if (modes.Count > 0)
                     setting.propertyWidSearchMode[property] = ObjTypeSearchSetting.GetCodeFromModes(modes);
             }
