@@ -130,7 +130,7 @@ namespace ADAuditReports
 
             string message = string.Empty;
 
-            formMain.logOnClient.CopySettingsToAllDomains(FormBase.CurrentDomainScope, LogonCommonVariables.SearchSettingsFileName, out message );
+            formMain.logOnClient.CopySettingsToAllDomains(LogonCommonLibrary.GlobalVariables.ConnectedDomain, LogonCommonVariables.SearchSettingsFileName, out message );
 
             MessageBox.Show( message, LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
 		}
@@ -157,7 +157,7 @@ namespace ADAuditReports
 
                 setting = SearchSetting.GetInstanceFromXmlString(
                     formMain.logOnClient.LoadSettings(
-                        System.IO.Path.Combine( FormBase.CurrentDomainScope == null ? string.Empty : LogonCommonLibrary.GlobalVariables.ConnectedDomain, ResourceLookup.StringTable.GetString(15324) )
+                        System.IO.Path.Combine( FormBase.CurrentDomainScope == null ? string.Empty : LogonCommonLibrary.GlobalVariables.ConnectedDomain, LogonCommonVariables.SearchSettingsFileName )
                         , out message ));
 
                 ucUserSettings.SetToUI(setting.searchPars[ObjectType.User]);
@@ -195,7 +195,7 @@ namespace ADAuditReports
 
                 result = 
                     formMain.logOnClient.SaveSettings( 
-                    setting.GetXmlStringFromInstance(), Path.Combine( LogonCommonLibrary.GlobalVariables.ConnectedDomain == null ? string.Empty : LogonCommonLibrary.GlobalVariables.ConnectedDomain, ResourceLookup.StringTable.GetString(15364) ), out message );
+                    setting.GetXmlStringFromInstance(), Path.Combine( LogonCommonLibrary.GlobalVariables.ConnectedDomain == null ? string.Empty : LogonCommonLibrary.GlobalVariables.ConnectedDomain, LogonCommonVariables.SearchSettingsFileName ), out message );
 
                 if ( result )
                 {

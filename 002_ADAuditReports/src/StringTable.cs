@@ -21,7 +21,7 @@ namespace ResourceLookup
             { 14954, "Do you want to apply the settings to all the domains?" },
             { 15064, "Copying the settings to all domains, please wait..." },
             { 15170, "The changes were not saved. Discard them and load the saved settings again?" },
-            { 15324, "SearchSettings.xml" }, { 15364, "SearchSettings.xml" }, { 15404, "tlpLayout" },
+            { 15404, "tlpLayout" },
             { 15426, "Microsoft Sans Serif" }, { 15470, "header" }, { 15486, "Report Settings" },
             { 15520, "tableLayoutPanel1" }, { 15558, "panel1" }, { 15574, "bellariaTabControl1" }, { 15616, "tabPgUser" },
             { 15638, "User" }, { 15650, "ucUserSetting" }, { 15680, "tabPageOUs" }, { 15704, "OU(s)" },
@@ -94,7 +94,8 @@ namespace ResourceLookup
             { 46132, "The logon service is not fully configured: the database or the logon credentials are missing. Complete it with the setup program first." },
             { 46406, "\\ServiceSetting.xml" },
             { 46448, "The console cannot connect to the logon service. Check that it runs, and its address." },
-            { 46622, "No Auditing" }, { 46648, "No Auditing" }, { 46674, "\\ADLogonReporterUserGuide" }, { 46728, "{0}.html" },
+            { 46622, "disabled" }, { 46648, "disabled" }, // what 001 GetAuditPolicyStatus writes for a policy that audits nothing
+            { 46674, "\\ADLogonReporterUserGuide" }, { 46728, "{0}.html" },
             { 46748, "Audit Policy and Database Setup" }, { 46814, "{0} Reporting Console - v{1}" }, { 46874, "tsmiUser" },
             { 46894, "Logged on user : " }, { 46932, "tsmiUser" }, { 46952, "tsmiUser" }, { 46972, "Logged on user : " },
             { 48388, "DCs:" }, { 48400, "Select DCs" }, { 48424, "clbDCs" }, { 48440, "Users:" }, { 48456, "Computers:" },

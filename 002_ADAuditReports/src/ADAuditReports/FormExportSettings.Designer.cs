@@ -114,6 +114,7 @@ namespace ADAuditReports
       this.cmbPageSize.Name = "cmbPageSize";
       this.cmbPageSize.Size = new System.Drawing.Size(246, 21);
       this.cmbPageSize.TabIndex = 31;
+      this.cmbPageSize.SelectedIndexChanged += new System.EventHandler(this.ControlChanged);
 
       // cmbTheme
       this.cmbTheme.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -122,6 +123,7 @@ namespace ADAuditReports
       this.cmbTheme.Name = "cmbTheme";
       this.cmbTheme.Size = new System.Drawing.Size(246, 21);
       this.cmbTheme.TabIndex = 30;
+      this.cmbTheme.SelectedIndexChanged += new System.EventHandler(this.ControlChanged);
 
       // txtFooter
       this.txtFooter.Location = new System.Drawing.Point(122, 54);

@@ -249,7 +249,7 @@ namespace ADAuditReports
       this.fmProgress = new FormProgress(global::ADAuditReports.Properties.Resources.Hang, false);
 
       this.bgwActualize.RunWorkerAsync();
-      FormBase.ShowChildDialog(this.fmProgress, this);
+      FormBase.ShowChildDialog(this, this.fmProgress);
     }
 
     /// <summary>
@@ -289,7 +289,7 @@ namespace ADAuditReports
       this.fmProgress = new FormProgress(global::ADAuditReports.Properties.Resources.Hang, false);
 
       this.bgwActualize.RunWorkerAsync();
-      FormBase.ShowChildDialog(this.fmProgress, this);
+      FormBase.ShowChildDialog(this, this.fmProgress);
     }
 
     /// <summary>
@@ -302,7 +302,7 @@ namespace ADAuditReports
       this.fmProgress = new FormProgress(global::ADAuditReports.Properties.Resources.Hang, false);
 
       this.bgwSave.RunWorkerAsync();
-      FormBase.ShowChildDialog(this.fmProgress, this);
+      FormBase.ShowChildDialog(this, this.fmProgress);
     }
 
     /// <summary>

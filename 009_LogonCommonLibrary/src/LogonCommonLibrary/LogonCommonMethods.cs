@@ -86,7 +86,7 @@ namespace LogonCommonLibrary
 
         public static void Sendmail(string  scopeDn, string subject, string content, List<string> emailsids, out string message)
         {
-            MailServerConfiguration mailConfiguration = MailServerConfiguration.ConvertXmlToInstance(LoadSettings(Path.Combine(scopeDn ?? string.Empty, "MailServerSettings.Xml")));
+            MailServerConfiguration mailConfiguration = MailServerConfiguration.ConvertXmlToInstance(LoadSettings(Path.Combine(scopeDn ?? string.Empty, "MailServerSettings.xml")));
             MailClient mailClient = new MailClient(mailConfiguration.HostName, mailConfiguration.Port, mailConfiguration.LoginMailId, mailConfiguration.LoginPassword, mailConfiguration.EnableSSL);
 
             mailClient.SendMail(mailConfiguration.SenderId, emailsids, subject, content, false, out message);

@@ -103,6 +103,7 @@ namespace ADAuditReports
                 }
                 domainButton.DropDownItems.Add(LogonClientDomain);
             }
+            LogonCommonLibrary.GlobalVariables.HasManyScopes = domainButton.DropDownItems.Count > 1;
 
             if (!String.IsNullOrEmpty(LogonCommonLibrary.GlobalVariables.ConnectedDomain))
             {

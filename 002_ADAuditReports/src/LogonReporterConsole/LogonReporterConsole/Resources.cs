@@ -10,10 +10,10 @@ namespace ADAuditReports
         internal const string ProcessingDomainDataText = "Checking the domain {0}...";
         internal const string MGMT_DC_SEPARATOR = ", ";
         internal const string MGMT_ADMIN_SEPARATOR = "; ";
-        internal const string LinkTextAdd = "Add";
-        internal const string LinkTextEdit = "Edit";
-        internal const string LinkTextDefault = "Default";
         internal const string LinkTextDelete = "Delete";
+        internal const string LinkTextEdit = "Edit";
+        internal const string LinkTextRoles = "Roles";
+        internal const string LinkTextCheck = "Check Status";
         internal const string MGMT_CONNECTED_DOMAIN_DELETE_ERR = "The console is connected to this domain: it can't be deleted.";
         internal const string DlgDeleteDomain = "Do you want to delete this domain?";
         /// <summary>{0} the domain.</summary>

@@ -124,50 +124,50 @@ namespace ADAuditReports
             this.dgViewNetwork.TabIndex = 2;
             this.dgViewNetwork.CellContentClick += new DataGridViewCellEventHandler(this.dgViewNetwork_CellContentClick);
             this.ColumnAdd.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-            this.ColumnAdd.HeaderText = "Add";
+            this.ColumnAdd.HeaderText = "Delete";
             this.ColumnAdd.Name = "ColDomainAdd";
             this.ColumnAdd.Width = 50;
             this.ColEdit.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             this.ColEdit.HeaderText = "Edit";
             this.ColEdit.Name = "ColDomainEdit";
             this.ColEdit.Width = 50;
-            this.ColNetGUID.HeaderText = "Network GUID";
+            this.ColNetGUID.HeaderText = "Domain";
             this.ColNetGUID.Name = "ColDomainGUID";
-            this.ColName.HeaderText = "FQDN Name";
+            this.ColName.HeaderText = "User Name";
             this.ColName.Name = "ColDomainName";
             this.ColAccess.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
             dataGridViewCellStyle1.WrapMode = DataGridViewTriState.True;
             this.ColAccess.DefaultCellStyle = dataGridViewCellStyle1;
-            this.ColAccess.HeaderText = "Access";
+            this.ColAccess.HeaderText = "Domain Controllers";
             this.ColAccess.Name = "ColDomainAccess";
             this.ColAccess.Width = 125;
             this.ColAdmins.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
             dataGridViewCellStyle2.WrapMode = DataGridViewTriState.True;
             this.ColAdmins.DefaultCellStyle = dataGridViewCellStyle2;
-            this.ColAdmins.HeaderText = "Admins";
+            this.ColAdmins.HeaderText = "Configured DCs";
             this.ColAdmins.Name = "ColDomainAdmins";
             this.ColAdmins.Width = 113;
             this.ColTasks.AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
             dataGridViewCellStyle3.WrapMode = DataGridViewTriState.True;
             this.ColTasks.DefaultCellStyle = dataGridViewCellStyle3;
-            this.ColTasks.HeaderText = "Tasks";
+            this.ColTasks.HeaderText = "Admins";
             this.ColTasks.Name = "ColDomainTasks";
             this.ColTasks.Resizable = DataGridViewTriState.True;
             this.ColTasks.SortMode = DataGridViewColumnSortMode.NotSortable;
             this.ColTasks.Width = 47;
-            this.ColDefault.HeaderText = "Default";
+            this.ColDefault.HeaderText = "Roles";
             this.ColDefault.Name = "ColDomainDefault";
             this.ColDelete.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-            this.ColDelete.HeaderText = "Delete";
+            this.ColDelete.HeaderText = "Check Status";
             this.ColDelete.Name = "ColDomainDelete";
             this.ColDelete.Resizable = DataGridViewTriState.True;
-            this.ColServers.HeaderText = "DCs";
+            this.ColServers.HeaderText = "Status";
             this.ColServers.Name = "ColDomainServers";
             this.btDelete.Location = new Point(3, 23);
             this.btDelete.Name = "btDelete";
             this.btDelete.Size = new Size(115, 23);
             this.btDelete.TabIndex = 3;
-            this.btDelete.Text = "Delete Domain";
+            this.btDelete.Text = "New Domain";
             this.btDelete.UseVisualStyleBackColor = true;
             this.btDelete.Click += new EventHandler(this.btNewDomain_Click);
             this.bwList.DoWork += new DoWorkEventHandler(this.bwList_DoWork);
@@ -252,15 +252,15 @@ namespace ADAuditReports
                 {
                     this.dgViewNetwork.Rows.Add(new object[]
                     {
-                        Resources.LinkTextAdd,
+                        Resources.LinkTextDelete,
                         Resources.LinkTextEdit,
                         scopeInfo.DomainName,
                         scopeInfo.UserName,
                         string.Join(Resources.MGMT_DC_SEPARATOR, scopeInfo.DomainControllers.Keys),
                         configDcs,
                         string.Join(Resources.MGMT_ADMIN_SEPARATOR, scopeInfo.Admins ?? new List<string>()),
-                        Resources.LinkTextDefault,
-                        Resources.LinkTextDelete,
+                        Resources.LinkTextRoles,
+                        Resources.LinkTextCheck,
                         string.Empty
                     });
                 }));
@@ -326,6 +326,7 @@ namespace ADAuditReports
                     return;
                 }
 
+                this.LoadDomains();
                 (this.ParentForm as formMain).LoadDomains();
 
                 return;

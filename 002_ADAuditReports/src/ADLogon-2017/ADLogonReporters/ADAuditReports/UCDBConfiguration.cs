@@ -381,7 +381,7 @@ namespace ADAuditReports
         /// <param name="e"></param>
         private void DataBase_Created(object sender, EventArgs e)
         {
-            (ParentForm as formMain).SetDBStatus = false;
+            (ParentForm as formMain).SetDBStatus = true;
             DBStatus();
             lbSize.Text = "Database created successfully.";
         }

@@ -33,7 +33,8 @@ namespace ADAuditReports
 
         private void btnRegister_Click(object sender, EventArgs e)
         {
-            if (DialogResult.OK != ShowChildDialog(ParentForm, new FormLicense()))
+            // Shown with its own border: the licence form has no other way to be closed when a licence is refused.
+            if (DialogResult.OK != new FormLicense().ShowDialog(ParentForm))
             {
                 return;
             }

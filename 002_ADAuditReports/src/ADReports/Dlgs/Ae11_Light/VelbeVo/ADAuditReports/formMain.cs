@@ -61,6 +61,7 @@ namespace ADAuditReports
             llSupport.Text = ResourceLookup.StringTable.GetString(46894) + GlobalVariables.UserName;
             llSupport.Click += new EventHandler(ShowLogin);
             host = new ToolStripControlHost((Control)llSupport, ResourceLookup.StringTable.GetString(46932));
+            llSupport.AutoSize = true;
             bindingNavigator.Items.Add(host);
             FormBase.ApplicationName = LogonCommonVariables.ApplicationName;
             ((bindingNavigator.Items[ResourceLookup.StringTable.GetString(46952)] as ToolStripControlHost).Control as LinkLabel).Text = ResourceLookup.StringTable.GetString(46972) + GlobalVariables.UserName;

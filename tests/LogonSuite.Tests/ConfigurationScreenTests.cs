@@ -1,0 +1,291 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.ServiceModel;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ADAuditReports;
+using ILogonManager;
+using LogonCommonLibrary;
+using ValriRix;
+using Xunit;
+
+namespace LogonSuite.Tests
+{
+    /// <summary>
+    /// The console's configuration screens (Configurations tab) and licence page, driven as a user drives them, against a logon
+    /// service of their own: the main window is shown after the log on as FirstLoad shows it (formMain.logOnClient, the
+    /// connected domain, AfterLogin with the trial's licence check, AfterConfigured), the tabs are clicked, and each dialog
+    /// and message box is answered when it is up.
+    /// </summary>
+    public class ConfigurationScreenTests : IClassFixture<LogonServiceHost>, IDisposable
+    {
+        private readonly LogonServiceHost host;
+        private readonly ILogonClient client;
+        private readonly List<string> messages = new List<string>();
+        private readonly List<Form> answered = new List<Form>();
+        private Func<Form, bool> answer = form => false;
+        private formMain main;
+
+        public ConfigurationScreenTests(LogonServiceHost host)
+        {
+            this.host = host;
+            client = host.Client();
+            Application.Idle += AnswerDialogs;
+        }
+
+        public void Dispose()
+        {
+            Application.Idle -= AnswerDialogs;
+            if (main != null)
+                main.Dispose();
+            foreach (ILogonClient channel in new[] { client, formMain.logOnClient })
+                if (channel != null)
+                    ((ICommunicationObject)channel).Abort();
+            formMain.logOnClient = null;
+            GlobalVariables.ConnectedDomain = GlobalVariables.ConnectedScope = GlobalVariables.UserName = string.Empty;
+            GlobalVariables.HasManyScopes = false;
+            FormBase.IsLicensed = false;
+        }
+
+        /// <summary>Message boxes are answered with their first button (OK, Yes) and their texts kept; other dialogs by the test's answer.</summary>
+        private void AnswerDialogs(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!form.Visible || answered.Contains(form))
+                    continue;
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null)
+                {
+                    answered.Add(form);
+                    messages.Add((string)text.GetValue(form));
+                    // A message box of a background worker runs on the worker's thread: it is answered there.
+                    Button first = form.Controls.OfType<Button>().First();
+                    if (form.InvokeRequired)
+                        form.BeginInvoke(new MethodInvoker(first.PerformClick));
+                    else
+                        first.PerformClick();
+                }
+                else if (form is FormTrialInfo)
+                    form.DialogResult = DialogResult.Cancel;
+                else if (answer(form))
+                    answered.Add(form);
+            }
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 3000 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        private string AddDomain(string name)
+        {
+            string message;
+            Assert.True(client.InsertDomain(name, "dc=" + name.Replace(".", ",dc="), "admin", "secret",
+                new Dictionary<string, bool> { { "dc1." + name, true } }, out message), message);
+            return name;
+        }
+
+        /// <summary>The console logged on to the domain, on its Configurations tab at the given sub tab.</summary>
+        private T Open<T>(string domain, string tab) where T : Control
+        {
+            formMain.logOnClient = host.Client();
+            GlobalVariables.UserName = "admin";
+            main = new formMain();
+            main.SetConnectedDomain = domain;
+            main.UIRefresh();
+            main.AfterLogin(true);
+            main.AfterConfigured();
+            main.Show();
+            Click<RadioButton>(main, "rbtnConfig");
+            Click<RadioButton>(Screen<UCAllConfigurations>(), tab);
+            WaitFor(() => Screen<T>() != null);
+            return Screen<T>();
+        }
+
+        /// <summary>Opens the configurations again (as after a new log on) at the tab.</summary>
+        private T Reopen<T>(string tab) where T : Control
+        {
+            main.UIRefresh();
+            Click<RadioButton>(main, "rbtnReports");
+            Click<RadioButton>(main, "rbtnConfig");
+            Click<RadioButton>(Screen<UCAllConfigurations>(), tab);
+            WaitFor(() => Screen<T>() != null);
+            return Screen<T>();
+        }
+
+        private T Screen<T>() where T : Control
+        {
+            return All(main).OfType<T>().FirstOrDefault(c => c.Visible);
+        }
+
+        private static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control child in root.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                    yield return grandChild;
+            }
+        }
+
+        private static T Find<T>(Control root, string name) where T : Control
+        {
+            return All(root).OfType<T>().First(c => c.Name == name);
+        }
+
+        private static void Click<T>(Control root, string name) where T : Control
+        {
+            Control control = Find<T>(root, name);
+            if (control is RadioButton)
+                ((RadioButton)control).Checked = true;
+            else
+                ((Button)control).PerformClick();
+            Application.DoEvents();
+        }
+
+        private static void ClickCell(DataGridView grid, string domain, int column)
+        {
+            int row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[2].Value == domain).Index;
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+            Application.DoEvents();
+        }
+
+        private static string[] Column(DataGridView grid, int column)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToArray();
+        }
+
+        [Fact]
+        public void DomainsAreListedAddedEditedCheckedAndDeletedButNotTheConnectedOne()
+        {
+            string connected = AddDomain("connected.test");
+            formDomains domains = Open<formDomains>(connected, "rdbDomains");
+            DataGridView grid = Find<DataGridView>(domains, "dgViewNetwork");
+            WaitFor(() => Column(grid, 2).Contains(connected));
+            Assert.Equal(new[] { "Delete", "Edit", "Domain", "User Name", "Domain Controllers", "Configured DCs", "Admins", "Roles", "Check Status", "Status" },
+                grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+
+            // New Domain: the domain controllers can't be listed here (no AD): the domain is added without any.
+            answer = form =>
+            {
+                if (form.GetType() != typeof(formNewDomain))
+                    return false;
+                Find<TextBox>(form, "txtDomain").Text = "added.test";
+                Find<TextBox>(form, "txtUserName").Text = "operator";
+                Find<TextBox>(form, "txtPassword").Text = "pw";
+                Find<Button>(form, "btnOk").PerformClick();
+                return true;
+            };
+            Click<Button>(domains, "btDelete");
+            Assert.Equal("New Domain", Find<Button>(domains, "btDelete").Text);
+            Assert.Contains("added.test", Column(grid, 2));
+            Assert.Equal(new[] { "Delete", "Edit" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Take(2).Select(c => c.Value));
+
+            // Edit: the account of the domain, saved on the service and shown in the list.
+            answer = form =>
+            {
+                FormNewScopeManagement edit = form as FormNewScopeManagement;
+                if (edit == null)
+                    return false;
+                Assert.Equal("connected.test", Find<TextBox>(edit, "txtDomain").Text);
+                Assert.Equal("admin", Find<TextBox>(edit, "txtUserName").Text);
+                Find<TextBox>(edit, "txtUserName").Text = "admin2";
+                Find<Button>(edit, "btnOk").PerformClick();
+                return true;
+            };
+            ClickCell(grid, connected, 1);
+            Assert.Equal("admin2", client.GetScopeManagement(connected, out _).Username);
+            Assert.Contains("admin2", Column(grid, 3));
+
+            // Roles: the administrators of the connected domain.
+            answer = form =>
+            {
+                if (!(form is UCRolemanagement))
+                    return false;
+                Find<TextBox>(form, "txtUser").Text = "alice";
+                form.Controls.OfType<Button>().Single(b => b.Text == "Add").PerformClick();
+                form.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                return true;
+            };
+            ClickCell(grid, connected, 7);
+            Assert.Equal(new[] { "alice" }, client.ConfiguredDomainList(out _).Single(d => d.DomainName == connected).Admins);
+            WaitFor(() => Column(grid, 6).Contains("alice"));
+
+            // Check Status: the service's answer (no AD here) in the row's status.
+            string expected;
+            client.CheckDomainStatus("added.test", out expected);
+            ClickCell(grid, "added.test", 8);
+            Assert.NotEmpty(expected);
+            WaitFor(() => Column(grid, 9).Contains(expected));
+
+            // Delete: refused for the connected domain; the other one goes with its settings folder.
+            ClickCell(grid, connected, 0);
+            Assert.Equal("The console is connected to this domain: it can't be deleted.", messages.Last());
+            answer = form =>
+            {
+                if (!(form is FormDialogBox))
+                    return false;
+                Find<CheckBox>(form, "chkCompleteDelete").Checked = true;
+                form.Controls.OfType<Button>().Single(b => b.Text == "Yes").PerformClick();
+                return true;
+            };
+            Assert.True(Directory.Exists(Path.Combine(host.ConfigDir, "added.test")));
+            ClickCell(grid, "added.test", 0);
+            WaitFor(() => !Column(grid, 2).Contains("added.test"));
+            Assert.Equal("The domain added.test has been deleted.", messages.Last());
+            Assert.DoesNotContain("added.test", client.ConfiguredDomainList(out _).Select(d => d.DomainName));
+            Assert.False(Directory.Exists(Path.Combine(host.ConfigDir, "added.test")));
+            Assert.Contains(connected, Column(grid, 2));
+        }
+
+        private string DomainFile(string domain, string file)
+        {
+            return Path.Combine(host.ConfigDir, domain, file);
+        }
+
+        [Fact]
+        public void ReportSettingsAreLoadedAppliedCancelledAndAppliedToAllDomains()
+        {
+            string domain = AddDomain("search.test"), other = AddDomain("search2.test");
+            UCMainSearchSettings settings = Open<UCMainSearchSettings>(domain, "rdbReportSettings");
+            CheckBox needAnd = Find<CheckBox>(Find<UCSubSearchSettings>(settings, "ucUserSetting"), "chkNeedAnd");
+            DataGridView properties = Find<DataGridView>(Find<UCSubSearchSettings>(settings, "ucUserSetting"), "dgvProperties");
+            Assert.Equal(new[] { "name", "samaccountname", "distinguishedname" }, Column(properties, 0).Where(p => p.Length > 0));
+            Assert.False(needAnd.Checked);
+
+            needAnd.Checked = true;
+            Click<Button>(settings, "btnSave");
+            Assert.Equal("The settings have been saved.", messages.Last());
+            string saved = File.ReadAllText(DomainFile(domain, LogonCommonVariables.SearchSettingsFileName));
+            Assert.Contains("isNeedAnd=\"true\" objType=\"User\"", saved);
+
+            needAnd.Checked = false;
+            Click<Button>(settings, "btnCancel");
+            Assert.True(needAnd.Checked);
+
+            // Shown when the service has more than one domain: saves, then copies the file to the other domains.
+            Assert.True(Find<Button>(settings, "btnResetDefault").Visible);
+            properties.Rows[0].Cells[1].Value = "Full Name";
+            Click<Button>(settings, "btnResetDefault");
+            WaitFor(() => messages.Any(m => m.Contains("Copy Status For dc=search2,dc=test : Success")));
+            Assert.Equal(File.ReadAllText(DomainFile(domain, LogonCommonVariables.SearchSettingsFileName)),
+                File.ReadAllText(DomainFile(other, LogonCommonVariables.SearchSettingsFileName)));
+
+            properties = Find<DataGridView>(Find<UCSubSearchSettings>(Reopen<UCMainSearchSettings>("rdbReportSettings"), "ucUserSetting"), "dgvProperties");
+            Assert.Equal("Full Name", properties.Rows[0].Cells[1].Value);
+        }
+    }
+}
