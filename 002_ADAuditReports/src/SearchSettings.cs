@@ -132,7 +132,7 @@ namespace ADAuditReports
 
             formMain.logOnClient.CopySettingsToAllDomains(LogonCommonLibrary.GlobalVariables.ConnectedDomain, LogonCommonVariables.SearchSettingsFileName, out message );
 
-            MessageBox.Show( message, LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );
+            this.Invoke(new EventHandler(delegate { MessageBox.Show( message, LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk ); }));
 		}
 
 		private void workerReset_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

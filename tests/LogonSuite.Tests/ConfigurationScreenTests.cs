@@ -29,19 +29,22 @@ namespace LogonSuite.Tests
         private readonly ILogonClient client;
         private readonly List<string> messages = new List<string>();
         private readonly List<Form> answered = new List<Form>();
+        private readonly System.Windows.Forms.Timer answering = new System.Windows.Forms.Timer { Interval = 50 };
         private Func<Form, bool> answer = form => false;
+        private bool answeringNow;
         private formMain main;
 
         public ConfigurationScreenTests(LogonServiceHost host)
         {
             this.host = host;
             client = host.Client();
-            Application.Idle += AnswerDialogs;
+            answering.Tick += AnswerDialogs;
+            answering.Start();
         }
 
         public void Dispose()
         {
-            Application.Idle -= AnswerDialogs;
+            answering.Dispose();
             if (main != null)
                 main.Dispose();
             foreach (ILogonClient channel in new[] { client, formMain.logOnClient })
@@ -53,30 +56,32 @@ namespace LogonSuite.Tests
             FormBase.IsLicensed = false;
         }
 
-        /// <summary>Message boxes are answered with their first button (OK, Yes) and their texts kept; other dialogs by the test's answer.</summary>
+        /// <summary>
+        /// Every 50 ms, in whichever loop the test's thread runs: message boxes are answered with their first button (OK, Yes)
+        /// and their texts kept; other dialogs by the test's answer.
+        /// </summary>
         private void AnswerDialogs(object sender, EventArgs e)
         {
+            if (answeringNow)
+                return;
+            answeringNow = true;
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (!form.Visible || answered.Contains(form))
                     continue;
-                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (text != null)
                 {
                     answered.Add(form);
                     messages.Add((string)text.GetValue(form));
-                    // A message box of a background worker runs on the worker's thread: it is answered there.
-                    Button first = form.Controls.OfType<Button>().First();
-                    if (form.InvokeRequired)
-                        form.BeginInvoke(new MethodInvoker(first.PerformClick));
-                    else
-                        first.PerformClick();
+                    form.Controls.OfType<Button>().First().PerformClick();
                 }
                 else if (form is FormTrialInfo)
                     form.DialogResult = DialogResult.Cancel;
                 else if (answer(form))
                     answered.Add(form);
             }
+            answeringNow = false;
         }
 
         private static void WaitFor(Func<bool> done)
@@ -286,6 +291,227 @@ namespace LogonSuite.Tests
 
             properties = Find<DataGridView>(Find<UCSubSearchSettings>(Reopen<UCMainSearchSettings>("rdbReportSettings"), "ucUserSetting"), "dgvProperties");
             Assert.Equal("Full Name", properties.Rows[0].Cells[1].Value);
+        }
+
+        [Fact]
+        public void DatabaseSettingsShowTheStoreWithoutSqlServer()
+        {
+            string message;
+            Assert.Equal("FileSystem", client.DBStatus(out message).Edition);
+            UCDBConfiguration database = Open<UCDBConfiguration>(AddDomain("store.test"), "rdbDBSettings");
+
+            // The file store has no database: the screen offers the SQL Server instances to create one in; there are none.
+            WaitFor(() => Find<Label>(database, "lbSize").Text == "No SQL instance found.");
+            Assert.Empty(Find<ComboBox>(database, "cmbSqlInstance").Items);
+            Assert.Equal(string.Empty, Find<TextBox>(database, "txtDBName").Text);
+        }
+
+        /// <summary>An SMTP server on a free port that takes one mail and keeps what it was sent.</summary>
+        private static TcpListener SmtpSink(StringBuilder received)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new Thread(delegate ()
+            {
+                using (TcpClient connection = listener.AcceptTcpClient())
+                using (StreamReader reader = new StreamReader(connection.GetStream()))
+                using (StreamWriter writer = new StreamWriter(connection.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    writer.WriteLine("220 sink");
+                    for (string line = reader.ReadLine(); line != null; line = reader.ReadLine())
+                    {
+                        lock (received)
+                            received.AppendLine(line);
+                        string command = line.ToUpperInvariant();
+                        if (command.StartsWith("DATA"))
+                            writer.WriteLine("354 go on");
+                        else if (line == ".")
+                            writer.WriteLine("250 queued");
+                        else if (command.StartsWith("QUIT"))
+                        {
+                            writer.WriteLine("221 bye");
+                            break;
+                        }
+                        else if (command.StartsWith("EHLO") || command.StartsWith("HELO") || command.StartsWith("MAIL") || command.StartsWith("RCPT"))
+                            writer.WriteLine("250 ok");
+                    }
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        [Fact]
+        public void MailSettingsAreSavedWhereTheReportsReadThemSendATestMailAndGoToAllDomains()
+        {
+            string domain = AddDomain("mail.test"), other = AddDomain("mail2.test");
+            StringBuilder received = new StringBuilder();
+            TcpListener sink = SmtpSink(received);
+            try
+            {
+                UCMailConfiguration mail = Open<UCMailConfiguration>(domain, "rdbMails");
+                Find<TextBox>(mail, "txtHost").Text = "127.0.0.1";
+                Find<TextBox>(mail, "txtPort").Text = ((IPEndPoint)sink.LocalEndpoint).Port.ToString();
+                Find<TextBox>(mail, "txtSender").Text = "console@mail.test";
+
+                Click<Button>(mail, "btnTest");
+                Assert.Equal("Message Sent Successfully", messages.Last());
+                lock (received)
+                    Assert.Contains("Subject: AD Object Monitor test mail", received.ToString());
+
+                Click<Button>(mail, "btnSave");
+                Assert.Equal("The mail settings have been saved.", messages.Last());
+                // The file the report screen's Send Report reads (UCReports.OnSendDropDownOpening).
+                string message;
+                Assert.Contains("console@mail.test", client.LoadSettings(Path.Combine(domain, "MailServerSettings.xml"), out message));
+
+                mail = Reopen<UCMailConfiguration>("rdbMails");
+                Assert.Equal("127.0.0.1", Find<TextBox>(mail, "txtHost").Text);
+                Assert.Equal("console@mail.test", Find<TextBox>(mail, "txtSender").Text);
+                Click<Button>(mail, "btnApplyAll");
+                Assert.Equal(File.ReadAllText(DomainFile(domain, "MailServerSettings.xml")), File.ReadAllText(DomainFile(other, "MailServerSettings.xml")));
+            }
+            finally
+            {
+                sink.Stop();
+            }
+        }
+
+        /// <summary>Answers an open file dialog (Mono's dialog form) with the file.</summary>
+        private static bool ChooseFile(Form form, string file)
+        {
+            FieldInfo owner = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
+            FileDialog dialog = owner == null ? null : owner.GetValue(form) as FileDialog;
+            if (dialog == null)
+                return false;
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = file;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+            return true;
+        }
+
+        private MailContentSettings ExportSettings(string domain)
+        {
+            string message;
+            return MailContentSettings.GetObjectFromXmlString(client.LoadSettings(Path.Combine(domain, LogonCommonVariables.MailContentSettingsFileName), out message), out message);
+        }
+
+        [Fact]
+        public void ExportSettingsAreLoadedSavedWithALogoAndAppliedToAllDomains()
+        {
+            string domain = AddDomain("export.test"), other = AddDomain("export2.test");
+            string logo = Path.Combine(Path.GetTempPath(), "logo" + Guid.NewGuid().ToString("N") + ".png");
+            new System.Drawing.Bitmap(8, 8).Save(logo, System.Drawing.Imaging.ImageFormat.Png);
+            try
+            {
+                FormExportSettings export = Open<FormExportSettings>(domain, "rdbExportSettings");
+                WaitFor(() => Find<TextBox>(export, "txtFooter").Text == "Logon Audit Report");
+                ComboBox pageSize = Find<ComboBox>(export, "cmbPageSize");
+                Assert.Equal("A4", pageSize.Text);
+                string otherSize = pageSize.Items.Cast<string>().First(s => s != "A4");
+
+                // The theme and the page size alone are changes to save.
+                Find<ComboBox>(export, "cmbTheme").SelectedItem = "Red";
+                pageSize.SelectedItem = otherSize;
+                Click<Button>(export, "btnSave");
+                Assert.Equal("The settings have been saved.", messages.Last());
+                Assert.Equal("Red", ExportSettings(domain).ExportParameter.Theme);
+                Assert.Equal(otherSize, ExportSettings(domain).ExportParameter.PageSize);
+
+                Find<TextBox>(export, "txtFooter").Text = "Branch office";
+                Find<RadioButton>(export, "radCSV").Checked = true;
+                Find<CheckBox>(export, "chkLogo").Checked = true;
+                Click<Button>(export, "btnSave");
+                Assert.Equal(GeneralLib.ExportOptions.Csv, ExportSettings(domain).ExportOption);
+
+                // The logo is chosen once the saved settings show it; it is copied beside the console.
+                export = Reopen<FormExportSettings>("rdbExportSettings");
+                WaitFor(() => Find<TextBox>(export, "txtFooter").Text == "Branch office");
+                Assert.True(Find<Button>(export, "btnSelectLogo").Enabled);
+                answer = form => ChooseFile(form, logo);
+                Click<Button>(export, "btnSelectLogo");
+                Click<Button>(export, "btnSave");
+                Assert.Equal(Path.GetFileName(logo), ExportSettings(domain).ExportParameter.ImageName);
+                Assert.True(File.Exists(Path.GetFileName(logo)));
+
+                export = Reopen<FormExportSettings>("rdbExportSettings");
+                WaitFor(() => Find<TextBox>(export, "txtFooter").Text == "Branch office");
+                Assert.Equal("Red", Find<ComboBox>(export, "cmbTheme").Text);
+                Assert.Equal(otherSize, Find<ComboBox>(export, "cmbPageSize").Text);
+                Assert.True(Find<RadioButton>(export, "radCSV").Checked);
+                Assert.Equal(Path.GetFileName(logo), Find<PictureBox>(export, "pbxLogo").ImageLocation);
+
+                Click<Button>(export, "Button1");
+                WaitFor(() => messages.Last().Contains("Copy Status For dc=export2,dc=test : Success"));
+                Assert.Equal("Branch office", ExportSettings(other).ExportParameter.FooterText);
+            }
+            finally
+            {
+                File.Delete(logo);
+                File.Delete(Path.GetFileName(logo));
+            }
+        }
+
+        [Fact]
+        public void GpoSettingsShowTheAuditPolicyStatusTheServiceReads()
+        {
+            string domain = AddDomain("gpo.test"), expected;
+            Assert.Empty(client.GPOConfigurationStatus(domain, out expected));
+            Assert.NotEmpty(expected);
+
+            // No WMI here: the service can't read the policy and says why; the policies stay unverified.
+            UCGpoSettings gpo = Open<UCGpoSettings>(domain, "rdbGPOSettings");
+            WaitFor(() => Find<Label>(gpo, "lblGPOError").Text == expected);
+            Assert.Equal("Not Verified", Find<Label>(gpo, "lblGPOStatus").Text);
+            Assert.Equal("Not Verified", Find<Label>(gpo, "lblLogonSuccessStatus").Text);
+        }
+
+        [Fact]
+        public void LicencesAreListedAndAnInvalidLicenceFileIsRefused()
+        {
+            string domain = AddDomain("licence.test");
+            string file = Path.Combine(Path.GetTempPath(), "licence" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<License><LicenseKey>not a licence key</LicenseKey></License>");
+            try
+            {
+                Open<UCAllConfigurations>(domain, "rdbDomains");
+                Click<RadioButton>(main, "rbtnRegdLicenses");
+                WaitFor(() => Screen<FormRegisteredLicenses>() != null);
+                FormRegisteredLicenses licences = Screen<FormRegisteredLicenses>();
+                DataGridView grid = Find<DataGridView>(licences, "dgvLicenses");
+                Assert.Contains(domain, Column(grid, 0));
+
+                // Locate the file: the service checks it; Register stays off for a licence it refuses.
+                bool located = false;
+                string refusal = null;
+                bool registerEnabled = true;
+                answer = form =>
+                {
+                    FormLicense licence = form as FormLicense;
+                    if (licence == null)
+                        return ChooseFile(form, file);
+                    Label message = Find<Label>(licence, "lblLicenseMessage");
+                    if (!located)
+                    {
+                        located = true;
+                        licence.BeginInvoke(new MethodInvoker(Find<Button>(licence, "btnLocate").PerformClick));
+                        return false;
+                    }
+                    if (!Find<Button>(licence, "btnLocate").Enabled || message.Text == ResourceLookup.StringTable.FneD1ApgSP(5644) || message.Text.Length == 0)
+                        return false;
+                    refusal = message.Text;
+                    registerEnabled = Find<Button>(licence, "btnRegister").Enabled;
+                    licence.DialogResult = DialogResult.Cancel;
+                    return true;
+                };
+                Click<Button>(licences, "btnRegister");
+                Assert.Equal("The licence is out of its period of validity: its end date has passed.", refusal);
+                Assert.False(registerEnabled);
+                Assert.False(File.Exists(Path.Combine(host.Folder, LogonCommonVariables.LicensesXmlFileName)));
+                Assert.Contains(domain, Column(grid, 0));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }

@@ -348,12 +348,15 @@ namespace ADAuditReports
         return;
       }
 
-      this.lblSave.Visible = true;
-      this.lblSave.Text = "The settings have been saved.";
+      this.Invoke(new EventHandler(delegate
+      {
+        this.lblSave.Visible = true;
+        this.lblSave.Text = "The settings have been saved.";
 
-      MessageBox.Show("The settings have been saved.", LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        MessageBox.Show("The settings have been saved.", LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
-      this.DialogResult = DialogResult.OK;
+        this.DialogResult = DialogResult.OK;
+      }));
 
       this.ChangesOccure = false;
     }
