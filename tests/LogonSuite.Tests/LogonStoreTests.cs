@@ -227,10 +227,10 @@ namespace LogonSuite.Tests
             Failure("alice", AliceSid, "dc1.corp.example", new DateTime(2024, 1, 2, 11, 0, 0), "0xc0000234", "0x0", "WS01");
 
             Assert.Equal(new[] { "bob" }, Column(LogonReportManager.SearchInLogonData(Domain, ReportFilter.All, null, null, null, "ComputerName", "startswith", "lab", out message), DBVariables.UserName));
-            Assert.Equal(new[] { "alice" }, Column(LogonReportManager.SearchInLogonData(Domain, ReportFilter.All, null, null, null, "All", "equalto", "WS01", out message), DBVariables.UserName));
-            Assert.Equal(new[] { "alice" }, Column(LogonReportManager.SearchInLogonData(Domain, ReportFilter.All, null, null, null, "UserName", "doesnotcontain", "b", out message), DBVariables.UserName));
+            Assert.Equal(new[] { "alice" }, Column(LogonReportManager.SearchInLogonData(Domain, ReportFilter.All, null, null, null, "All", "Is", "WS01", out message), DBVariables.UserName));
+            Assert.Equal(new[] { "alice" }, Column(LogonReportManager.SearchInLogonData(Domain, ReportFilter.All, null, null, null, "UserName", "NotContains", "b", out message), DBVariables.UserName));
             Assert.Equal(new[] { "alice" }, Column(LogonFailureManager.SearchInLogonFailureData(Domain, ReportFilter.All, null, null, null, "Status", "contains", "LOCKED", out message), DBVariables.UserName));
-            Assert.Empty(LogonFailureManager.SearchInLogonFailureData(Domain, ReportFilter.All, null, null, null, "UserName", "not equal to", "alice", out message).Rows);
+            Assert.Empty(LogonFailureManager.SearchInLogonFailureData(Domain, ReportFilter.All, null, null, null, "UserName", "NotEquals", "alice", out message).Rows);
 
             string folder = LogonCommonVariables.GetDomainConfigFolder(Domain);
             Directory.CreateDirectory(folder);

@@ -145,6 +145,7 @@ namespace ADAuditReports
         private void OnMenuItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             bottomFormatButton.Text = e.ClickedItem.Text;
+            bottomFormatButton.Tag = e.ClickedItem.Tag;
             bottomFormatButton.Image = e.ClickedItem.Image;
         }
 

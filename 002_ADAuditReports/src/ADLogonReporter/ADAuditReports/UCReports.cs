@@ -28,6 +28,8 @@ namespace ADAuditReports
             foreach (BindingNavigator bindNav in bindNavArray)
                 bindNav.Renderer = renderer;
             reportGrid.AutoGenerateColumns = false;
+            domainColumn.DataPropertyName = DBVariables.LogonTypeValue;
+            descriptionColumn.DataPropertyName = DBVariables.StatusValue;
 
             //disable certain functions according to license
             bottomOptionsButton.Visible = splitContainer.Panel2.Visible = FormBase.IsLicensed;
@@ -41,6 +43,8 @@ namespace ADAuditReports
 
         private void OnReportOptionChanged(object sender, EventArgs e)
         {
+            if (!(sender as RadioButton).Checked)
+                return;
             statusLabel.Text = (sender as RadioButton).Text;
             string[] options = (sender as RadioButton).Tag.ToString().Split(new string[] { StringTable.GetString(30090) }, StringSplitOptions.None);
             reportFilter = (ReportFilter)Enum.Parse(typeof(ReportFilter), options[1]);
@@ -70,7 +74,9 @@ namespace ADAuditReports
 
         private void RunExportWork(object sender, DoWorkEventArgs e)
         {
-            Invoke(new EventHandler(GenerateSearchOptions));
+            // Under Mono a control's Invoke runs on the calling thread until its Load is over (Mono only then takes the
+            // thread that made it as its own), and the report list made there was never painted: go through the form.
+            ParentForm.Invoke(new EventHandler(GenerateSearchOptions));
         }
 
         private void OnDateRangeMenuClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -123,7 +129,7 @@ namespace ADAuditReports
 
         private void ConfigureColumns()
         {
-            if (reportType != (ReportType)0)
+            if (reportType != ReportType.Logon)
             {
                 descriptionColumn.Visible = lastLogonColumn.Visible = true;
                 nameColumn.HeaderText = StringTable.GetString(30436);

@@ -49,7 +49,8 @@ namespace ADAuditReports
 
                         Owner.pendingState = controllerIds;
 
-                        checkList.Click += new EventHandler(Owner.OnFilterListChanged);
+                        // After the check changes (Mono raises Click before it, Windows after it).
+                        checkList.SelectedIndexChanged += new EventHandler(Owner.OnFilterListChanged);
                         ToolStripControlHost host = new ToolStripControlHost(checkList);
                         Owner.exportButton.DropDownItems.Add(host);
                         Owner.exportButton.DropDownOpening += new EventHandler(Owner.ApplyTheme);
@@ -66,6 +67,7 @@ namespace ADAuditReports
                         Owner.exportButton.Visible = false;
                         Owner.pendingState = Owner.searchBox.Text = "";
                         break;
+                    case ReportFilter.All:
                     case ReportFilter.None:
                         Owner.pendingState = Owner.searchBox.Text = "";
                         Owner.searchButton.Visible = Owner.searchBox.Visible = Owner.exportButton.Visible = Owner.topLabel.Visible = false;
@@ -85,7 +87,7 @@ namespace ADAuditReports
 
                 foreach (DataGridViewColumn dgvColumn in Owner.reportGrid.Columns)
                     if (dgvColumn.Visible == true)
-                        Owner.bottomFormatButton.DropDownItems.Add(dgvColumn.HeaderText).Tag = dgvColumn.Name;
+                        Owner.bottomFormatButton.DropDownItems.Add(dgvColumn.HeaderText).Tag = dgvColumn.DataPropertyName;
 
                 Owner.reportGrid.DataSource = dataTable;
 

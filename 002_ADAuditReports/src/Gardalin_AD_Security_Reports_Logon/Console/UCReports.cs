@@ -34,8 +34,9 @@ namespace ADAuditReports
         {
             actionButton.Text = "Filter";
             bottomSearchTextBox.Text = "";//needed for all reports
-            bottomFormatButton.Text = "Scope";
-            bottomSortButton.Text = "LogonDetailedData";
+            bottomFormatButton.Text = "All";
+            bottomFormatButton.Tag = "All";
+            bottomSortButton.Text = "Contains";
             progressForm = new FormProgress("Loading Report ...", false);
             dataWorker.RunWorkerAsync();
             progressForm.ShowDialog(ParentForm);
@@ -62,7 +63,7 @@ namespace ADAuditReports
 
             exportParameter.tableDataSource = dt;
             exportParameter.FileType = ft;
-            exportParameter.ReportTitle = LogonCommonLibrary.LogonCommonVariables.GetReportItem[new KeyValuePair<ReportType, string>(reportType, reportType == ReportType.Logon ? "Logon Report Title" : "Change Report Title")][reportFilter];
+            exportParameter.ReportTitle = LogonCommonLibrary.LogonCommonVariables.GetReportItem[new KeyValuePair<ReportType, string>(reportType, reportType == ReportType.Logon ? "_LogOn_Report" : "_Logon_Failure_Report")][reportFilter];
             exportParameter.ReportScope = LogonCommonLibrary.GlobalVariables.ConnectedScope;
             exportParameter.Description = statusLabel.Text;
 

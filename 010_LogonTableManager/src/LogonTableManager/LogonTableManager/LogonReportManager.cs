@@ -467,10 +467,10 @@ namespace LogonTableManager
                                 case "startswith":
                                     isMatch = dr[col.ColumnName].ToString().StartsWith(keyword, mailContentSettings.CaseSensitiveSearch ? StringComparison.InvariantCulture : StringComparison.InvariantCultureIgnoreCase);
                                     break;
-                                case "equalto":
+                                case "is":
                                     isMatch = dr[col.ColumnName].ToString().Equals(keyword, mailContentSettings.CaseSensitiveSearch ? StringComparison.InvariantCulture : StringComparison.InvariantCultureIgnoreCase);
                                     break;
-                                case "doesnotcontain":
+                                case "notcontains":
                                     {
                                         if (!mailContentSettings.CaseSensitiveSearch)
                                         {
@@ -482,7 +482,7 @@ namespace LogonTableManager
                                         }
                                     }
                                     break;
-                                case "notequalto":
+                                case "notequals":
                                     isMatch = !dr[col.ColumnName].ToString().Equals(keyword, mailContentSettings.CaseSensitiveSearch ? StringComparison.InvariantCulture : StringComparison.InvariantCultureIgnoreCase);
                                     break;
                             }
@@ -509,10 +509,10 @@ namespace LogonTableManager
                                 case "startswith":
                                     isMatch = dr[column].ToString().StartsWith(keyword, mailContentSettings.CaseSensitiveSearch ? StringComparison.InvariantCulture : StringComparison.InvariantCultureIgnoreCase);
                                     break;
-                                case "equalto":
+                                case "is":
                                     isMatch = dr[column].ToString().Equals(keyword, mailContentSettings.CaseSensitiveSearch ? StringComparison.InvariantCulture : StringComparison.InvariantCultureIgnoreCase);
                                     break;
-                                case "doesnotcontain":
+                                case "notcontains":
                                     {
                                         if (!mailContentSettings.CaseSensitiveSearch)
                                         {
@@ -524,7 +524,7 @@ namespace LogonTableManager
                                         }
                                     }
                                     break;
-                                case "notequalto":
+                                case "notequals":
                                     isMatch = !dr[column].ToString().Equals(keyword, mailContentSettings.CaseSensitiveSearch ? StringComparison.InvariantCulture : StringComparison.InvariantCultureIgnoreCase);
                                     break;
                             }
@@ -577,15 +577,15 @@ namespace LogonTableManager
                         searchCondition = string.Format("like '{0}%'", EscapeSqlValue(keyword));
                         biswhere = true;
                         break;
-                    case "equalto":
+                    case "is":
                         searchCondition = string.Format("= '{0}'", EscapeSqlValue(keyword));
                         biswhere = false;
                         break;
-                    case "doesnotcontain":
+                    case "notcontains":
                         searchCondition = string.Format("not like '%{0}%'", EscapeSqlValue(keyword));
                         biswhere = false;
                         break;
-                    case "notequalto":
+                    case "notequals":
                         searchCondition = string.Format("<> '{0}'", EscapeSqlValue(keyword));
                         biswhere = false;
                         break;
@@ -595,9 +595,9 @@ namespace LogonTableManager
                     case "All":
                         query += string.Format(" and ({0} {1} OR {2} {1} OR {3} {1} OR {5} {1}{4} OR {7} {6} '{8}')",
                                                DBVariables.UserName, searchCondition, DBVariables.ComputerName, DBVariables.DCName,
-                                               biswhere ? "" : condition.ToLower() != "doesnotcontain" ? "" : " OR ComputerName is null",
+                                               biswhere ? "" : condition.ToLower() != "notcontains" ? "" : " OR ComputerName is null",
                                                DBVariables.LogonTypeValue,
-                                               condition.ToLower() == "doesnotcontain" || condition.ToLower() == "notequalto" ? "<>" : "=",
+                                               condition.ToLower() == "notcontains" || condition.ToLower() == "notequals" ? "<>" : "=",
                                                DBVariables.LogTime, GetLogonTime(keyword, out message));
                         break;
                     case "UserName":
@@ -771,7 +771,7 @@ namespace LogonTableManager
                         }
                     }
                     break;
-                case "equalto":
+                case "is":
                     {
                         foreach (string data in logontypeArray)
                         {
@@ -784,7 +784,7 @@ namespace LogonTableManager
                         }
                     }
                     break;
-                case "doesnotcontain":
+                case "notcontains":
                     {
                         foreach (string data in logontypeArray)
                         {
@@ -799,7 +799,7 @@ namespace LogonTableManager
                         }
                     }
                     break;
-                case "notequalto":
+                case "notequals":
                     {
                         foreach (string data in logontypeArray)
                         {

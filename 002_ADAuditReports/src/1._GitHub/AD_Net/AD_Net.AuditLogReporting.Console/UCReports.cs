@@ -18,7 +18,7 @@ namespace ADAuditReports
             {
                 case ReportFilter.All:
                     string allDetail = reportType == ReportType.UserPasswordHistory ? StringTable.GetString(32372) : StringTable.GetString(32342);
-                    statusLabel.Text = dateRangeButton.Text == StringTable.GetString(32408)
+                    statusLabel.Text = dateRangeButton.Text != StringTable.GetString(32408)
                         ? string.Format(StringTable.GetString(32482), dateRangeButton.Text, allDetail)
                         : string.Format(StringTable.GetString(32424), GetStartDate(out endDate).Value, endDate.Value, allDetail);
                     break;
@@ -27,21 +27,21 @@ namespace ADAuditReports
                     string controllers = (this.pendingState as int[]).Length != this.pageIndex
                         ? string.Join(StringTable.GetString(32514), this.itemNames)
                         : StringTable.GetString(32520);
-                    statusLabel.Text = dateRangeButton.Text == StringTable.GetString(32538)
+                    statusLabel.Text = dateRangeButton.Text != StringTable.GetString(32538)
                         ? string.Format(StringTable.GetString(32648), dateRangeButton.Text, controllers)
                         : string.Format(StringTable.GetString(32554), GetStartDate(out endDate).Value, endDate.Value, controllers);
                     break;
 
                 case ReportFilter.User:
                     string userName = searchBox.Text == string.Empty ? StringTable.GetString(32714) : searchBox.Text;
-                    statusLabel.Text = dateRangeButton.Text == StringTable.GetString(32734)
+                    statusLabel.Text = dateRangeButton.Text != StringTable.GetString(32734)
                         ? string.Format(StringTable.GetString(32816), dateRangeButton.Text, userName)
                         : string.Format(StringTable.GetString(32750), GetStartDate(out endDate).Value, endDate.Value, userName);
                     break;
 
                 case ReportFilter.Workstation:
                     string computerName = searchBox.Text == string.Empty ? StringTable.GetString(32854) : searchBox.Text;
-                    statusLabel.Text = dateRangeButton.Text == StringTable.GetString(32882)
+                    statusLabel.Text = dateRangeButton.Text != StringTable.GetString(32882)
                         ? string.Format(StringTable.GetString(32964), dateRangeButton.Text, computerName)
                         : string.Format(StringTable.GetString(32898), GetStartDate(out endDate).Value, endDate.Value, computerName);
                     break;
@@ -106,13 +106,13 @@ namespace ADAuditReports
             this.countLabel.Text = string.Format(StringTable.GetString(33002), table.Rows.Count);
 
             bottomFormatButton.DropDownItems.Clear();
-            bottomFormatButton.DropDownItems.Add(StringTable.GetString(33052)).Name = StringTable.GetString(33062);
+            bottomFormatButton.DropDownItems.Add(StringTable.GetString(33052)).Tag = StringTable.GetString(33062);
 
             foreach (DataGridViewColumn column in this.reportGrid.Columns)
             {
                 if (column.Visible)
                 {
-                    this.bottomFormatButton.DropDownItems.Add(column.HeaderText).Name = column.Name;
+                    this.bottomFormatButton.DropDownItems.Add(column.HeaderText).Tag = column.DataPropertyName;
                 }
             }
 

@@ -356,15 +356,15 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                         conditionVal = string.Format("like '%{0}%' escape '^'", EscapeSqlValue(keyword));
                         csSearch = true;
                         break;
-                    case "not like":
+                    case "notcontains":
                         conditionVal = string.Format("not like '%{0}%' escape '^'", EscapeSqlValue(keyword));
                         csSearch = false;
                         break;
-                    case "not equal to":
+                    case "notequals":
                         conditionVal = string.Format("!= '{0}'", EscapeSqlValue(keyword));
                         csSearch = false;
                         break;
-                    case "equal to":
+                    case "is":
                         conditionVal = string.Format("= '{0}'", EscapeSqlValue(keyword));
                         csSearch = false;
                         break;
@@ -372,7 +372,7 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                 switch ((string)column)
                 {
                     case "All":
-                        query += string.Format(" and ({0}{4} {1} {9} {2}{4} {1} {9} {3}{4} {1} {9} {5}{4} {1} {9} {6} = '{7}' {9} {8}{4} {1})", DBVariables.UserName, conditionVal, DBVariables.ComputerName, DBVariables.DCName, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : (((string)condition).ToLower() != "equal to" ? "" : " COLLATE SQL_Latin1_General_CP1_CI_AI")), DBVariables.StatusValue, DBVariables.LogTime, EscapeSqlValue(LogonReportManager.GetLogonTime((string)keyword, out message)), DBVariables.LogonTypeValue, (((string)condition).ToLower() == "not like" || ((string)condition).ToLower() == "not equal to" ? "and" : "or"));
+                        query += string.Format(" and ({0}{4} {1} {9} {2}{4} {1} {9} {3}{4} {1} {9} {5}{4} {1} {9} {6} = '{7}' {9} {8}{4} {1})", DBVariables.UserName, conditionVal, DBVariables.ComputerName, DBVariables.DCName, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : (((string)condition).ToLower() != "is" ? "" : " COLLATE SQL_Latin1_General_CP1_CI_AI")), DBVariables.StatusValue, DBVariables.LogTime, EscapeSqlValue(LogonReportManager.GetLogonTime((string)keyword, out message)), DBVariables.LogonTypeValue, (((string)condition).ToLower() == "notcontains" || ((string)condition).ToLower() == "notequals" ? "and" : "or"));
                         break;
                     case "UserName":
                         query += string.Format(" and ({0}{2} {1})", column, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
@@ -537,13 +537,13 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                             case "startswith":
                                 stringVal = cellValue.StartsWith(keyword, comparison);
                                 break;
-                            case "equal to":
+                            case "is":
                                 stringVal = cellValue.Equals(keyword, comparison);
                                 break;
-                            case "not like":
+                            case "notcontains":
                                 stringVal = settingsObject.CaseSensitiveSearch ? !cellValue.Contains(keyword) : !cellValue.ToLower().Contains(keyword.ToLower());
                                 break;
-                            case "not equal to":
+                            case "notequals":
                                 stringVal = !cellValue.Equals(keyword, comparison);
                                 break;
                         }

@@ -316,6 +316,7 @@ namespace ADAuditReports
 			// 
 			// searchBox
 			// 
+			this.searchBox.AutoSize = false; // Mono sizes a self-sizing tool strip text box to no width
 			this.searchBox.Name = ResourceLookup.StringTable.FneD1ApgSP(28220);
 			this.searchBox.Size = new System.Drawing.Size(300, 21);
 			this.searchBox.ToolTipText = ResourceLookup.StringTable.FneD1ApgSP(28240);
@@ -553,6 +554,7 @@ namespace ADAuditReports
 			// bottomSearchTextBox
 			// 
 			this.bottomSearchTextBox.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+			this.bottomSearchTextBox.AutoSize = false; // Mono sizes a self-sizing tool strip text box to no width
 			this.bottomSearchTextBox.Name = ResourceLookup.StringTable.FneD1ApgSP(29942);
 			this.bottomSearchTextBox.RightToLeft = System.Windows.Forms.RightToLeft.No;
 			this.bottomSearchTextBox.Size = new System.Drawing.Size(80, 21);
