@@ -176,6 +176,8 @@ namespace LogonSuite.Tests
         public void ReportsRunWithTheirFilterAndDateRange()
         {
             Run(ReportType.Logon, ReportFilter.All);
+            // The report list belongs to the window's thread (Mono paints no control made on another thread).
+            Assert.False(Find<SplitContainer>("scMain").Panel1.Controls[0].InvokeRequired);
             Assert.Equal(new[] { "Time Generated", "Logon Account", "Source Computer", "Type of Logon", "Authenticated by DC" }, Headers);
             Assert.Equal(new[] { "alice", "bob" }, Column("Logon Account"));
             Assert.Equal(new[] { "Interactive", "RemoteInteractive" }, Column("Type of Logon"));
@@ -273,6 +275,96 @@ namespace LogonSuite.Tests
             csv = Export("CSV", "trial.csv");
             Assert.Equal(2, new[] { "alice", "bob", "carol" }.Count(csv.Contains));
             Assert.Contains(GeneralLib.DesktopControls.CommonMsg.TrialMaxReportRowMessageBox, messages);
+        }
+
+        /// <summary>A one-mail SMTP server on a free local port: Mail holds what the client sent after DATA.</summary>
+        private sealed class SmtpSink
+        {
+            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            private readonly Thread thread;
+            public string Mail;
+
+            public SmtpSink()
+            {
+                listener.Start();
+                thread = new Thread(Serve) { IsBackground = true };
+                thread.Start();
+            }
+
+            public int Port
+            {
+                get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
+            }
+
+            private void Serve()
+            {
+                using (TcpClient connection = listener.AcceptTcpClient())
+                using (StreamReader reader = new StreamReader(connection.GetStream()))
+                using (StreamWriter writer = new StreamWriter(connection.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    writer.WriteLine("220 sink");
+                    for (string line = reader.ReadLine(); line != null && !line.StartsWith("QUIT"); line = reader.ReadLine())
+                    {
+                        if (line.StartsWith("DATA"))
+                        {
+                            writer.WriteLine("354 go on");
+                            StringBuilder mail = new StringBuilder();
+                            for (string data = reader.ReadLine(); data != "."; data = reader.ReadLine())
+                                mail.AppendLine(data);
+                            Mail = mail.ToString();
+                        }
+                        writer.WriteLine("250 ok");
+                    }
+                    writer.WriteLine("221 bye");
+                }
+                listener.Stop();
+            }
+
+            public string Received()
+            {
+                thread.Join(10000);
+                return Mail;
+            }
+        }
+
+        [Fact]
+        public void SendReportOffersTheMailSettingsThenMailsTheReport()
+        {
+            Run(ReportType.Logon, ReportFilter.All);
+            DateRange("All");
+            Refresh();
+            ToolStripDropDownButton send = (ToolStripDropDownButton)Find<ToolStrip>("bnSearch").Items.Cast<ToolStripItem>().Single(i => i.Text == "SendReport");
+
+            // No mail server yet: the screen offers the mail settings (closed here unsaved) and stays closed.
+            List<Form> offered = new List<Form>();
+            answerForm = form =>
+            {
+                offered.Add(form);
+                form.DialogResult = DialogResult.Cancel;
+            };
+            send.ShowDropDown();
+            Assert.IsType<UCMailConfiguration>(offered.Single());
+            Assert.False(send.DropDown.Visible);
+
+            // The mail server as the mail settings save it for the domain: the report goes out as an attachment.
+            SmtpSink sink = new SmtpSink();
+            string message;
+            GeneralLib.MailServerConfiguration server = new GeneralLib.MailServerConfiguration { HostName = "localhost", Port = sink.Port, SenderId = "console@screen.local" };
+            Assert.True(client.SaveSettings(server.ConvertInstanceToXml(), Path.Combine(Domain, "MailServerSettings.xml"), out message), message);
+            send.ShowDropDown();
+            FormSendReport panel = (FormSendReport)((ToolStripControlHost)send.DropDownItems[0]).Control;
+            panel.Controls["txtTo"].Text = "auditor@screen.local";
+            ((Button)panel.Controls["btnSend"]).PerformClick();
+
+            Assert.Equal("Message Sent Successfully", messages.Last());
+            send.HideDropDown();
+            string mail = sink.Received();
+            Assert.Contains("Subject: For all the users in All", mail);
+            Assert.Contains("auditor@screen.local", mail);
+            string[] lines = mail.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
+            int start = Array.FindIndex(lines, l => l.Contains("filename=LogonReport.csv")) + 2;
+            string attachment = Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(lines.Skip(start).TakeWhile(l => l != ""))));
+            Assert.Contains("carol", attachment);
         }
     }
 }
