@@ -89,7 +89,7 @@ namespace LogonTableManager
                     }
                 case ReportFilter.User:
                     {
-                        foreach (string roamingUser in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (string roamingUser in filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             int userId = 0;
                             UserMappingManager.CheckValidUser(roamingUser, (string)domainName, out userId, out message);
@@ -99,7 +99,7 @@ namespace LogonTableManager
                     }
                 case ReportFilter.Workstation:
                     {
-                        foreach (string computerName in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (string computerName in filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             string strName = "";
                             string strDomain = "";
@@ -110,7 +110,7 @@ namespace LogonTableManager
                                 string.Format(" or {0}='{1}' or {2}='{3}' or {2}='{4}'", DBVariables.ComputerID, compUID, DBVariables.ComputerName, strName, strDomain) ;
 
                         }
-                        if ((filterItem.ToString()).Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries).Length > 0)
+                        if ((filterItem.ToString()).Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries).Length > 0)
                             strFilter += " or " + DBVariables.ComputerID + " = '0'";
                         break;
                     }
@@ -196,8 +196,8 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                             if (filterItem != null)
                             {
                                 int filterIndex = 0;
-                                int[] validusers = new int[filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries).Length];
-                                foreach (string userName in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                                int[] validusers = new int[filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries).Length];
+                                foreach (string userName in filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                                 {
                                     int userId = 0;
                                     UserMappingManager.CheckValidUser(userName, (string)domainName, out userId, out message);
@@ -214,7 +214,7 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                             if (filterItem != null)
                             {
                                 int filterIndex = 0;
-                                foreach (string computerName in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                                foreach (string computerName in filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                                 {
                                     int compId = 0;
                                     string workStationName = "";
@@ -422,8 +422,8 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                                 if (filterItem != null)
                                 {
                                     int filterIndex = 0;
-                                    int[] validusers = new int[filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries).Length];
-                                    foreach (string userName in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                                    int[] validusers = new int[filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries).Length];
+                                    foreach (string userName in filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                                     {
                                         int userId = 0;
                                         UserMappingManager.CheckValidUser(userName, (string)domainName, out userId, out message);
@@ -440,7 +440,7 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                                 {
 
                                     int filterIndex = 0;
-                                    foreach (string computerName in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                                    foreach (string computerName in filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                                     {
                                         int compId = 0;
                                         string workStationName = "";
