@@ -8,8 +8,9 @@ using GeneralLib;
 namespace Setup
 {
     /// <summary>
-    /// A domain to configure in the service: name and credentials, checked through the service, which lists the domain's
-    /// controllers; the checked controllers are saved with the domain. The wizard's scope page drives it with its Next
+    /// A domain to configure in the service: name, credentials and a controller to connect to (picked from the domain's
+    /// controllers), checked through the service, which lists the domain's controllers; the checked controllers are saved
+    /// with the domain. The wizard's scope page drives it with its Next
     /// button (ShowInfo); in a dialog its own buttons do.
     /// </summary>
     public class formNewDomain : UserControl
@@ -26,6 +27,7 @@ namespace Setup
         private Button btnCheck;
         private Button btnSave;
         private Button btnCancel;
+        private Button btnFindDCs;
 
         public formNewDomain()
         {
@@ -65,6 +67,8 @@ namespace Setup
                 scope.Username = tbUser.Text;
                 scope.Password = tbPassword.Text;
                 scope.Scope = ADCommonMethods.GetScopeDnFromDomain(scope.DomainName, out message);
+                foreach (object dc in clbDCs.Items)
+                    scope.DomainControllers.Add(dc.ToString());
 
                 List<string> dcs;
                 if (!Form1.logonClient.CheckScopeStatus(scope, out dcs, out message))
@@ -91,13 +95,21 @@ namespace Setup
                 for (int i = 0; i < clbDCs.Items.Count; i++)
                     dcs[clbDCs.Items[i].ToString()] = clbDCs.GetItemChecked(i);
 
-                return Form1.logonClient.InsertDomain(tbDomain.Text.Trim(), _scope, tbUser.Text, tbPassword.Text, dcs, out message);
+                string scope = string.IsNullOrEmpty(_scope) ? ADCommonMethods.GetScopeDnFromDomain(tbDomain.Text.Trim(), out message) : _scope;
+                return Form1.logonClient.InsertDomain(tbDomain.Text.Trim(), scope, tbUser.Text, tbPassword.Text, dcs, out message);
             }
             catch (Exception ex)
             {
                 message = ex.Message;
                 return false;
             }
+        }
+
+        private void btnFindDCs_Click(object sender, EventArgs e)
+        {
+            FormDcPicker picker = new FormDcPicker("Domain Controllers", tbDomain.Text.Trim());
+            if (ValriRix.FormBase.ShowChildDialog(ParentForm, picker) == DialogResult.OK && !clbDCs.Items.Contains(picker.SelectedDC))
+                clbDCs.Items.Add(picker.SelectedDC, true);
         }
 
         private void btnCheck_Click(object sender, EventArgs e)
@@ -126,7 +138,7 @@ namespace Setup
         {
             lblHeader = new Label { Text = "New Domain", Dock = DockStyle.Top, Height = 22, TextAlign = ContentAlignment.MiddleCenter };
             lblHeader.Paint += new PaintEventHandler(ValriRix.FormBase.PaintHeaderLabel);
-            lblInfo = new Label { Text = "Enter the domain and an account of it, then click Next to check it and list its domain controllers.", Location = new Point(10, 28), Size = new Size(520, 30) };
+            lblInfo = new Label { Text = "Enter the domain and an account of it, find a domain controller to connect to, then click Next to check the domain and list its domain controllers.", Location = new Point(10, 28), Size = new Size(520, 30) };
             tbDomain = new TextBox { Location = new Point(130, 62), Size = new Size(260, 20) };
             tbUser = new TextBox { Location = new Point(130, 88), Size = new Size(260, 20) };
             tbPassword = new TextBox { Location = new Point(130, 114), Size = new Size(260, 20), UseSystemPasswordChar = true };
@@ -134,6 +146,8 @@ namespace Setup
             btnCheck = new Button { Text = "Check", Size = new Size(75, 23) };
             btnSave = new Button { Text = "Save", Size = new Size(75, 23) };
             btnCancel = new Button { Text = "Cancel", Size = new Size(75, 23) };
+            btnFindDCs = new Button { Text = "Find", Location = new Point(396, 139), Size = new Size(75, 23) };
+            btnFindDCs.Click += new EventHandler(btnFindDCs_Click);
             btnCheck.Click += new EventHandler(btnCheck_Click);
             btnSave.Click += new EventHandler(btnSave_Click);
             btnCancel.Click += new EventHandler(btnCancel_Click);
@@ -144,7 +158,7 @@ namespace Setup
             Controls.Add(new Label { Text = "User Name", Location = new Point(10, 91), AutoSize = true });
             Controls.Add(new Label { Text = "Password", Location = new Point(10, 117), AutoSize = true });
             Controls.Add(new Label { Text = "Domain Controllers", Location = new Point(10, 143), AutoSize = true });
-            Controls.AddRange(new Control[] { lblHeader, lblInfo, tbDomain, tbUser, tbPassword, clbDCs, pnlButtons });
+            Controls.AddRange(new Control[] { lblHeader, lblInfo, tbDomain, tbUser, tbPassword, clbDCs, btnFindDCs, pnlButtons });
             Name = "formNewDomain";
             Size = new Size(545, 288);
         }

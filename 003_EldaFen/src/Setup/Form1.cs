@@ -234,7 +234,7 @@ namespace Setup
             if (this.missedconfig == MissingConfiguration.Database)
             {
                 this.lblMainInfo.ForeColor = GetSuccessColor();
-                this.InstallTabs.TabIndex = 2;
+                this.InstallTabs.SelectedIndex = 2;
                 this.rbDatabase.SetChecked(true);
                 this.btnNext.SetText(_Save_configuration);
                 this.rbScope.BackColor = FormBase.themeManager.ButtonBackColor;

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.ServiceProcess;
 
@@ -15,11 +17,17 @@ namespace GeneralLib.Install
         Paused = 7
     }
 
-    /// <summary>Installs a Windows service and reads its state from the service control manager.</summary>
+    /// <summary>Installs a Windows service and reads its state from the service control manager (without one, see InstallService).</summary>
     public static class ServiceHelper
     {
+        // Where there is no service control manager (Mono on Linux), the services that InstallService ran in their console mode.
+        private static readonly Dictionary<string, Process> consoleServices = new Dictionary<string, Process>();
+
         public static ServiceState GetServiceState(string serviceName)
         {
+            Process console;
+            if (consoleServices.TryGetValue(serviceName, out console) && !console.HasExited)
+                return ServiceState.Running;
             try
             {
                 foreach (ServiceController service in ServiceController.GetServices())
@@ -38,6 +46,12 @@ namespace GeneralLib.Install
         /// <summary>Registers the executable as an automatic service with the SCM (sc.exe) and starts it.</summary>
         public static void InstallService(string serviceName, string displayName, string exePath)
         {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                // No service control manager: the service runs in its console mode (any argument).
+                consoleServices[serviceName] = Process.Start(new ProcessStartInfo(exePath, "console") { UseShellExecute = false });
+                return;
+            }
             using (Process sc = Process.Start(new ProcessStartInfo("sc.exe",
                 string.Format("create \"{0}\" binPath= \"{1}\" DisplayName= \"{2}\" start= auto", serviceName, exePath, displayName))
                 { UseShellExecute = false, CreateNoWindow = true }))

@@ -812,7 +812,7 @@ namespace LogonTableManager
                     scopeManagement.Password = (string)GeneralLib.PasswordUtil.PasswordUtils.GetDecryptedPasswordString(datarow[DBVariables.Password].ToString());
                     scopeManagement.DomainName = domainName;
                     scopeManagement.Scope = datarow[DBVariables.Scope].ToString();
-                    foreach (DataRow dataRow in dataTablDC.Select(string.Format("{0}='{1}'", DBVariables.DomainID, datarow[DBVariables.DomainID])))
+                    foreach (DataRow dataRow in dataTablDC.Rows)
                     {
                         if (datarow[DBVariables.DomainID].ToString() == dataRow[DBVariables.DomainID].ToString())
                         {

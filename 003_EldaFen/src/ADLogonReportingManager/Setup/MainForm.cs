@@ -22,7 +22,7 @@ namespace Setup
                 Owner.bc.lblMainInfo.ForeColor = Color.Green;
                 Owner.bc.lblMainInfo.Text = "Service installed.";
                 Owner.bc.rbService.BackColor = FormBase.themeManager.ButtonBackColor;
-                Owner.bc.rbDatabase.Checked = true;
+                Owner.bc.rbScope.Checked = true;
                 Owner.bc.DialogResult = DialogResult.OK;
                 Owner.bc.changesOccur = false;
                 Owner.bc.ucdbConfiguration1.LoadDBSettings();

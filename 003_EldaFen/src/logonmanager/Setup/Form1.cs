@@ -123,7 +123,7 @@ namespace Setup
                     lblIntallPortInfo.Text = string.Format("Port number is already set to {0}, so enter the new port number.", port);
 
                     installed = false;
-                    missedconfig = MissingConfiguration.Service_Not_Installed;
+                    missedconfig = MissingConfiguration.Port;
                 }
             }
             catch
@@ -171,7 +171,7 @@ namespace Setup
                 {
                     setting = (setting == null) ? new ServiceSetting() : setting;
                     setting.TcpPort = port;
-                    setting.Host = FormDemo.serviceExePath;
+                    setting.Host = "localhost";
                     setting.Save(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath));
                     setting.Save(Path.Combine(FormDemo.windowsExePath, LogonCommonVariables.ServiceConfigPath));
                 }
@@ -249,9 +249,9 @@ namespace Setup
 
                     logonClient.AllSettingsConfigured(out missedconfig, out serName);
 
-                    if (missedconfig != MissingConfiguration.Service_IP_Not_Set)
+                    if (missedconfig != MissingConfiguration.Port)
                     {
-                        missedconfig = MissingConfiguration.Domains_Not_Found;
+                        missedconfig = MissingConfiguration.Scoop;
                     }
 
                     Invoke(new EventHandler(delegate

@@ -44,9 +44,9 @@ namespace Setup
             if (this.formNewDomain1.SaveDomain(out errMsg))
             {
                 lblMainInfo.Text = LanguageManager.LanguageManager.GetText("SetupForm_Form1_Message06");
-                missedconfig = MissingConfiguration.Service;
+                missedconfig = MissingConfiguration.Database;
                 btnNext.Text = LanguageManager.LanguageManager.GetText("SetupForm_Form1_btnInstall");
-                ucdbConfiguration1.Hide();
+                formNewDomain1.Hide();
                 return;
             }
             lblMainInfo.ForeColor = Color.Red;

@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
+using System.ServiceProcess;
 using System.Windows.Forms;
 using GeneralLib.Install;
 using GeneralLib.WebServerUtil;
@@ -174,13 +176,43 @@ namespace Setup
             }
         }
 
+        // Install (wizard) or restart the service; the closures of MainForm.cs show the outcome on the page.
         private void bgwRestart_DoWork(object sender, DoWorkEventArgs e)
         {
-            e.Result = installed ? RestartService() : InstallService();
+            InstallContext context = new InstallContext { bc = this };
+            try
+            {
+                if (installed)
+                {
+                    RestartContext restart = new RestartContext { Owner = this, sercnt = new ServiceController(LogonCommonVariables.ServiceName) };
+                    if (RestartService() && restart.sercnt.Status != ServiceControllerStatus.Running)
+                        Invoke(new EventHandler(restart.CheckServiceStatus));
+                }
+                else if (InstallService())
+                {
+                    context.port = ServiceSetting.Load(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.ServiceConfigPath)).TcpPort;
+                    InstallHandler handler = new InstallHandler { Owner = context, serviceState = ServiceHelper.GetServiceState(LogonCommonVariables.ServiceName) };
+                    try
+                    {
+                        Invoke(new EventHandler(handler.UpdateInstallPage));
+                    }
+                    catch (Exception ex)
+                    {
+                        Invoke(new EventHandler(new ConfigureErrorReport { InstallStep = handler, Owner = context, Error = ex }.ShowErrorInfo));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Invoke(new EventHandler(new InstallErrorReport { Owner = context, Error = ex }.ShowMainError));
+            }
         }
 
+        // The service installed, the wizard goes on to the step that InstallService found missing (the scope page).
         private void bgwRestart_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (missedconfig == MissingConfiguration.Scoop)
+                InstallTabs.SelectedIndex = 1;
             formProgress.Close();
         }
 
