@@ -89,7 +89,7 @@ namespace LogonTableManager
                     }
                 case ReportFilter.User:
                     {
-                        foreach (string roamingUser in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (string roamingUser in filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             int userId = 0;
                             UserMappingManager.CheckValidUser(roamingUser, (string)domainName, out userId, out message);
@@ -99,7 +99,7 @@ namespace LogonTableManager
                     }
                 case ReportFilter.Workstation:
                     {
-                        foreach (string computerName in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (string computerName in filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             string strName = "";
                             string strDomain = "";
@@ -110,7 +110,7 @@ namespace LogonTableManager
                                 string.Format(" or {0}='{1}' or {2}='{3}' or {2}='{4}'", DBVariables.ComputerID, compUID, DBVariables.ComputerName, strName, strDomain) ;
 
                         }
-                        if ((filterItem.ToString()).Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries).Length > 0)
+                        if ((filterItem.ToString()).Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries).Length > 0)
                             strFilter += " or " + DBVariables.ComputerID + " = '0'";
                         break;
                     }
@@ -196,8 +196,8 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                             if (filterItem != null)
                             {
                                 int filterIndex = 0;
-                                int[] validusers = new int[filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries).Length];
-                                foreach (string userName in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                                int[] validusers = new int[filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries).Length];
+                                foreach (string userName in filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                                 {
                                     int userId = 0;
                                     UserMappingManager.CheckValidUser(userName, (string)domainName, out userId, out message);
@@ -214,7 +214,7 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                             if (filterItem != null)
                             {
                                 int filterIndex = 0;
-                                foreach (string computerName in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                                foreach (string computerName in filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                                 {
                                     int compId = 0;
                                     string workStationName = "";
@@ -356,15 +356,15 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                         conditionVal = string.Format("like '%{0}%' escape '^'", EscapeSqlValue(keyword));
                         csSearch = true;
                         break;
-                    case "not like":
+                    case "notcontains":
                         conditionVal = string.Format("not like '%{0}%' escape '^'", EscapeSqlValue(keyword));
                         csSearch = false;
                         break;
-                    case "not equal to":
+                    case "notequals":
                         conditionVal = string.Format("!= '{0}'", EscapeSqlValue(keyword));
                         csSearch = false;
                         break;
-                    case "equal to":
+                    case "is":
                         conditionVal = string.Format("= '{0}'", EscapeSqlValue(keyword));
                         csSearch = false;
                         break;
@@ -372,7 +372,7 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                 switch ((string)column)
                 {
                     case "All":
-                        query += string.Format(" and ({0}{4} {1} {9} {2}{4} {1} {9} {3}{4} {1} {9} {5}{4} {1} {9} {6} = '{7}' {9} {8}{4} {1})", DBVariables.UserName, conditionVal, DBVariables.ComputerName, DBVariables.DCName, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : (((string)condition).ToLower() != "equal to" ? "" : " COLLATE SQL_Latin1_General_CP1_CI_AI")), DBVariables.StatusValue, DBVariables.LogTime, EscapeSqlValue(LogonReportManager.GetLogonTime((string)keyword, out message)), DBVariables.LogonTypeValue, (((string)condition).ToLower() == "not like" || ((string)condition).ToLower() == "not equal to" ? "and" : "or"));
+                        query += string.Format(" and ({0}{4} {1} {9} {2}{4} {1} {9} {3}{4} {1} {9} {5}{4} {1} {9} {6} = '{7}' {9} {8}{4} {1})", DBVariables.UserName, conditionVal, DBVariables.ComputerName, DBVariables.DCName, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : (((string)condition).ToLower() != "is" ? "" : " COLLATE SQL_Latin1_General_CP1_CI_AI")), DBVariables.StatusValue, DBVariables.LogTime, EscapeSqlValue(LogonReportManager.GetLogonTime((string)keyword, out message)), DBVariables.LogonTypeValue, (((string)condition).ToLower() == "notcontains" || ((string)condition).ToLower() == "notequals" ? "and" : "or"));
                         break;
                     case "UserName":
                         query += string.Format(" and ({0}{2} {1})", column, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
@@ -422,8 +422,8 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                                 if (filterItem != null)
                                 {
                                     int filterIndex = 0;
-                                    int[] validusers = new int[filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries).Length];
-                                    foreach (string userName in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                                    int[] validusers = new int[filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries).Length];
+                                    foreach (string userName in filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                                     {
                                         int userId = 0;
                                         UserMappingManager.CheckValidUser(userName, (string)domainName, out userId, out message);
@@ -440,7 +440,7 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                                 {
 
                                     int filterIndex = 0;
-                                    foreach (string computerName in filterItem.ToString().Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+                                    foreach (string computerName in filterItem.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries))
                                     {
                                         int compId = 0;
                                         string workStationName = "";
@@ -537,13 +537,13 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                             case "startswith":
                                 stringVal = cellValue.StartsWith(keyword, comparison);
                                 break;
-                            case "equal to":
+                            case "is":
                                 stringVal = cellValue.Equals(keyword, comparison);
                                 break;
-                            case "not like":
+                            case "notcontains":
                                 stringVal = settingsObject.CaseSensitiveSearch ? !cellValue.Contains(keyword) : !cellValue.ToLower().Contains(keyword.ToLower());
                                 break;
-                            case "not equal to":
+                            case "notequals":
                                 stringVal = !cellValue.Equals(keyword, comparison);
                                 break;
                         }
