@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.ServiceModel;
 using ILogonManager;
 using LogonCommonLibrary;
 
@@ -48,19 +49,30 @@ namespace LogonSuite.Tests
             var start = new ProcessStartInfo("mono", "LogonService.exe " + Port) { WorkingDirectory = Folder, UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             process = Process.Start(start);
+            // Wait for the service with a call of its own: a bare TCP connection that closes before the net.tcp preamble can
+            // leave Mono's listener waiting on it.
             for (int i = 0; i < 300; i++)
             {
-                try
+                Thread.Sleep(100);
+                if (!IsListening())
+                    continue;
+                string message;
+                ILogonClient client = Client();
+                if (client != null && client.ServiceVersion(out message).Length > 0)
                 {
-                    using (new TcpClient("localhost", Port))
-                        return;
-                }
-                catch (SocketException)
-                {
-                    Thread.Sleep(100);
+                    ((ICommunicationObject)client).Close();
+                    return;
                 }
             }
             throw new TimeoutException("The logon service did not open its port.");
+        }
+
+        private bool IsListening()
+        {
+            foreach (IPEndPoint endPoint in System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners())
+                if (endPoint.Port == Port)
+                    return true;
+            return false;
         }
 
         public string ConfigDir

@@ -99,9 +99,21 @@ namespace ILogonManager
                 binding.Security.Mode = SecurityMode.None;
                 binding.Security.Transport.ClientCredentialType = TcpClientCredentialType.None;
                 EndpointAddress address = new EndpointAddress(string.Format("net.tcp://{0}:{1}/LogonService", host, port));
-                ILogonClient client = new ChannelFactory<ILogonClient>(binding, address).CreateChannel();
-                ((IClientChannel)client).Open();
-                return client;
+                // Mono's net.tcp listener can miss a connection that comes in just as it starts waiting for one, and leaves it
+                // unanswered until another comes in: a channel that is not open after a while is opened again.
+                for (int attempt = 1; attempt <= 6; attempt++)
+                {
+                    ILogonClient client = new ChannelFactory<ILogonClient>(binding, address).CreateChannel();
+                    IClientChannel channel = (IClientChannel)client;
+                    IAsyncResult opening = channel.BeginOpen(null, null);
+                    if (opening.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(5)))
+                    {
+                        channel.EndOpen(opening);
+                        return client;
+                    }
+                    channel.Abort();
+                }
+                throw new TimeoutException(string.Format("The logon service at {0}:{1} does not answer.", host, port));
             }
             catch (Exception ex)
             {
