@@ -70,22 +70,7 @@ namespace LogonService
             //
             // Create a TCP binding.
             //
-            NetTcpBinding binding = new NetTcpBinding();
-            binding.MaxReceivedMessageSize = 2147483647;
-            binding.MaxBufferPoolSize = 2147483647;
-            if (binding.ReliableSession != null)
-            {
-                binding.ReliableSession.InactivityTimeout = TimeSpan.MaxValue;
-                binding.ReliableSession.Enabled = true;
-            }
-            binding.ReceiveTimeout = TimeSpan.MaxValue;
-            binding.SendTimeout = TimeSpan.MaxValue;
-            binding.ReaderQuotas.MaxDepth = 100;
-            binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
-            binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
-            binding.ReaderQuotas.MaxBytesPerRead = int.MaxValue;
-            binding.Security.Mode = SecurityMode.None;
-            binding.Security.Transport.ClientCredentialType = TcpClientCredentialType.None;
+            NetTcpBinding binding = ILogonManager.ServiceClient.CreateBinding();
 
             //
             // Add an endpoint.

@@ -77,27 +77,34 @@ namespace ILogonManager
             this.port = port;
         }
 
+        /// <summary>The service's net.tcp binding (security none, large quotas, no timeouts, reliable session where the runtime has one).</summary>
+        public static NetTcpBinding CreateBinding()
+        {
+            NetTcpBinding binding = new NetTcpBinding();
+            binding.MaxReceivedMessageSize = 2147483647;
+            binding.MaxBufferPoolSize = 2147483647;
+            if (binding.ReliableSession != null)
+            {
+                binding.ReliableSession.InactivityTimeout = TimeSpan.MaxValue;
+                binding.ReliableSession.Enabled = true;
+            }
+            binding.ReceiveTimeout = TimeSpan.MaxValue;
+            binding.SendTimeout = TimeSpan.MaxValue;
+            binding.ReaderQuotas.MaxDepth = 100;
+            binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
+            binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
+            binding.ReaderQuotas.MaxBytesPerRead = int.MaxValue;
+            binding.Security.Mode = SecurityMode.None;
+            binding.Security.Transport.ClientCredentialType = TcpClientCredentialType.None;
+            return binding;
+        }
+
         public ILogonClient GetLogonClient(out string message)
         {
             message = string.Empty;
             try
             {
-                NetTcpBinding binding = new NetTcpBinding();
-                binding.MaxReceivedMessageSize = 2147483647;
-                binding.MaxBufferPoolSize = 2147483647;
-                if (binding.ReliableSession != null)
-                {
-                    binding.ReliableSession.InactivityTimeout = TimeSpan.MaxValue;
-                    binding.ReliableSession.Enabled = true;
-                }
-                binding.ReceiveTimeout = TimeSpan.MaxValue;
-                binding.SendTimeout = TimeSpan.MaxValue;
-                binding.ReaderQuotas.MaxDepth = 100;
-                binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
-                binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
-                binding.ReaderQuotas.MaxBytesPerRead = int.MaxValue;
-                binding.Security.Mode = SecurityMode.None;
-                binding.Security.Transport.ClientCredentialType = TcpClientCredentialType.None;
+                NetTcpBinding binding = CreateBinding();
                 EndpointAddress address = new EndpointAddress(string.Format("net.tcp://{0}:{1}/LogonService", host, port));
                 // Mono's net.tcp listener can miss a connection that comes in just as it starts waiting for one, and leaves it
                 // unanswered until another comes in: a channel that is not open after a while is opened again.
