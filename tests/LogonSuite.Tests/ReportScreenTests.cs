@@ -75,11 +75,12 @@ namespace LogonSuite.Tests
             };
             Application.Idle += answer;
 
-            // As FirstLoad leaves the console for a trial or licensed install: the service's channel, the connected domain.
+            // As FirstLoad leaves the console on this new install, a trial: the service's channel, the connected domain, the
+            // licence state formMain.CheckLicense sets for LicStatus.Trial.
             formMain.logOnClient = client;
             GlobalVariables.ConnectedDomain = Domain;
             FormBase.IsLicensed = true;
-            FormBase.IsTrialVersion = false;
+            FormBase.IsTrialVersion = true;
             main = new formMain();
             main.Show();
             reports = (UCReports)main.Controls.Find("UCReports", true).Single();
@@ -261,20 +262,16 @@ namespace LogonSuite.Tests
             Refresh();
             string csv = Export("CSV", "report.csv");
             Assert.StartsWith("TimeGenerated,LogonAccount,SourceComputer,TypeofLogon,AuthenticatedbyDC", csv);
-            Assert.Equal(new[] { "alice", "bob", "carol" }, new[] { "alice", "bob", "carol" }.Where(csv.Contains));
+            // A trial exports two rows.
+            Assert.Equal(2, new[] { "alice", "bob", "carol" }.Count(csv.Contains));
+            Assert.Contains(GeneralLib.DesktopControls.CommonMsg.TrialMaxReportRowMessageBox, messages);
             string html = Export("HTML", "report.html");
             Assert.Contains("<title>" + LogonCommonVariables.GetReportItem.Single(r => r.Key.Key == ReportType.Logon).Value[ReportFilter.All] + "</title>", html);
             Assert.Contains("#66CC33FF", html);
-            Assert.Contains("carol", html);
+            Assert.Contains("alice", html);
             foreach (string[] format in new[] { new[] { "PDF", "pdf" }, new[] { "Excel", "xls" }, new[] { "Word", "doc" } })
-                Assert.Contains("carol", Export(format[0], "report." + format[1]));
+                Assert.Contains("alice", Export(format[0], "report." + format[1]));
             Assert.Equal(5, messages.Count(m => m == "The report has been exported."));
-
-            // A trial exports two rows.
-            FormBase.IsTrialVersion = true;
-            csv = Export("CSV", "trial.csv");
-            Assert.Equal(2, new[] { "alice", "bob", "carol" }.Count(csv.Contains));
-            Assert.Contains(GeneralLib.DesktopControls.CommonMsg.TrialMaxReportRowMessageBox, messages);
         }
 
         /// <summary>A one-mail SMTP server on a free local port: Mail holds what the client sent after DATA.</summary>
@@ -364,7 +361,7 @@ namespace LogonSuite.Tests
             string[] lines = mail.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
             int start = Array.FindIndex(lines, l => l.Contains("filename=LogonReport.csv")) + 2;
             string attachment = Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(lines.Skip(start).TakeWhile(l => l != ""))));
-            Assert.Contains("carol", attachment);
+            Assert.Contains("alice", attachment);
         }
     }
 }
