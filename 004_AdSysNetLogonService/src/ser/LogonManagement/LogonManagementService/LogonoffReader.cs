@@ -32,24 +32,30 @@ namespace EventLogsReader
 
         public long GetLastRecordID2008(string domainName, string dcName, out string message)
         {
-            message = string.Empty;
-            try
-            {
-                return ReadLastRecordId2008(domainName, dcName);
-            }
-            catch (Exception ex)
-            {
-                message = ex.Message;
-                return 0;
-            }
+            return ReadLastRecordId(ReadLastRecordId2008, domainName, dcName, out message);
         }
 
         public static long GetLastRecordID2003(string domainName, string dcName, out string message)
         {
+            return ReadLastRecordId(ReadLastRecordId2003, domainName, dcName, out message);
+        }
+
+        public void InsertLogOnData2008(string domainName, string dcName)
+        {
+            InsertLogOnData(ReadEvents2008, domainName, dcName);
+        }
+
+        public void InsertLogOnData2003(string domainName, string dcName)
+        {
+            InsertLogOnData(ReadEvents2003, domainName, dcName);
+        }
+
+        private static long ReadLastRecordId(Func<string, string, long> read, string domainName, string dcName, out string message)
+        {
             message = string.Empty;
             try
             {
-                return ReadLastRecordId2003(domainName, dcName);
+                return read(domainName, dcName);
             }
             catch (Exception ex)
             {
@@ -58,32 +64,15 @@ namespace EventLogsReader
             }
         }
 
-        public void InsertLogOnData2008(string domainName, string dcName)
+        private static void InsertLogOnData(Action<string, string> read, string domainName, string dcName)
         {
-            string message;
             try
             {
-                ReadEvents2008(domainName, dcName);
+                read(domainName, dcName);
             }
             catch (Exception ex)
             {
-                message = ex.Message;
-                Console.WriteLine("{0}/{1}: {2}", domainName, dcName, message);
-                RecordManager.UpdateRecordStatus(false, domainName, dcName);
-            }
-        }
-
-        public void InsertLogOnData2003(string domainName, string dcName)
-        {
-            string message;
-            try
-            {
-                ReadEvents2003(domainName, dcName);
-            }
-            catch (Exception ex)
-            {
-                message = ex.Message;
-                Console.WriteLine("{0}/{1}: {2}", domainName, dcName, message);
+                Console.WriteLine("{0}/{1}: {2}", domainName, dcName, ex.Message);
                 RecordManager.UpdateRecordStatus(false, domainName, dcName);
             }
         }
