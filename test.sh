@@ -10,5 +10,8 @@ if command -v lpadmin >/dev/null && ! lpstat -d 2>/dev/null | grep -q 'system de
   for _ in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.2; done
   lpadmin -p PDF -v cups-pdf:/ -E -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd && lpadmin -d PDF
 fi
+# Mono's file dialogs open in the Desktop folder; while it is missing (a new machine) they refuse every file, and its save
+# dialog can crash libgdiplus.
+mkdir -p "$HOME/Desktop"
 RUNNER="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 xvfb-run -a mono "$RUNNER" tests/LogonSuite.Tests/bin/Debug/LogonSuite.Tests.dll -parallel none -noshadow "$@"
