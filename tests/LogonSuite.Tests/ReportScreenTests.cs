@@ -46,7 +46,8 @@ namespace LogonSuite.Tests
             client.DoCopyDefaultSettingsToDomainFolder(Domain, out message);
             DateTime now = DateTime.Now;
             LogonReportManager.InsertLogonDetail("alice", "S-1-5-21-1-2-3-1105", Domain, "dc1." + Domain, now.AddHours(-1), "1", "2", "WS01", out message);
-            LogonReportManager.InsertLogonDetail("bob", "S-1-5-21-1-2-3-1106", Domain, "dc2." + Domain, now.AddDays(-1), "1", "10", "LAB-PC", out message);
+            // Yesterday at noon: a range ends at 23:55 of its last day.
+            LogonReportManager.InsertLogonDetail("bob", "S-1-5-21-1-2-3-1106", Domain, "dc2." + Domain, DateTime.Today.AddHours(-12), "1", "10", "LAB-PC", out message);
             LogonReportManager.InsertLogonDetail("carol", "S-1-5-21-1-2-3-1107", Domain, "dc1." + Domain, now.AddDays(-20), "1", "3", "WS02", out message);
             LogonFailureManager.InsertLogonFailureDetail("bob", "S-1-5-21-1-2-3-1106", Domain, "dc2." + Domain, now.AddHours(-2), "Bad password", "0xc000006d", "0xc000006a", "LAB-PC", "3", out message);
             LogonFailureManager.InsertLogonFailureDetail("eve", "S-1-5-21-1-2-3-1109", Domain, "dc1." + Domain, now.AddDays(-1), "Unknown user", "0xc000006d", "0xc0000064", "WS01", "2", out message);
