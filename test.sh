@@ -3,6 +3,9 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# The trial start is kept in Mono's registry: the tests get a new one on each run, as a new install has.
+export MONO_REGISTRY_PATH="$(mktemp -d)"
+trap 'rm -rf "$MONO_REGISTRY_PATH"' EXIT
 dotnet build LogonSuite.sln -nologo -v q
 # A printer for Mono's System.Drawing.Printing (paper sizes): the CUPS queue "PDF" of cups-pdf, as default.
 if command -v lpadmin >/dev/null && ! lpstat -d 2>/dev/null | grep -q 'system default destination:'; then

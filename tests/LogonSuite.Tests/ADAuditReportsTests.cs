@@ -153,6 +153,21 @@ namespace LogonSuite.Tests
                     // The new service has no domain yet: the start page asks for one.
                     FormStartup startup = (FormStartup)main.Controls.Find("pnlStartForm", true).Single().Controls.Cast<Control>().Single();
                     Assert.Equal(MissingConfiguration.LogonSettingsNotConfigured, startup.startup);
+
+                    // Add Domain: the domain is added and given its settings folder from the defaults.
+                    Application.Idle -= answer;
+                    AnswerDialogs(form =>
+                    {
+                        if (!(form is formNewDomain) || form.DialogResult == DialogResult.OK)
+                            return;
+                        form.Controls["txtDomain"].Text = "welcome.test";
+                        form.Controls["txtUserName"].Text = "admin";
+                        ((Button)form.Controls["btnOk"]).PerformClick();
+                    });
+                    main.Show();
+                    ((Button)startup.Controls["btnAction"]).PerformClick();
+                    Assert.Equal(MissingConfiguration.MissingLogonCredentials, startup.startup);
+                    Assert.True(Directory.Exists(Path.Combine(host.ConfigDir, "welcome.test")));
                 }
             }
         }

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceModel;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using ADAuditReports;
@@ -215,7 +212,7 @@ namespace LogonSuite.Tests
             Assert.Equal("admin2", client.GetScopeManagement(connected, out _).Username);
             Assert.Contains("admin2", Column(grid, 3));
 
-            // Roles: the administrators of the connected domain.
+            // Roles: the administrators of the row's domain, not of the connected one.
             answer = form =>
             {
                 if (!(form is UCRolemanagement))
@@ -225,8 +222,9 @@ namespace LogonSuite.Tests
                 form.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
                 return true;
             };
-            ClickCell(grid, connected, 7);
-            Assert.Equal(new[] { "alice" }, client.ConfiguredDomainList(out _).Single(d => d.DomainName == connected).Admins);
+            ClickCell(grid, "added.test", 7);
+            Assert.Equal(new[] { "alice" }, client.ConfiguredDomainList(out _).Single(d => d.DomainName == "added.test").Admins);
+            Assert.Empty(client.ConfiguredDomainList(out _).Single(d => d.DomainName == connected).Admins);
             WaitFor(() => Column(grid, 6).Contains("alice"));
 
             // Check Status: the service's answer (no AD here) in the row's status.
@@ -306,74 +304,27 @@ namespace LogonSuite.Tests
             Assert.Equal(string.Empty, Find<TextBox>(database, "txtDBName").Text);
         }
 
-        /// <summary>An SMTP server on a free port that takes one mail and keeps what it was sent.</summary>
-        private static TcpListener SmtpSink(StringBuilder received)
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            new Thread(delegate ()
-            {
-                using (TcpClient connection = listener.AcceptTcpClient())
-                using (StreamReader reader = new StreamReader(connection.GetStream()))
-                using (StreamWriter writer = new StreamWriter(connection.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
-                {
-                    writer.WriteLine("220 sink");
-                    for (string line = reader.ReadLine(); line != null; line = reader.ReadLine())
-                    {
-                        lock (received)
-                            received.AppendLine(line);
-                        string command = line.ToUpperInvariant();
-                        if (command.StartsWith("DATA"))
-                            writer.WriteLine("354 go on");
-                        else if (line == ".")
-                            writer.WriteLine("250 queued");
-                        else if (command.StartsWith("QUIT"))
-                        {
-                            writer.WriteLine("221 bye");
-                            break;
-                        }
-                        else if (command.StartsWith("EHLO") || command.StartsWith("HELO") || command.StartsWith("MAIL") || command.StartsWith("RCPT"))
-                            writer.WriteLine("250 ok");
-                    }
-                }
-            }) { IsBackground = true }.Start();
-            return listener;
-        }
-
         [Fact]
-        public void MailSettingsAreSavedWhereTheReportsReadThemSendATestMailAndGoToAllDomains()
+        public void MailSettingsAreSavedWhereTheReportsReadThemAndGoToAllDomains()
         {
             string domain = AddDomain("mail.test"), other = AddDomain("mail2.test");
-            StringBuilder received = new StringBuilder();
-            TcpListener sink = SmtpSink(received);
-            try
-            {
-                UCMailConfiguration mail = Open<UCMailConfiguration>(domain, "rdbMails");
-                Find<TextBox>(mail, "txtHost").Text = "127.0.0.1";
-                Find<TextBox>(mail, "txtPort").Text = ((IPEndPoint)sink.LocalEndpoint).Port.ToString();
-                Find<TextBox>(mail, "txtSender").Text = "console@mail.test";
+            UCMailConfiguration mail = Open<UCMailConfiguration>(domain, "rdbMails");
+            Find<TextBox>(mail, "txtHost").Text = "127.0.0.1";
+            Find<TextBox>(mail, "txtPort").Text = "2525";
+            Find<TextBox>(mail, "txtSender").Text = "console@mail.test";
 
-                Click<Button>(mail, "btnTest");
-                Assert.Equal("Message Sent Successfully", messages.Last());
-                lock (received)
-                    Assert.Contains("Subject: AD Object Monitor test mail", received.ToString());
+            Click<Button>(mail, "btnSave");
+            Assert.Equal("The mail settings have been saved.", messages.Last());
+            // The file the report screen's Send Report reads (UCReports.OnSendDropDownOpening).
+            string message;
+            Assert.Contains("console@mail.test", client.LoadSettings(Path.Combine(domain, "MailServerSettings.xml"), out message));
 
-                Click<Button>(mail, "btnSave");
-                Assert.Equal("The mail settings have been saved.", messages.Last());
-                // The file the report screen's Send Report reads (UCReports.OnSendDropDownOpening).
-                string message;
-                Assert.Contains("console@mail.test", client.LoadSettings(Path.Combine(domain, "MailServerSettings.xml"), out message));
-
-                mail = Reopen<UCMailConfiguration>("rdbMails");
-                Assert.Equal("127.0.0.1", Find<TextBox>(mail, "txtHost").Text);
-                Assert.Equal("console@mail.test", Find<TextBox>(mail, "txtSender").Text);
-                Click<Button>(mail, "btnApplyAll");
-                Assert.Equal(File.ReadAllText(DomainFile(domain, "MailServerSettings.xml")), File.ReadAllText(DomainFile(other, "MailServerSettings.xml")));
-            }
-            finally
-            {
-                sink.Stop();
-            }
+            mail = Reopen<UCMailConfiguration>("rdbMails");
+            Assert.Equal("127.0.0.1", Find<TextBox>(mail, "txtHost").Text);
+            Assert.Equal("2525", Find<TextBox>(mail, "txtPort").Text);
+            Assert.Equal("console@mail.test", Find<TextBox>(mail, "txtSender").Text);
+            Click<Button>(mail, "btnApplyAll");
+            Assert.Equal(File.ReadAllText(DomainFile(domain, "MailServerSettings.xml")), File.ReadAllText(DomainFile(other, "MailServerSettings.xml")));
         }
 
         /// <summary>Answers an open file dialog (Mono's dialog form) with the file.</summary>

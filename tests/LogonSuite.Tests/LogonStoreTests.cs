@@ -118,6 +118,7 @@ namespace LogonSuite.Tests
             Assert.Equal(3, domainIds.Distinct().Count());
             Assert.Equal(4, DomainAndControllerManager.GetAllDomainControllerWithId(out message).Count);
             Assert.Equal(new[] { "dc1.a.example", "dc2.a.example" }, DomainAndControllerManager.GetDCListToDomain("a.example", out message).Keys.OrderBy(k => k));
+            Assert.Equal(new[] { "dc1.a.example", "dc2.a.example" }, DomainAndControllerManager.GetConfiguredDCListToDomain("a.example", out message).OrderBy(k => k));
         }
 
         [Fact]
@@ -313,6 +314,23 @@ namespace LogonSuite.Tests
             bool reading;
             Assert.Equal(20, RecordManager.GetLastReaderRecordId("other.example", "dc1.other.example", out reading, out message));
             Assert.Single(RecordManager.GetManagedRecords().Rows);
+        }
+
+        [Fact]
+        public void EditingADomainReplacesItsCollectorTimersAndDeletingItStopsThem()
+        {
+            LogonService.LogonManager service = new LogonService.LogonManager();
+            var dcs = new Dictionary<string, bool> { { "dc1.corp.example", true } };
+            Assert.True(service.InsertDomain(Domain, Scope, "admin", "pw", dcs, out message), message);
+            System.Timers.Timer first = LogonService.LogonTimer.readingDcs[Domain]["dc1.corp.example"];
+            Assert.True(service.InsertDomain(Domain, Scope, "admin", "pw2", dcs, out message), message);
+            System.Timers.Timer second = LogonService.LogonTimer.readingDcs[Domain]["dc1.corp.example"];
+            Assert.False(first.Enabled);
+            Assert.True(second.Enabled);
+
+            Assert.True(service.DeleteDomain(Domain, false, true, out message), message);
+            Assert.False(second.Enabled);
+            Assert.False(LogonService.LogonTimer.readingDcs.ContainsKey(Domain));
         }
     }
 }

@@ -175,6 +175,22 @@ namespace LogonSuite.Tests
         }
 
         [Fact]
+        public void ThemeMenuRecoloursTheReportList()
+        {
+            BindingNavigator statusBar = (BindingNavigator)main.Controls.Find("bnStatusBar", true).Single();
+            RadioButton report = Find<SplitContainer>("scMain").Panel1.Controls[0].Controls.OfType<RadioButton>().First();
+            try
+            {
+                MenuItem(statusBar.Items["ddbTheme"], "Green").PerformClick();
+                Assert.Equal(new BELLARIAThemeManager(GeneralLib.Export.BELLARIAThemes.Green).ButtonSelectedColor, report.FlatAppearance.CheckedBackColor);
+            }
+            finally
+            {
+                FormBase.themeManager = new BELLARIAThemeManager(GeneralLib.Export.BELLARIAThemes.Default);
+            }
+        }
+
+        [Fact]
         public void ReportsRunWithTheirFilterAndDateRange()
         {
             Run(ReportType.Logon, ReportFilter.All);

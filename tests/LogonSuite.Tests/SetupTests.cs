@@ -134,10 +134,19 @@ namespace LogonSuite.Tests
             {
                 PumpUntil(() => { try { using (new TcpClient("localhost", port)) return true; } catch (SocketException) { return false; } });
 
+                // A domain configured on the service: the splash's check finds it there and the dashboard hides "Configure Domain".
+                Directory.CreateDirectory(FormDemo.serviceExePath);
+                new ServiceSetting { TcpPort = port, Host = "localhost" }.Save(Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.SERVICE_SETTING_FILE));
+                string message;
+                Assert.True(new ILogonManager.ServiceClient("localhost", port.ToString()).GetLogonClient(out message).InsertDomain(
+                    "dash.test", "dc=dash,dc=test", "admin", "pw", new System.Collections.Generic.Dictionary<string, bool>(), out message), message);
+
                 demo = new FormDemo();
+                demo.InsertLocalScope(out message);
                 demo.Show();
                 PumpUntil(() => !Field<System.ComponentModel.BackgroundWorker>(demo, "bgwLoad").IsBusy && !Field<Form>(demo, "_formProgress").Visible);
                 Assert.Equal("Service is running.", Field<Label>(demo, "lblServiceStatus").Text);
+                Assert.False(Field<LinkLabel>(demo, "llblDomainConfig").Visible);
                 // No WMI under Mono: the audit policy query fails and its message is shown.
                 Assert.Equal(new NotImplementedException().Message, Field<Label>(demo, "lblInfo").Text);
 
@@ -155,6 +164,8 @@ namespace LogonSuite.Tests
                     service.Kill();
                 service.WaitForExit();
                 Directory.Delete(folder, true);
+                if (Directory.Exists(FormDemo.serviceExePath))
+                    Directory.Delete(FormDemo.serviceExePath, true);
             }
         }
     }

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using GeneralLib;
-using GeneralLib.MailUtil;
 using ValriRix;
 using LogonCommonLibrary;
 
@@ -11,7 +10,7 @@ namespace ADAuditReports
 {
     /// <summary>
     /// The mail server settings of the connected domain (host, port, sender, account, SSL), loaded from and saved to the
-    /// logon service; sends a test mail, and copies the settings to all domains.
+    /// logon service, and copies the settings to all domains.
     /// </summary>
     public class UCMailConfiguration : FormBase
     {
@@ -37,10 +36,8 @@ namespace ADAuditReports
             txtPassword = new TextBox { Location = new Point(140, 135), Size = new Size(265, 20), UseSystemPasswordChar = true, Name = "txtPassword" };
             chkSsl = new CheckBox { Location = new Point(140, 163), Size = new Size(200, 20), Text = "Use SSL", Name = "chkSsl" };
             Button btnSave = new Button { Location = new Point(325, 215), Size = new Size(80, 25), Text = "Save", Name = "btnSave" };
-            Button btnTest = new Button { Location = new Point(239, 215), Size = new Size(80, 25), Text = "Test Mail", Name = "btnTest" };
             btnApplyAll = new Button { Location = new Point(15, 215), Size = new Size(150, 25), Text = "Apply to all domains", Name = "btnApplyAll", Visible = false };
             btnSave.Click += new EventHandler(btnSave_Click);
-            btnTest.Click += new EventHandler(btnTest_Click);
             btnApplyAll.Click += new EventHandler(btnApplyAll_Click);
             Controls.AddRange(new Control[] {
                 new Label { Location = new Point(15, 18), Size = new Size(120, 20), Text = "Mail server:" }, txtHost,
@@ -48,7 +45,7 @@ namespace ADAuditReports
                 new Label { Location = new Point(15, 78), Size = new Size(120, 20), Text = "Sender address:" }, txtSender,
                 new Label { Location = new Point(15, 108), Size = new Size(120, 20), Text = "Account:" }, txtLogin,
                 new Label { Location = new Point(15, 138), Size = new Size(120, 20), Text = "Password:" }, txtPassword,
-                chkSsl, btnSave, btnTest, btnApplyAll });
+                chkSsl, btnSave, btnApplyAll });
             Load += new EventHandler(LoadMailSettings);
         }
 
@@ -101,17 +98,6 @@ namespace ADAuditReports
             }
             MessageBox.Show("The mail settings have been saved.", LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             DialogResult = DialogResult.OK;
-        }
-
-        private void btnTest_Click(object sender, EventArgs e)
-        {
-            string message = string.Empty;
-            MailServerConfiguration server = GetFromUI();
-            MailClient client = new MailClient(server.HostName, server.Port, server.LoginMailId, server.LoginPassword, server.EnableSSL);
-            client.SendMail(server.SenderId, server.SenderId, LogonCommonVariables.ApplicationName + " test mail",
-                "This test mail shows that the mail settings of " + LogonCommonVariables.ApplicationName + " work.", false, out message);
-            client.ReleaseResources();
-            MessageBox.Show(message, LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void btnApplyAll_Click(object sender, EventArgs e)

@@ -660,7 +660,7 @@ namespace LogonTableManager
                 }
                 foreach (DataRow dataRow in dataTable.Rows)
                 {
-                    if (dataRow[DBVariables.LogRead].ToString() == StatusText.Enabled)
+                    if (dataRow[DBVariables.LogRead].ToString() == StatusText.Enabled && dataRow[DBVariables.DomainID].ToString().Trim() == domainid.ToString())
                     {
                         result.Add(dataRow[DBVariables.DCName].ToString());
                     }

@@ -191,6 +191,7 @@ namespace ADAuditReports
 
             if (ReportsControl != null)
             {
+                ReportsControl.SetTheme();
                 ReportsControl.Update();
             }
         }

@@ -9,13 +9,14 @@ using LogonCommonLibrary;
 namespace ADAuditReports
 {
     /// <summary>
-    /// The administrators allowed to use the console for the connected domain: add or remove them, then save them on the
-    /// logon service.
+    /// The administrators allowed to use the console for a domain: add or remove them, then save them on the logon service.
     /// </summary>
     public class UCRolemanagement : FormBase
     {
         private ListBox lstUsers;
         private TextBox txtUser;
+
+        public string DomainName { get; set; }
 
         public UCRolemanagement()
         {
@@ -56,7 +57,7 @@ namespace ADAuditReports
         private void btnOk_Click(object sender, EventArgs e)
         {
             string message = string.Empty;
-            if (!formMain.logOnClient.AddAdmins(GlobalVariables.ConnectedDomain, lstUsers.Items.Cast<string>().ToList(), out message))
+            if (!formMain.logOnClient.AddAdmins(DomainName, lstUsers.Items.Cast<string>().ToList(), out message))
             {
                 MessageBox.Show(message, LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;

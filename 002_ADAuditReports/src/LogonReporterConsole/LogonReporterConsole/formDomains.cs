@@ -336,6 +336,7 @@ namespace ADAuditReports
             if (7 == e.ColumnIndex)
             {
                 UCRolemanagement ucRolemanagement = new UCRolemanagement();
+                ucRolemanagement.DomainName = domain;
                 ucRolemanagement.PopulateUsers(this.dgViewNetwork.Rows[e.RowIndex].Cells[this.ColTasks.Name].Value.ToString().Split(new string[] { Resources.MGMT_ADMIN_SEPARATOR }, StringSplitOptions.None).ToList());
 
                 if (DialogResult.OK != ShowChildDialog(this.ParentForm, ucRolemanagement))

@@ -72,6 +72,7 @@ namespace ADAuditReports
                 MessageBox.Show(message, LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
+            formMain.logOnClient.DoCopyDefaultSettingsToDomainFolder(domain, out message);
             DialogResult = DialogResult.OK;
         }
     }

@@ -135,7 +135,13 @@ namespace Setup
             {
                 ScopeManagement scope;
 
-                if (File.Exists(Path.Combine(serviceExePath, "DomainsConfig", "Domains.xml")))
+                ServiceSetting serviceSetting = ServiceSetting.Load(Path.Combine(serviceExePath, "ServiceSetting.xml"));
+
+                ServiceClient sc = new ServiceClient(serviceSetting.Host, serviceSetting.TcpPort.ToString());
+
+                ILogonClient cli = sc.GetLogonClient(out message);
+
+                if (cli != null && cli.GetAllDomains(out message).Count > 0)
                 {
                     dcconfig = true;
                     return;
@@ -154,15 +160,9 @@ namespace Setup
                 formDC.ShowInTaskbar = false;
                 if (formDC.ShowDialog() == DialogResult.OK)
                 {
-                    ServiceSetting serviceSetting = ServiceSetting.Load(Path.Combine(serviceExePath, "ServiceSetting.xml"));
-
-                    ServiceClient sc = new ServiceClient(serviceSetting.Host, serviceSetting.TcpPort.ToString());
-
-                    ILogonClient cli = sc.GetLogonClient(out message);
-
                     if (cli.InsertDomain(scope.DomainName, scope.Scope, scope.Username, scope.Password, formDC.GetConfiguredDcs, out message))
                     {
-                        DoCopyDefaultSettingsToDomainFolder(scope.DomainName, out message);
+                        cli.DoCopyDefaultSettingsToDomainFolder(scope.DomainName, out message);
                     }
                     else
                         MessageBox.Show(String.Format("Error: {0}{1}", Environment.NewLine, message),

@@ -107,6 +107,7 @@ namespace LogonService
             message = "";
             try
             {
+                StopTimer(domainName, out message);
                 Dictionary<string, BELLARIATimer> dictionary = new Dictionary<string, BELLARIATimer>();
                 foreach (KeyValuePair<string, bool> item in LogonTableManager.DomainAndControllerManager.GetDCListToDomain(domainName, out message))
                 {
