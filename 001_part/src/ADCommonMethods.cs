@@ -929,7 +929,7 @@ namespace ADLibrary
                 SearchResult result = ldapSearch.FindOne();
                 if (result != null)
                 {
-                    osVer = (result.Properties["operatingSystemVersion"][0].ToString()).Substring(0, 3);
+                    osVer = (result.Properties["operatingSystemVersion"][0].ToString()).Split(' ')[0];
                 }
 
             }
