@@ -348,8 +348,12 @@ namespace ADAuditReports
             string message = string.Empty;
             try
             {
-                DBManagement mgmt = (cmbSqlInstance.SelectedItem as ListItemExtender).Value as DBManagement;
-                mgmt.DatabaseName = txtDBName.Text;
+                DBManagement mgmt = null;
+                Invoke((EventHandler)delegate
+                {
+                    mgmt = (cmbSqlInstance.SelectedItem as ListItemExtender).Value as DBManagement;
+                    mgmt.DatabaseName = txtDBName.Text;
+                });
 
                 bool retValue = formMain.logOnClient.CreateDatabase(mgmt, out message);
 
