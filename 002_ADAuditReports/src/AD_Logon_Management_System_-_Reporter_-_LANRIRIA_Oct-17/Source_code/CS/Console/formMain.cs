@@ -151,6 +151,11 @@ namespace ADAuditReports
                     {
                         Application.Exit();
                     }
+                    else
+                    {
+                        FirstLoad();
+                        return;
+                    }
                 }
             }
 
