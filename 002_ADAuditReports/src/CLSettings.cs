@@ -332,6 +332,11 @@ namespace ADAuditReports
         private void bwPolicyFetch_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             _uiProgress.Close();
+            if (e.Error != null)
+            {
+                this.lblGPOError.Text = e.Error.Message;
+                this.lblGPOError.Visible = true;
+            }
         }
         #endregion
 
