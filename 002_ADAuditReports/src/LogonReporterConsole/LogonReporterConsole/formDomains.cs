@@ -223,6 +223,15 @@ namespace ADAuditReports
         private void bwList_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.formProgress.Close();
+
+            if (null != e.Error)
+            {
+                MessageBox.Show(
+                        e.Error.Message,
+                        LogonCommonLibrary.LogonCommonVariables.ApplicationName,
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Hand);
+            }
         }
 
         public void LoadDomains()
