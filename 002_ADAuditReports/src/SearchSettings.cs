@@ -124,9 +124,9 @@ namespace ADAuditReports
 
 		private void workerReset_DoWork(object sender, DoWorkEventArgs e)
 		{
-            SearchSetting setting = GetSearchSettingToSave();
+            SearchSetting setting = null;
 
-            SaveSettings();
+            this.Invoke(new EventHandler(delegate { setting = GetSearchSettingToSave(); SaveSettings(); }));
 
             string message = string.Empty;
 
