@@ -61,8 +61,13 @@ namespace ADAuditReports
             }
 
             string message = string.Empty;
-            MailServerConfiguration server = MailServerConfiguration.ConvertXmlToInstance(
-                formMain.logOnClient.LoadSettings(Path.Combine(domainName, "MailServerSettings.xml"), out message));
+            string settings = formMain.logOnClient.LoadSettings(Path.Combine(domainName, "MailServerSettings.xml"), out message);
+            MailServerConfiguration server = string.IsNullOrEmpty(settings) ? null : MailServerConfiguration.ConvertXmlToInstance(settings);
+            if (server == null)
+            {
+                MessageBox.Show(OwnerForm, string.IsNullOrEmpty(message) ? "The mail server settings of the domain are not configured." : message, LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
 
             string fileName = Path.Combine(Path.GetTempPath(), "LogonReport.csv");
             ExportParameter parameter = new ExportParameter();
