@@ -55,7 +55,7 @@ namespace ADAuditReports
                     {
                         if (!c.Visible)
                             continue;
-                        l.Add(c.Value.ToString());
+                        l.Add(c.Value == null ? string.Empty : c.Value.ToString());
                     }
                     tblReport.Rows.Add(l.ToArray());
                 }
