@@ -152,6 +152,12 @@ namespace Setup
 
         private void bgwPortAvailability_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                lblInfo.ForeColor = GetErrorColor();
+                lblInfo.Text = e.Error.Message;
+                return;
+            }
             int[] ports = (int[])e.Result;
             lblInfo.ForeColor = ports[0] == ports[1] ? GetSuccessColor() : GetErrorColor();
             lblInfo.Text = ports[0] == ports[1] ? string.Format("Port {0} is free.", ports[0]) : string.Format(Information.invalid_port, ports[0], ports[1]);
