@@ -172,6 +172,11 @@ namespace LogonSuite.Tests
                 Type(wizard, "tbServiceport", string.Empty);
                 Field<Button>(wizard, "btnNext").PerformClick();
                 Assert.Equal("Enter the port number of the service.", info.Text);
+
+                info.Text = string.Empty;
+                Type(wizard, "tbServiceport", "88o4");
+                Field<Button>(wizard, "btnNext").PerformClick();
+                Assert.Equal("Enter the port number of the service.", info.Text);
             }
             finally
             {

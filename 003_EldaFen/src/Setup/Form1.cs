@@ -37,7 +37,11 @@ namespace Setup
                     return retValue;
                 }
 
-                targetInt = Convert.ToInt32(tbPort.Text);
+                if (!Int32.TryParse(tbPort.Text, out targetInt))
+                {
+                    lblInfo.SetText(Information.port_IsRequired);
+                    return retValue;
+                }
                 targetInt1 = GetUnusedPort(targetInt);
 
                 if (targetInt1 != targetInt)
@@ -54,7 +58,11 @@ namespace Setup
                     return retValue;
                 }
 
-                targetInt = Convert.ToInt32(tbServiceport.Text);
+                if (!Int32.TryParse(tbServiceport.Text, out targetInt))
+                {
+                    lblInfo.SetText(Information.port_IsRequired);
+                    return retValue;
+                }
                 targetInt1 = GetUnusedPort(targetInt);
 
                 if (targetInt1 != targetInt)
