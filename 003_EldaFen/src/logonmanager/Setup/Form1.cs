@@ -126,9 +126,9 @@ namespace Setup
                     missedconfig = MissingConfiguration.Port;
                 }
             }
-            catch
+            catch (Exception err)
             {
-                //nothing to do
+                lblInfo.Text = err.Message;
             }
         }
 
