@@ -93,6 +93,24 @@ namespace LogonSuite.Tests
         }
 
         [Fact]
+        public void AdministratorIsCheckedInTheDomainNamedNotInAChildDomain()
+        {
+            string message;
+            Assert.True(client.InsertDomain("corp.local", "dc=corp,dc=local", "alice", "pw", new Dictionary<string, bool>(), out message), message);
+            Assert.True(client.InsertDomain("sub.corp.local", "dc=sub,dc=corp,dc=local", "bob", "pw", new Dictionary<string, bool>(), out message), message);
+            try
+            {
+                Assert.True(client.UserExistInAdmins("alice", "corp.local", out message), message);
+                Assert.True(client.UserExistInAdmins("bob", "sub.corp.local", out message), message);
+            }
+            finally
+            {
+                client.DeleteDomain("sub.corp.local", true, true, out message);
+                client.DeleteDomain("corp.local", true, true, out message);
+            }
+        }
+
+        [Fact]
         public void LicenceRefusesMoreControllersThanItCovers()
         {
             string message;

@@ -520,7 +520,7 @@ namespace LogonService
             catch (Exception ex)
             {
                 message = ex.Message;
-                retVal = true;
+                retVal = false;
             }
 
             return retVal;
@@ -1337,6 +1337,11 @@ namespace LogonService
 
                 foreach (string domain in DomainAndControllerManager.GetAllDomain(out message))
                 {
+                    if (domainName.Equals(domain, StringComparison.InvariantCultureIgnoreCase))
+                    {
+                        domainName = domain;
+                        break;
+                    }
 
                     if (domainName.Equals(domain, StringComparison.InvariantCultureIgnoreCase) || domain.ToLower().Contains(domainName.ToLower()))
                     {
