@@ -16,18 +16,22 @@ namespace ValriRix
         }
         protected override void OnClick(EventArgs e)
         {
+            base.OnClick(e);
             Invalidate();
         }
         protected override void OnDoubleClick(EventArgs e)
         {
+            base.OnDoubleClick(e);
             Invalidate();
         }
         protected override void OnLostFocus(EventArgs e)
         {
+            base.OnLostFocus(e);
             Invalidate();
         }
         protected override void OnGotFocus(EventArgs e)
         {
+            base.OnGotFocus(e);
             Invalidate();
         }
         private void BELLARIATextBox_GotFocus(object sender, EventArgs e)
@@ -49,6 +53,11 @@ namespace ValriRix
                 ForeColor = FormBase.themeManager.LabelHeaderForeColor;
                 TextRenderer.DrawText(e.Graphics, Text, fontStyle, new Point(0, 0), FormBase.themeManager.LabelHeaderForeColor);
             }
+            else
+            {
+                TextRenderer.DrawText(e.Graphics, Text, Font, new Point(0, 0), ForeColor);
+            }
+            base.OnPaint(e);
         }
     }
 }
