@@ -83,9 +83,11 @@ System.Text.Encoding.UTF8.GetString(new byte[] { 40, 207, 16,224, 7, 44, 57, 213
                     this.tb.Font = fontStyle;
                     this.tb.Width = cRect.Width - 15;
                     this.tb.Location = cRect.Location;
+                    this.tb.TextChanged += (s, e) => this.Text = this.tb.Text;
                     this.Controls.Add(this.tb);
                 }
-                tb.Text = this.Text;
+                if (tb.Text != this.Text)
+                    tb.Text = this.Text;
                 this.tb.BringToFront();
             }
             else
@@ -99,7 +101,7 @@ System.Text.Encoding.UTF8.GetString(new byte[] { 40, 207, 16,224, 7, 44, 57, 213
                 gradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush(rectangle, gradientTop, gradientBottom, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
                 g.FillPath(gradientBrush, roundedRectangle);
 
-                rectangle = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 100);
+                rectangle = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
                 roundedRectangle = RoundedRectangle(rectangle, cornerRadius, 2);
                 gradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush(rectangle, gradientTop, gradientBottom, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
                 g.FillPath(gradientBrush, roundedRectangle);
