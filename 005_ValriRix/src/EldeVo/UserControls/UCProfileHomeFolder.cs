@@ -48,8 +48,9 @@ namespace ValriRix
             if(fileParser.Length > 1)              // If valid, assume it must be a UNC path
             {
                 this.rbConnect.Checked = true;
-                this.tbConnect.Text = fileParser[1];
-                this.cmbConnect.SelectedItem = fileParser[0] + @"\\";
+                int folderAt = fileParser[1].LastIndexOf('\\');   // The share is the combo's item, the folder below it the text box
+                this.tbConnect.Text = fileParser[1].Substring(folderAt + 1);
+                this.cmbConnect.SelectedItem = fileParser[0] + @"\\" + fileParser[1].Substring(0, Math.Max(folderAt, 0));
             }
             else
             {
