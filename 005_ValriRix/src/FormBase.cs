@@ -285,7 +285,7 @@ namespace ValriRix
             {
                 if (chart.Titles.Count > 0)
                     chart.Titles[0].ForeColor = themeManager.LabelHeaderForeColor;
-                if (chart.Series[0].ChartType != SeriesChartType.Pie)
+                if (chart.Series.Count > 0 && chart.Series[0].ChartType != SeriesChartType.Pie)
                 {
                     for (int i = 0; i < chart.Series[0].Points.Count; i++)
                     {
@@ -433,7 +433,7 @@ namespace ValriRix
 
             if(e.Index >= 0)
             {
-                e.Graphics.DrawString(cmb.Items[e.Index].ToString(), e.Font, 
+                e.Graphics.DrawString(cmb.GetItemText(cmb.Items[e.Index]), e.Font, 
                     new SolidBrush(Color.White), new PointF(e.Bounds.X, e.Bounds.Y));
             }
         }
@@ -688,11 +688,16 @@ namespace ValriRix
                     ((currentForm.ParentForm != null ? currentForm.ParentForm : currentForm).Controls).Add(pnlTransparent);
 
                     pnlTransparent.BringToFront();
-                    result = childForm.ShowDialog();
-
-                    pnlTransparent.SendToBack();
-                    ((currentForm.ParentForm != null ? currentForm.ParentForm : currentForm).Controls).Remove(pnlTransparent);
-                    (currentForm.ParentForm != null ? currentForm.ParentForm : currentForm).Invalidate(true);
+                    try
+                    {
+                        result = childForm.ShowDialog();
+                    }
+                    finally
+                    {
+                        pnlTransparent.SendToBack();
+                        ((currentForm.ParentForm != null ? currentForm.ParentForm : currentForm).Controls).Remove(pnlTransparent);
+                        (currentForm.ParentForm != null ? currentForm.ParentForm : currentForm).Invalidate(true);
+                    }
                 }
             }
             catch
