@@ -146,6 +146,10 @@ namespace ValriRix
             this.cbEdit.Visible = attr.Editable;
             this.groupBox1.Text = string.Format("{0}", attr.DisplayName);
             this.lblHelpText.Text = attr.HelpInfo;
+            string value = System.Convert.ToString(attr.Value);
+            this.rbAllow.Checked = string.Equals(value, System.Boolean.TrueString, System.StringComparison.OrdinalIgnoreCase);
+            this.rbDeny.Checked = string.Equals(value, System.Boolean.FalseString, System.StringComparison.OrdinalIgnoreCase);
+            this.rbControl.Checked = !this.rbAllow.Checked && !this.rbDeny.Checked;
             base.AttrPar = attr;
         }
 
