@@ -188,7 +188,8 @@ namespace ValriRix
                     ms = new MemoryStream(img);
                     try
                     {
-                        pbValue.Image = Image.FromStream(ms);
+                        using (Image loaded = Image.FromStream(ms))
+                            pbValue.Image = new Bitmap(loaded);
                     }
                     catch
                     {
