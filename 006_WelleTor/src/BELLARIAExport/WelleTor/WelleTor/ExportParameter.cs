@@ -54,8 +54,8 @@ namespace WelleTor
                 {
                     if (ps.PaperName == pagesize)
                     {
-                        pagewidth = (ps.Width / 100).ToString() + "in";
-                        pageheight = (ps.Height / 100).ToString() + "in";
+                        pagewidth = (ps.Width / 100.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + "in";
+                        pageheight = (ps.Height / 100.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + "in";
                         break;
                     }
                 }
