@@ -36,6 +36,7 @@ namespace WelleTor
             if (dataGridView != null)
             {
                 initialized = true;
+                exportParameter = new ExportParameter();
                 exportParameter.tableDataSource = new DataTable();
                 foreach (DataGridViewColumn col in dataGridView.Columns)
                 {
