@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Globalization;
 
 namespace WelleTor
 {
@@ -174,14 +175,14 @@ namespace WelleTor
 
             columns.Items = new object[m_fields.Count];
 
-            cellWidth = double.Parse(((String)PageWidth).Replace("in", "")) / double.Parse(m_fields.Count.ToString());
+            cellWidth = double.Parse(((String)PageWidth).Replace("in", ""), CultureInfo.InvariantCulture) / double.Parse(m_fields.Count.ToString());
 
             for (int i = 0; i < m_fields.Count; i++)
             {
                 columns.Items[i] = new Rdl.TablixColumnType
                 {
                     Items = new object[] {
-                    ((double)(cellWidth)).ToString() +  "in"
+                    ((double)(cellWidth)).ToString(CultureInfo.InvariantCulture) +  "in"
                    }
                 };
             }
@@ -490,6 +491,9 @@ namespace WelleTor
             switch (textMode)
             {
                 case TextMode.Textbox:
+                    break;
+                case TextMode.TablixRowCell:
+                    fontColor = "Black";
                     break;
                 case TextMode.TablixHeaderRowCell:
                     fontColor = "White";
