@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Rdl;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 
 namespace WelleTor
 {
@@ -140,8 +141,8 @@ namespace WelleTor
 
             tableGen = new TableRdlGenerator();
             tableGen.Fields = m_selectedFields;
-            double number = (double.Parse(((ExportParameter)exportParameter).PageWidth.Replace("in",""))-1);
-            tableGen.PageWidth = number.ToString()+ "in";                                       
+            double number = (double.Parse(((ExportParameter)exportParameter).PageWidth.Replace("in",""), CultureInfo.InvariantCulture)-1);
+            tableGen.PageWidth = number.ToString(CultureInfo.InvariantCulture)+ "in";                                       
 
             tableGen.Theme = ((ExportParameter)exportParameter).Theme == "Gray" ? "Grey-Light" : "Colour-Light";
 
