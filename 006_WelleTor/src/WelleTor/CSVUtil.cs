@@ -139,13 +139,11 @@ namespace WelleTor
                     {
                         objLine = rowValues[j];
 
-                        if (objLine.ToString().Contains(","))
-                            fieldValue = string.Format("\"{0}\"", objLine.ToString());
+                        string text = objLine.ToString();
+                        if (text.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
+                            fieldValue = string.Format("\"{0}\"", text.Replace("\"", "\"\""));
                         else
-                            fieldValue = objLine.ToString();
-
-                        if (fieldValue.Contains(Environment.NewLine))
-                            fieldValue = fieldValue.Replace(Environment.NewLine, "\"\"");
+                            fieldValue = text;
 
                         linese.Add(fieldValue);
                     }
