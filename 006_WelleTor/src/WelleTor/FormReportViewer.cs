@@ -99,15 +99,15 @@ namespace WelleTor
 
                 if (s == "excel")
                 {
-                    renderingExts[s] = e;
+                    renderingExts["xls"] = e;
                 }
                 else if (s == "htmlfile")
                 {
-                    renderingExts["Excel"] = e;
+                    renderingExts["html"] = e;
                 }
                 else if (s == "mhtmlfile")
                 {
-                    renderingExts["HTML"] = e;
+                    renderingExts["mht"] = e;
                 }
             }
         }
