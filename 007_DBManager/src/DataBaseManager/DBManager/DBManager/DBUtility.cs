@@ -14,6 +14,7 @@ namespace DBManager
         private static SqlConnection sqlConn = new SqlConnection();
         public static SqlConnection sqlConnection = new SqlConnection();
         private static DBManagement dbManagement = null;
+        private static readonly object dbLock = new object();
 
         public static DataTable GetDataTable(string query, out string message)
         {
@@ -21,7 +22,7 @@ namespace DBManager
             try
             {
                 message = string.Empty;
-                lock (sqlConnection)
+                lock (dbLock)
                 {
                     sqlConnection = GetDBConnection();
                     SqlCommand cmd = new SqlCommand(query, sqlConnection);
@@ -115,7 +116,7 @@ namespace DBManager
 
                 if (DatabaseInstance != null && !string.IsNullOrEmpty(DatabaseInstance.DatabaseName) && DatabaseInstance.Edition != "FileSystem")
                 {
-                    lock (sqlConnection)
+                    lock (dbLock)
                     {
                         sqlConnection = GetDBConnection();
                         using (var cmd = new SqlCommand("sp_database_firewall_policy", sqlConnection))
@@ -327,7 +328,7 @@ namespace DBManager
             var retVal = false;
             try
             {
-                lock (sqlConnection)
+                lock (dbLock)
                 {
                     sqlConnection = GetDBConnection();
                     var cmd = new SqlCommand(query, sqlConnection);
@@ -359,7 +360,7 @@ namespace DBManager
                     return false;
                 }
 
-                lock (sqlConnection)
+                lock (dbLock)
                 {
                     sqlConnection = GetDBConnection();
                     var cmd = new SqlCommand(GetDBInsertQuery(tableData), sqlConnection);
@@ -382,13 +383,10 @@ namespace DBManager
             try
             {
                 message = string.Empty;
-                lock (sqlConnection)
+                lock (dbLock)
                 {
                     sqlConnection = GetDBConnection();
                     var cmd = new SqlCommand(GetDBInsertQuery(tableData), sqlConnection);
-                    cmd.ExecuteNonQuery();
-
-                    cmd.CommandText = "Select SCOPE_IDENTITY()";
                     retVal = (cmd.ExecuteScalar() ?? 0);
                 }
                 message = "Inserted successfully!";
@@ -417,7 +415,7 @@ namespace DBManager
                     return false;
                 }
 
-                lock (sqlConnection)
+                lock (dbLock)
                 {
                     sqlConnection = GetDBConnection();
                     var cmd = new SqlCommand(GetDBUpdateQuery(dictn, columnname, specifedval), sqlConnection);
@@ -447,7 +445,7 @@ namespace DBManager
                 endDate = endDate.AddHours(23);
                 endDate = endDate.AddMinutes(59);
 
-                lock (sqlConnection)
+                lock (dbLock)
                 {
                     sqlConnection = GetDBConnection();
                     var cmd = new SqlCommand(query, sqlConnection);
@@ -471,7 +469,7 @@ namespace DBManager
         public static DataTable GetDataByDate(string query, DateTime startDate)
         {
             DataTable dt = null;
-            lock (sqlConnection)
+            lock (dbLock)
             {
                 dt = new DataTable("LogonReport");
                 sqlConnection = GetDBConnection();
@@ -492,7 +490,7 @@ namespace DBManager
             try
             {
                 message = string.Empty;
-                lock (sqlConnection)
+                lock (dbLock)
                 {
                     sqlConnection = GetDBConnection();
                     var command = new SqlCommand(query, sqlConnection);
