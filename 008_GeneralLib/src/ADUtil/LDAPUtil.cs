@@ -5,6 +5,7 @@ using System.DirectoryServices.ActiveDirectory;
 using System.Linq;
 using System.Security.Principal;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace GeneralLib.ADUtil
 {
@@ -90,6 +91,17 @@ namespace GeneralLib.ADUtil
     }
 
     /// <summary>
+    /// Find the position of the first "DC=" component of the DN
+    /// </summary>
+    /// <param name="dn">Entry DN</param>
+    /// <returns>Position of the first DC component, or -1 if there is none</returns>
+    private static int IndexOfFirstDC(string dn)
+    {
+      var match = Regex.Match(dn, @"(?<=^|,\s*)DC=", RegexOptions.IgnoreCase);
+      return match.Success ? match.Index : -1;
+    }
+
+    /// <summary>
     /// Parse the Domain DN from the entry DN
     /// </summary>
     /// <param name="dn">Entry DN</param>
@@ -99,13 +111,13 @@ namespace GeneralLib.ADUtil
       string lastPath;
 
       // Handle the entry that is not in the domain
-      if (dn.IndexOf("DC", StringComparison.InvariantCultureIgnoreCase) < 0)
+      if (IndexOfFirstDC(dn) < 0)
       {
         lastPath = string.Empty;
       }
       else
       {
-        var firstDCLocation = dn.IndexOf("DC", StringComparison.InvariantCultureIgnoreCase);
+        var firstDCLocation = IndexOfFirstDC(dn);
         lastPath = dn.Substring(firstDCLocation);
       }
 
@@ -120,11 +132,11 @@ namespace GeneralLib.ADUtil
     {
       string result;
 
-      if (dn.IndexOf("DC", StringComparison.InvariantCultureIgnoreCase) >= 0)
+      if (IndexOfFirstDC(dn) >= 0)
       {
-        var firstDCLocation = dn.IndexOf("DC", StringComparison.InvariantCultureIgnoreCase);
+        var firstDCLocation = IndexOfFirstDC(dn);
         var domainPortion = dn.Substring(firstDCLocation);
-        result = string.Join(".", domainPortion.Split(new string[] { "DC", ",", "=", " " }, StringSplitOptions.RemoveEmptyEntries));
+        result = string.Join(".", domainPortion.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(part => part.Substring(part.IndexOf('=') + 1).Trim()));
       }
       else
       {
@@ -211,8 +223,6 @@ namespace GeneralLib.ADUtil
 
             case "maxpwdage":
             case "minpwdage":
-            case "accountexpires":
-            case "pwdlastset":
               {
                 var time = TimeSpan.FromTicks((long)searchResult.Properties[attribute][0]);
                 var neverExpires = Math.Pow(-2, 63);
@@ -237,6 +247,8 @@ namespace GeneralLib.ADUtil
               break;
             case "lastlogon":
             case "lastlogontimestamp":
+            case "accountexpires":
+            case "pwdlastset":
             case "pwdlastchange":
             case "badpasswordtime":
               {
