@@ -291,7 +291,7 @@ namespace GeneralLib.ADUtil
                 }
                 else if (itm == SearchMode.NotContains.ToString())
                 {
-                    filterStr += string.Format("(!{0}=*{1}*)", attr, "{0}");
+                    filterStr += string.Format("(!({0}=*{1}*))", attr, "{0}");
                 }
             }
             return filterStr;
