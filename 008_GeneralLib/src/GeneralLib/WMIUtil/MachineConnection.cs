@@ -26,9 +26,9 @@ namespace GeneralLib.WMIUtil
             this.domain = domain;
             this.machineName = machineName;
             options = ProcessConnectionOptions();
-            if (this.domain != null || userName != null)
+            if (userName != null)
             {
-                options.Username = this.domain + "@" + userName;
+                options.Username = string.IsNullOrEmpty(this.domain) ? userName : userName + "@" + this.domain;
                 options.Password = password;
             }
             connectionScope = ConnectionScope(wmiNamespace, machineName, options, out message);
