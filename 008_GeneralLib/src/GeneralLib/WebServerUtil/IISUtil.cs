@@ -363,18 +363,26 @@ namespace GeneralLib.WebServerUtil
 
             if (iisVersion >= 7)
             {
-                using (var serverManager = new ServerManager())
+                returnValue = false;
+                try
                 {
-                    message = string.Empty;
-                    Site site = (Site)serverManager.Sites[siteName];
+                    using (var serverManager = new ServerManager())
+                    {
+                        message = string.Empty;
+                        Site site = (Site)serverManager.Sites[siteName];
 
-                    Application app = site.Applications.Add("/" + vDirName, physicalPath);
-                    app.ApplicationPoolName = appPool;
+                        Application app = site.Applications.Add("/" + vDirName, physicalPath);
+                        app.ApplicationPoolName = appPool;
 
-                    serverManager.CommitChanges();
+                        serverManager.CommitChanges();
+                    }
+
+                    returnValue = true;
                 }
-
-                returnValue = true;
+                catch (Exception ex)
+                {
+                    message = string.Format("ERROR: {0}", ex.Message);
+                }
             }
             else
             {
@@ -392,16 +400,16 @@ namespace GeneralLib.WebServerUtil
                         if (schemaName.EndsWith("Directory") || schemaName.EndsWith("VirtualDir"))
                         {
                             // Create new vroot
-                            DirectoryEntry newVRoot = (DirectoryEntry)dirEntry.Children.Add(vDirName, schemaName.Replace("IIsWebVirtualDir", "IIsWebDirectory"));
+                            DirectoryEntry newVRoot = (DirectoryEntry)dirEntry.Children.Add(vDirName, "IIsWebVirtualDir");
 
                             newVRoot.Properties["Path"][0] = physicalPath;
                             newVRoot.Properties["AuthAnonymous"][0] = true;
                             newVRoot.Properties["AccessFlags"].Value = 513;
                             newVRoot.Properties["AuthFlags"].Value = 7;
-                            dirEntry.Properties["AppPoolId"].Value = appPool;
+                            newVRoot.Properties["AppPoolId"].Value = appPool;
                             newVRoot.Properties["AppFriendlyName"][0] = vDirName;
                             newVRoot.Properties["AppIsolated"][0] = "2";
-                            newVRoot.Properties["AppRoot"][0] = "/LM" + serviceEntryPath.Substring(serviceEntryPath.IndexOf("/", "IIS://".Length));
+                            newVRoot.Properties["AppRoot"][0] = "/LM" + serviceEntryPath.Substring(serviceEntryPath.IndexOf("/", "IIS://".Length)) + "/" + vDirName;
 
                             newVRoot.CommitChanges();
                             Console.WriteLine("Done");
