@@ -26,7 +26,7 @@ namespace GeneralLib.SchedulerUtil
                     weekDays.Add(val);
                 }
             }
-            DateTime weekStart = this.StartTime.AddDays(-(int)this.StartTime.DayOfWeek);
+            DateTime weekStart = this.StartTime.Date.AddDays(-(int)this.StartTime.DayOfWeek);
             foreach (WeekDay weekDay in weekDays)
             {
                 DateTime nxtRun = weekStart.AddDays((int)((MathUtil.GetRootBase2((int)weekDay))));
