@@ -102,7 +102,9 @@ namespace GeneralLib.SchedulerUtil
                     }
                     else
                     {
-                        scheduledTime = scheduledTime.AddYears(1).AddMonths(month - 1);
+                        if (month < DateTime.Now.Month && months.Contains(DateTime.Now.Month))
+                            continue;
+                        scheduledTime = scheduledTime.AddYears(1).AddMonths(months[0] - 1);
                         tempMilliSeconds = (scheduledTime - DateTime.Now).TotalMilliseconds;
                         break;
                     }
@@ -163,7 +165,9 @@ namespace GeneralLib.SchedulerUtil
                     }
                     else
                     {
-                        scheduledTime = scheduledTime.AddYears(1).AddMonths(month - 1);
+                        if (month < DateTime.Now.Month && months.Contains(DateTime.Now.Month))
+                            continue;
+                        scheduledTime = scheduledTime.AddYears(1).AddMonths(months[0] - 1);
 
                         datesInCurrentMonth = GetDatesInMonthFromDays(scheduledTime.Year, scheduledTime.Month);
                         scheduledTime = scheduledTime.AddDays(datesInCurrentMonth[0] - 1);
@@ -246,7 +250,7 @@ namespace GeneralLib.SchedulerUtil
             }
 
 
-            return datesInMonth.Union(datesInMonth).ToList<int>();
+            return datesInMonth.Union(datesInMonth).OrderBy(d => d).ToList<int>();
         }
         public override string GetStringFromInstance()
         {
