@@ -19,25 +19,33 @@ namespace GeneralLib.Install
         public static ProgramInfo GetProductInfo(string productName)
         {
             ProgramInfo info = new ProgramInfo();
-            RegistryKey rk = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-            using (RegistryKey uninstall = rk.OpenSubKey(UninstallKey))
+            RegistryView[] views = Environment.Is64BitOperatingSystem
+                ? new[] { RegistryView.Registry64, RegistryView.Registry32 }
+                : new[] { RegistryView.Registry32 };
+            foreach (RegistryView view in views)
             {
-                if (uninstall == null)
-                    return info;
-
-                foreach (string productID in uninstall.GetSubKeyNames())
+                RegistryKey rk = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, view);
+                using (RegistryKey uninstall = rk.OpenSubKey(UninstallKey))
                 {
-                    using (RegistryKey product = uninstall.OpenSubKey(productID))
+                    if (uninstall == null)
+                        continue;
+
+                    foreach (string productID in uninstall.GetSubKeyNames())
                     {
-                        if (product != null && string.Equals(product.GetValue("DisplayName") as string, productName, StringComparison.OrdinalIgnoreCase))
+                        using (RegistryKey product = uninstall.OpenSubKey(productID))
                         {
-                            info.productID = productID;
-                            info.version = (product.GetValue("DisplayVersion") ?? string.Empty).ToString();
-                            info.isInstalled = true;
-                            break;
+                            if (product != null && string.Equals(product.GetValue("DisplayName") as string, productName, StringComparison.OrdinalIgnoreCase))
+                            {
+                                info.productID = productID;
+                                info.version = (product.GetValue("DisplayVersion") ?? string.Empty).ToString();
+                                info.isInstalled = true;
+                                break;
+                            }
                         }
                     }
                 }
+                if (info.isInstalled)
+                    break;
             }
             return info;
         }
