@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Net;
 using System.Net.Mail;
 
@@ -36,6 +37,7 @@ namespace GeneralLib.MailUtil
             this.client = new SmtpClient(hostName, portNumber);
             this.client.Credentials = new NetworkCredential(loginMailId, this.password);
             this.client.EnableSsl = sslEnabed;
+            this.client.SendCompleted += OnSendCompleted;
             this.sslEnabed = sslEnabed;
             this.attachedFilesPath = new List<string>();
         }
@@ -137,12 +139,17 @@ namespace GeneralLib.MailUtil
         {
             message = string.Empty;
             MailMessage mailMessage = null;
+            bool asyncStarted = false;
             try
             {
                 string toRecipients = recipient is string ? recipient.ToString() : string.Join(",", (recipient as List<string>).ToArray());
                 mailMessage = new MailMessage(string.IsNullOrEmpty(senderId) ? loginMailId : senderId, toRecipients, subject, body);
                 if (this.attachment != null)
                 {
+                    if (this.attachment.ContentStream.CanSeek)
+                    {
+                        this.attachment.ContentStream.Position = 0;
+                    }
                     mailMessage.Attachments.Add(this.attachment);
                 }
                 foreach (string filePath in attachedFilesPath) 
@@ -152,7 +159,8 @@ namespace GeneralLib.MailUtil
                 mailMessage.IsBodyHtml = isHtml;
                 if (isAsync)
                 {
-                    client.SendAsync(mailMessage, Guid.NewGuid().ToString());
+                    client.SendAsync(mailMessage, mailMessage);
+                    asyncStarted = true;
                 }
                 else
                 {
@@ -166,12 +174,30 @@ namespace GeneralLib.MailUtil
             }
             finally 
             {
-                if (mailMessage != null && mailMessage.Attachments != null) 
+                if (mailMessage != null && mailMessage.Attachments != null && !asyncStarted) 
                 {
-                    mailMessage.Attachments.Dispose();
-                    mailMessage.Dispose();
+                    DisposeMessage(mailMessage);
                 } 
             }
+        }
+
+        private void OnSendCompleted(object sender, AsyncCompletedEventArgs e)
+        {
+            MailMessage mailMessage = e.UserState as MailMessage;
+            if (mailMessage != null)
+            {
+                DisposeMessage(mailMessage);
+            }
+        }
+
+        private void DisposeMessage(MailMessage mailMessage)
+        {
+            if (this.attachment != null)
+            {
+                mailMessage.Attachments.Remove(this.attachment);
+            }
+            mailMessage.Attachments.Dispose();
+            mailMessage.Dispose();
         }
 
         /// <summary>
