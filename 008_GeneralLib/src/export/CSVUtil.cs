@@ -31,7 +31,11 @@ namespace GeneralLib.Export {
                             for (int j = 0; j < c.Length; j++) {
                                 char currentChar = c[j];
                                 if (currentChar == '"') {
-                                    if (inValue == false) {
+                                    if (inValue && j + 1 < c.Length && c[j + 1] == '"') {
+                                        val = val + currentChar;
+                                        j++;
+                                    }
+                                    else if (inValue == false) {
                                         inValue = true;
                                         isNext = false;
                                     }
@@ -70,7 +74,7 @@ namespace GeneralLib.Export {
             }
             catch (Exception ex) {
                 Console.WriteLine(ex.Message);
-                return dataTable;
+                throw;
             }
             return dataTable;
 
@@ -90,8 +94,8 @@ namespace GeneralLib.Export {
                         foreach (var field in row.ItemArray) //Datatable中每個值補上逗號 
                         {
                             string csv = field.ToString();
-                            if (csv.Contains(",")) {
-                                csv = string.Format("\"{0}\"", field.ToString());
+                            if (csv.Contains(",") || csv.Contains("\"")) {
+                                csv = string.Format("\"{0}\"", field.ToString().Replace("\"", "\"\""));
                             }
                             if (csv.Contains(Environment.NewLine)) csv = csv.Replace(Environment.NewLine, " ");
                             x.Add(csv);
