@@ -82,6 +82,7 @@ namespace GeneralLib.DesktopControls
                 eltTemplate.Save(filePath);
 
                 message = "Szablon został zapisany.";
+                result = true;
             }
             catch (Exception ex)
             {
