@@ -111,7 +111,7 @@ namespace LogonCommonLibrary
             {
                 IPAddress x = new IPAddress(0);
                 // Try to get the address as an object.
-                if (IPAddress.TryParse(ipAddress, out x))
+                if (IPAddress.TryParse(fixedAddress, out x))
                 {
                     IPHostEntry ipHostEntry = Dns.GetHostEntry(x);
                     Result = ipHostEntry.HostName;
@@ -119,7 +119,7 @@ namespace LogonCommonLibrary
                 }
                 else
                 {
-                    IPHostEntry ipHostEntry = Dns.GetHostEntry(ipAddress);
+                    IPHostEntry ipHostEntry = Dns.GetHostEntry(fixedAddress);
                     dnsName = ipHostEntry.HostName;
                 }
             }
