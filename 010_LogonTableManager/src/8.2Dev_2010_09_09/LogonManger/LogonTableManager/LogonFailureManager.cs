@@ -305,6 +305,10 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                                               logonfailure[DBVariables.Status].ToString()
                                               },
                                           {
+                                              DBVariables.Error,
+                                              logonfailure[DBVariables.Error].ToString()
+                                              },
+                                          {
                                               DBVariables.LogTime,
                                               logonfailure[DBVariables.LogTime].ToString()
                                               },
@@ -372,7 +376,7 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                 switch ((string)column)
                 {
                     case "All":
-                        query += string.Format(" and ({0}{4} {1} {9} {2}{4} {1} {9} {3}{4} {1} {9} {5}{4} {1} {9} {6} = '{7}' {9} {8}{4} {1})", DBVariables.UserName, conditionVal, DBVariables.ComputerName, DBVariables.DCName, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : (((string)condition).ToLower() != "is" ? "" : " COLLATE SQL_Latin1_General_CP1_CI_AI")), DBVariables.StatusValue, DBVariables.LogTime, EscapeSqlValue(LogonReportManager.GetLogonTime((string)keyword, out message)), DBVariables.LogonTypeValue, (((string)condition).ToLower() == "notcontains" || ((string)condition).ToLower() == "notequals" ? "and" : "or"));
+                        query += string.Format(" and ({0}{4} {1} {9} {2}{4} {1} {9} {3}{4} {1} {9} {5}{4} {1} {9} {6} {10} '{7}' {9} {8}{4} {1})", DBVariables.UserName, conditionVal, DBVariables.ComputerName, DBVariables.DCName, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : (((string)condition).ToLower() != "is" ? "" : " COLLATE SQL_Latin1_General_CP1_CI_AI")), DBVariables.StatusValue, DBVariables.LogTime, EscapeSqlValue(LogonReportManager.GetLogonTime((string)keyword, out message)), DBVariables.LogonTypeValue, (((string)condition).ToLower() == "notcontains" || ((string)condition).ToLower() == "notequals" ? "and" : "or"), (((string)condition).ToLower() == "notcontains" || ((string)condition).ToLower() == "notequals" ? "!=" : "="));
                         break;
                     case "UserName":
                         query += string.Format(" and ({0}{2} {1})", column, conditionVal, (csSearch ? " COLLATE SQL_Latin1_General_CP1_CS_AS" : " COLLATE SQL_Latin1_General_CP1_CI_AI"));
@@ -547,7 +551,7 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                                 stringVal = !cellValue.Equals(keyword, comparison);
                                 break;
                         }
-                        if (stringVal == true) break;
+                        if (stringVal != (condition.ToLower() == "notcontains" || condition.ToLower() == "notequals")) break;
                     }
                     if (stringVal) result.ImportRow(row);
                 }
