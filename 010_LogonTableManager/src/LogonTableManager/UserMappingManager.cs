@@ -266,7 +266,7 @@ namespace LogonTableManager
                 ScopeManagement ScopeManagement = DomainAndControllerManager.GetScopeManagement(domainName, out message);
                 userSid = ADCommonMethods.GetSid(ScopeManagement, userName, out message);
                 userId = GetUserID(userSid, userName, domainName, out message);
-                result = true;
+                result = userId > 0;
             }
             catch (Exception e)
             {
@@ -290,6 +290,7 @@ namespace LogonTableManager
                 {
                     DataTable userMapping;
                     Dictionary<string, string> tableColumns;
+                    string rowMessage;
 
                     userMapping = DBManager.DbUtil.GetDataFromFile(Constants.DB_UserMapping, out message);
                     foreach (DataRow row in userMapping.Rows)
@@ -301,7 +302,8 @@ namespace LogonTableManager
                         tableColumns[DBVariables.UserSID] = row[DBVariables.UserSID].ToString();
                         tableColumns[DBVariables.DomainID] = row[DBVariables.DomainID].ToString();
 
-                        DBManager.DbUtil.InsertCommon(Constants.DB_UserMapping, tableColumns, out message);
+                        if (!DBManager.DbUtil.InsertCommon(Constants.DB_UserMapping, tableColumns, out rowMessage))
+                            message = rowMessage;
                     }
                 }
             }
