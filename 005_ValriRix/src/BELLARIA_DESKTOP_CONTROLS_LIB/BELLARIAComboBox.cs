@@ -51,7 +51,7 @@ System.Text.Encoding.UTF8.GetString(new byte[] { 40, 207, 16,224, 7, 44, 57, 213
 
             if (e.Index >= 0)
             {
-                e.Graphics.DrawString(combo.Items[e.Index].ToString(), e.Font,
+                e.Graphics.DrawString(combo.GetItemText(combo.Items[e.Index]), e.Font,
                 new SolidBrush(System.Drawing.Color.Blue), new System.Drawing.Point(e.Bounds.X, e.Bounds.Y));
             }
         }
