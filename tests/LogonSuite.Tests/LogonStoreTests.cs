@@ -232,6 +232,7 @@ namespace LogonSuite.Tests
             Assert.Equal(new[] { "alice" }, Column(LogonReportManager.SearchInLogonData(Domain, ReportFilter.All, null, null, null, "UserName", "NotContains", "b", out message), DBVariables.UserName));
             Assert.Equal(new[] { "alice" }, Column(LogonFailureManager.SearchInLogonFailureData(Domain, ReportFilter.All, null, null, null, "Status", "contains", "LOCKED", out message), DBVariables.UserName));
             Assert.Empty(LogonFailureManager.SearchInLogonFailureData(Domain, ReportFilter.All, null, null, null, "UserName", "NotEquals", "alice", out message).Rows);
+            Assert.Equal(new[] { "bob" }, Column(LogonReportManager.SearchInLogonData(Domain, ReportFilter.All, null, null, null, "All", "NotContains", "WS01", out message), DBVariables.UserName));
             Assert.Empty(LogonFailureManager.SearchInLogonFailureData(Domain, ReportFilter.All, null, null, null, "All", "NotContains", "WS01", out message).Rows);
 
             string folder = LogonCommonVariables.GetDomainConfigFolder(Domain);

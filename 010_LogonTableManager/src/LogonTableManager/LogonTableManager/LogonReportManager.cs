@@ -529,7 +529,7 @@ namespace LogonTableManager
                                     break;
                             }
                         }
-                        if (isMatch)
+                        if (isMatch != (condition.ToLower() == "notcontains" || condition.ToLower() == "notequals"))
                             break;
                     }
                     if (isMatch)
