@@ -108,10 +108,6 @@ namespace ResourceLookup
             return strings[id];
         }
 
-        public static string FneD1ApgSP(int id)
-        {
-            return strings[id];
-        }
     }
 }
 

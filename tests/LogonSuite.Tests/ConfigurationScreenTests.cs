@@ -446,7 +446,7 @@ namespace LogonSuite.Tests
                         licence.BeginInvoke(new MethodInvoker(Find<Button>(licence, "btnLocate").PerformClick));
                         return false;
                     }
-                    if (!Find<Button>(licence, "btnLocate").Enabled || message.Text == ResourceLookup.StringTable.FneD1ApgSP(5644) || message.Text.Length == 0)
+                    if (!Find<Button>(licence, "btnLocate").Enabled || message.Text == ResourceLookup.StringTable.GetString(5644) || message.Text.Length == 0)
                         return false;
                     refusal = message.Text;
                     registerEnabled = Find<Button>(licence, "btnRegister").Enabled;

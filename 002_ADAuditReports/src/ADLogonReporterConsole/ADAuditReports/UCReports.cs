@@ -28,11 +28,11 @@ namespace ADAuditReports
                     case ReportFilter.DomainController:
                         Owner.exportButton.Visible = Owner.topLabel.Visible = true;
                         Owner.searchButton.Visible = Owner.searchBox.Visible = false;
-                        Owner.topLabel.Text = ResourceLookup.StringTable.FneD1ApgSP(48388);
-                        Owner.exportButton.Text = ResourceLookup.StringTable.FneD1ApgSP(48400);
+                        Owner.topLabel.Text = ResourceLookup.StringTable.GetString(48388);
+                        Owner.exportButton.Text = ResourceLookup.StringTable.GetString(48400);
 
                         CheckedListBox checkList = new CheckedListBox();
-                        checkList.Name = ResourceLookup.StringTable.FneD1ApgSP(48424);
+                        checkList.Name = ResourceLookup.StringTable.GetString(48424);
                         Owner.pageIndex = 0;
 
                         Dictionary<int, string> domainControllers = formMain.logOnClient.GetDomainControllerToReportFilter(GlobalVariables.ConnectedDomain, out message);
@@ -57,13 +57,13 @@ namespace ADAuditReports
                         break;
                     case ReportFilter.Workstation:
                         Owner.searchButton.Visible = Owner.searchBox.Visible = Owner.topLabel.Visible = true;
-                        Owner.topLabel.Text = ResourceLookup.StringTable.FneD1ApgSP(48456);
+                        Owner.topLabel.Text = ResourceLookup.StringTable.GetString(48456);
                         Owner.exportButton.Visible = false;
                         Owner.pendingState = Owner.searchBox.Text = "";
                         break;
                     case ReportFilter.User:
                         Owner.searchButton.Visible = Owner.searchBox.Visible = Owner.topLabel.Visible = true;
-                        Owner.topLabel.Text = ResourceLookup.StringTable.FneD1ApgSP(48440);
+                        Owner.topLabel.Text = ResourceLookup.StringTable.GetString(48440);
                         Owner.exportButton.Visible = false;
                         Owner.pendingState = Owner.searchBox.Text = "";
                         break;
@@ -80,10 +80,10 @@ namespace ADAuditReports
                 else
                     dataTable = formMain.logOnClient.GetDCBasedReportData(Owner.reportType, (int[])Owner.pendingState, startDate, endDate, GlobalVariables.ConnectedDomain, out message);
 
-                Owner.countLabel.Text = string.Format(ResourceLookup.StringTable.FneD1ApgSP(48480), dataTable.Rows.Count);
+                Owner.countLabel.Text = string.Format(ResourceLookup.StringTable.GetString(48480), dataTable.Rows.Count);
 
                 Owner.bottomFormatButton.DropDownItems.Clear();
-                Owner.bottomFormatButton.DropDownItems.Add(ResourceLookup.StringTable.FneD1ApgSP(48532)).Tag = ResourceLookup.StringTable.FneD1ApgSP(48542);
+                Owner.bottomFormatButton.DropDownItems.Add(ResourceLookup.StringTable.GetString(48532)).Tag = ResourceLookup.StringTable.GetString(48542);
 
                 foreach (DataGridViewColumn dgvColumn in Owner.reportGrid.Columns)
                     if (dgvColumn.Visible == true)
@@ -117,7 +117,7 @@ namespace ADAuditReports
                 if (expClient.Export(out strReturn) == false)
                     MessageBox.Show(strReturn, LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 else
-                    MessageBox.Show(ResourceLookup.StringTable.FneD1ApgSP(48552), LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(ResourceLookup.StringTable.GetString(48552), LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
     }

@@ -79,10 +79,10 @@ namespace ADAuditReports
 			label6 = new Label();
 			backgroundWorker1 = new BackgroundWorker();
 			SuspendLayout();
-			lblMessage.Font = new Font(ResourceLookup.StringTable.FneD1ApgSP(4896), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			lblMessage.Font = new Font(ResourceLookup.StringTable.GetString(4896), 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			lblMessage.ForeColor = Color.Red;
 			lblMessage.Location = new Point(12, 9);
-			lblMessage.Name = ResourceLookup.StringTable.FneD1ApgSP(4940);
+			lblMessage.Name = ResourceLookup.StringTable.GetString(4940);
 			lblMessage.Size = new Size(385, 53);
 			lblMessage.TabIndex = 0;
 			lblMessage.TextAlign = ContentAlignment.MiddleLeft;
@@ -91,44 +91,44 @@ namespace ADAuditReports
 			label1.Name = "label1";
 			label1.Size = new Size(72, 13);
 			label1.TabIndex = 1;
-			label1.Text = ResourceLookup.StringTable.FneD1ApgSP(4978);
+			label1.Text = ResourceLookup.StringTable.GetString(4978);
 			txtDomainName.Location = new Point(132, 114);
-			txtDomainName.Name = ResourceLookup.StringTable.FneD1ApgSP(5004);
+			txtDomainName.Name = ResourceLookup.StringTable.GetString(5004);
 			txtDomainName.ReadOnly = true;
 			txtDomainName.Size = new Size(235, 20);
 			txtDomainName.TabIndex = 2;
 			label2.AutoSize = true;
 			label2.Location = new Point(12, 70);
-			label2.Name = ResourceLookup.StringTable.FneD1ApgSP(5024);
+			label2.Name = ResourceLookup.StringTable.GetString(5024);
 			label2.Size = new Size(107, 13);
 			label2.TabIndex = 3;
-			label2.Text = ResourceLookup.StringTable.FneD1ApgSP(5040);
+			label2.Text = ResourceLookup.StringTable.GetString(5040);
 			txtNoOfLics.Location = new Point(132, 67);
 			txtNoOfLics.Name = "txtNoOfLics";
 			txtNoOfLics.ReadOnly = true;
 			txtNoOfLics.Size = new Size(235, 20);
 			txtNoOfLics.TabIndex = 4;
 			btnLocateFile.Location = new Point(373, 65);
-			btnLocateFile.Name = ResourceLookup.StringTable.FneD1ApgSP(5106);
+			btnLocateFile.Name = ResourceLookup.StringTable.GetString(5106);
 			btnLocateFile.Size = new Size(24, 23);
 			btnLocateFile.TabIndex = 5;
-			btnLocateFile.Text = ResourceLookup.StringTable.FneD1ApgSP(5128);
+			btnLocateFile.Text = ResourceLookup.StringTable.GetString(5128);
 			btnLocateFile.UseVisualStyleBackColor = true;
 			btnLocateFile.Click += new EventHandler(btnLocateFile_Click);
 			btnRegister.Enabled = false;
 			btnRegister.Location = new Point(132, 244);
-			btnRegister.Name = ResourceLookup.StringTable.FneD1ApgSP(5138);
+			btnRegister.Name = ResourceLookup.StringTable.GetString(5138);
 			btnRegister.Size = new Size(235, 23);
 			btnRegister.TabIndex = 6;
-			btnRegister.Text = ResourceLookup.StringTable.FneD1ApgSP(5164);
+			btnRegister.Text = ResourceLookup.StringTable.GetString(5164);
 			btnRegister.UseVisualStyleBackColor = true;
 			btnRegister.Click += new EventHandler(btnRegister_Click);
 			label3.AutoSize = true;
 			label3.Location = new Point(12, 145);
-			label3.Name = ResourceLookup.StringTable.FneD1ApgSP(5200);
+			label3.Name = ResourceLookup.StringTable.GetString(5200);
 			label3.Size = new Size(97, 13);
 			label3.TabIndex = 7;
-			label3.Text = ResourceLookup.StringTable.FneD1ApgSP(5216);
+			label3.Text = ResourceLookup.StringTable.GetString(5216);
 			txtLicNo.Location = new Point(132, 142);
 			txtLicNo.Name = "txtLicNo";
 			txtLicNo.ReadOnly = true;
@@ -140,22 +140,22 @@ namespace ADAuditReports
 			txtValidFrom.Size = new Size(235, 20);
 			txtValidFrom.TabIndex = 10;
 			txtValidTill.Location = new Point(132, 194);
-			txtValidTill.Name = ResourceLookup.StringTable.FneD1ApgSP(5304);
+			txtValidTill.Name = ResourceLookup.StringTable.GetString(5304);
 			txtValidTill.ReadOnly = true;
 			txtValidTill.Size = new Size(235, 20);
 			txtValidTill.TabIndex = 11;
 			label5.AutoSize = true;
 			label5.Location = new Point(12, 171);
-			label5.Name = ResourceLookup.StringTable.FneD1ApgSP(5326);
+			label5.Name = ResourceLookup.StringTable.GetString(5326);
 			label5.Size = new Size(53, 13);
 			label5.TabIndex = 13;
-			label5.Text = ResourceLookup.StringTable.FneD1ApgSP(5342);
+			label5.Text = ResourceLookup.StringTable.GetString(5342);
 			label6.AutoSize = true;
 			label6.Location = new Point(12, 197);
-			label6.Name = ResourceLookup.StringTable.FneD1ApgSP(5366);
+			label6.Name = ResourceLookup.StringTable.GetString(5366);
 			label6.Size = new Size(52, 13);
 			label6.TabIndex = 14;
-			label6.Text = ResourceLookup.StringTable.FneD1ApgSP(5382);
+			label6.Text = ResourceLookup.StringTable.GetString(5382);
 			backgroundWorker1.DoWork += new DoWorkEventHandler(backgroundWorker1_DoWork);
 			AutoScaleDimensions = new SizeF(6f, 13f);
 			AutoScaleMode = AutoScaleMode.Font;
@@ -176,8 +176,8 @@ namespace ADAuditReports
 			FormBorderStyle = FormBorderStyle.Fixed3D;
 			MaximizeBox = false;
 			MinimizeBox = false;
-			Name = ResourceLookup.StringTable.FneD1ApgSP(5408);
-			Text = ResourceLookup.StringTable.FneD1ApgSP(5434);
+			Name = ResourceLookup.StringTable.GetString(5408);
+			Text = ResourceLookup.StringTable.GetString(5434);
 			ResumeLayout(false);
 			PerformLayout();
 		}
@@ -187,13 +187,13 @@ namespace ADAuditReports
 			regdLicenseInfo = null;
 			licStatus = default(LicStatus);
 			InitializeComponent();
-			Text = string.Format(ResourceLookup.StringTable.FneD1ApgSP(5532), LogonCommonVariables.ApplicationName, Assembly.GetExecutingAssembly().GetName().Version.ToString());
+			Text = string.Format(ResourceLookup.StringTable.GetString(5532), LogonCommonVariables.ApplicationName, Assembly.GetExecutingAssembly().GetName().Version.ToString());
 		}
 
 		private void btnLocateFile_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
-			openFileDialog.Filter = ResourceLookup.StringTable.FneD1ApgSP(5588);
+			openFileDialog.Filter = ResourceLookup.StringTable.GetString(5588);
 			if (DialogResult.OK != openFileDialog.ShowDialog())
 			{
 				return;
@@ -205,7 +205,7 @@ namespace ADAuditReports
 			txtLicNo.Text = regdLicenseInfo.NoOfLics.ToString();
 			txtValidFrom.Text = regdLicenseInfo.ValidFrom.ToLongDateString();
 			txtValidTill.Text = regdLicenseInfo.ValidUntil.ToLongDateString();
-			lblMessage.Text = ResourceLookup.StringTable.FneD1ApgSP(5644);
+			lblMessage.Text = ResourceLookup.StringTable.GetString(5644);
 			btnLocateFile.Enabled = false;
 			backgroundWorker1.RunWorkerAsync();
 		}
@@ -236,14 +236,14 @@ namespace ADAuditReports
 			}
 			else
 			{
-				if (DialogResult.Yes != MessageBox.Show(string.Format(ResourceLookup.StringTable.FneD1ApgSP(5732), regd.DomainName), LogonCommonVariables.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+				if (DialogResult.Yes != MessageBox.Show(string.Format(ResourceLookup.StringTable.GetString(5732), regd.DomainName), LogonCommonVariables.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
 				{
 					return;
 				}
 				licenses.RegdLicenses[licenses.RegdLicenses.IndexOf(regd)] = regdLicenseInfo;
 			}
 			formMain.logOnClient.SaveLicence(txtDomainName.Text, licenses.GetXmlFromInstance().ToString(), out message);
-			MessageBox.Show(ResourceLookup.StringTable.FneD1ApgSP(5892), LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			MessageBox.Show(ResourceLookup.StringTable.GetString(5892), LogonCommonVariables.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			DialogResult = DialogResult.OK;
 		}
 

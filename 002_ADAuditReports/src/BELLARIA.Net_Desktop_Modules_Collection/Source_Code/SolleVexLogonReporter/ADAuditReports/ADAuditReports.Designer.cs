@@ -89,7 +89,7 @@ namespace ADAuditReports
 			this.mainLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.mainLayoutPanel.Location = new System.Drawing.Point(0, 0);
 			this.mainLayoutPanel.Margin = new System.Windows.Forms.Padding(0);
-			this.mainLayoutPanel.Name = ResourceLookup.StringTable.FneD1ApgSP(27006);
+			this.mainLayoutPanel.Name = ResourceLookup.StringTable.GetString(27006);
 			this.mainLayoutPanel.RowCount = 1;
 			this.mainLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
 			this.mainLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
@@ -101,7 +101,7 @@ namespace ADAuditReports
 			this.splitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.splitContainer.Location = new System.Drawing.Point(0, 0);
 			this.splitContainer.Margin = new System.Windows.Forms.Padding(0);
-			this.splitContainer.Name = ResourceLookup.StringTable.FneD1ApgSP(27024);
+			this.splitContainer.Name = ResourceLookup.StringTable.GetString(27024);
 			// 
 			// splitContainer.Panel1
 			// 
@@ -125,7 +125,7 @@ namespace ADAuditReports
 			this.filterLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.filterLayoutPanel.Location = new System.Drawing.Point(0, 0);
 			this.filterLayoutPanel.Margin = new System.Windows.Forms.Padding(0);
-			this.filterLayoutPanel.Name = ResourceLookup.StringTable.FneD1ApgSP(27040);
+			this.filterLayoutPanel.Name = ResourceLookup.StringTable.GetString(27040);
 			this.filterLayoutPanel.RowCount = 4;
 			this.filterLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
 			this.filterLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 50F));
@@ -143,7 +143,7 @@ namespace ADAuditReports
 			this.reportGrid.ClipboardCopyMode = System.Windows.Forms.DataGridViewClipboardCopyMode.Disable;
 			dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
 			dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
-			dataGridViewCellStyle1.Font = new System.Drawing.Font(ResourceLookup.StringTable.FneD1ApgSP(27080), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			dataGridViewCellStyle1.Font = new System.Drawing.Font(ResourceLookup.StringTable.GetString(27080), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
 			dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
 			dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -160,7 +160,7 @@ namespace ADAuditReports
             this.lastLogonColumn});
 			dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
 			dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
-			dataGridViewCellStyle2.Font = new System.Drawing.Font(ResourceLookup.StringTable.FneD1ApgSP(27124), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			dataGridViewCellStyle2.Font = new System.Drawing.Font(ResourceLookup.StringTable.GetString(27124), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.ControlText;
 			dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
 			dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -170,10 +170,10 @@ namespace ADAuditReports
 			this.reportGrid.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
 			this.reportGrid.Location = new System.Drawing.Point(0, 70);
 			this.reportGrid.Margin = new System.Windows.Forms.Padding(0);
-			this.reportGrid.Name = ResourceLookup.StringTable.FneD1ApgSP(27168);
+			this.reportGrid.Name = ResourceLookup.StringTable.GetString(27168);
 			dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
 			dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-			dataGridViewCellStyle3.Font = new System.Drawing.Font(ResourceLookup.StringTable.FneD1ApgSP(27192), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			dataGridViewCellStyle3.Font = new System.Drawing.Font(ResourceLookup.StringTable.GetString(27192), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
 			dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
 			dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -185,46 +185,46 @@ namespace ADAuditReports
 			// 
 			// nameColumn
 			// 
-			this.nameColumn.DataPropertyName = ResourceLookup.StringTable.FneD1ApgSP(27236);
-			this.nameColumn.HeaderText = ResourceLookup.StringTable.FneD1ApgSP(27254);
-			this.nameColumn.Name = ResourceLookup.StringTable.FneD1ApgSP(27286);
+			this.nameColumn.DataPropertyName = ResourceLookup.StringTable.GetString(27236);
+			this.nameColumn.HeaderText = ResourceLookup.StringTable.GetString(27254);
+			this.nameColumn.Name = ResourceLookup.StringTable.GetString(27286);
 			// 
 			// dateColumn
 			// 
-			this.dateColumn.DataPropertyName = ResourceLookup.StringTable.FneD1ApgSP(27308);
-			this.dateColumn.HeaderText = ResourceLookup.StringTable.FneD1ApgSP(27328);
-			this.dateColumn.Name = ResourceLookup.StringTable.FneD1ApgSP(27358);
+			this.dateColumn.DataPropertyName = ResourceLookup.StringTable.GetString(27308);
+			this.dateColumn.HeaderText = ResourceLookup.StringTable.GetString(27328);
+			this.dateColumn.Name = ResourceLookup.StringTable.GetString(27358);
 			// 
 			// reportColumnThree
 			// 
-			this.reportColumnThree.DataPropertyName = ResourceLookup.StringTable.FneD1ApgSP(27378);
-			this.reportColumnThree.HeaderText = ResourceLookup.StringTable.FneD1ApgSP(27406);
-			this.reportColumnThree.Name = ResourceLookup.StringTable.FneD1ApgSP(27440);
+			this.reportColumnThree.DataPropertyName = ResourceLookup.StringTable.GetString(27378);
+			this.reportColumnThree.HeaderText = ResourceLookup.StringTable.GetString(27406);
+			this.reportColumnThree.Name = ResourceLookup.StringTable.GetString(27440);
 			// 
 			// domainColumn
 			// 
-			this.domainColumn.DataPropertyName = ResourceLookup.StringTable.FneD1ApgSP(27468);
-			this.domainColumn.HeaderText = ResourceLookup.StringTable.FneD1ApgSP(27500);
-			this.domainColumn.Name = ResourceLookup.StringTable.FneD1ApgSP(27530);
+			this.domainColumn.DataPropertyName = ResourceLookup.StringTable.GetString(27468);
+			this.domainColumn.HeaderText = ResourceLookup.StringTable.GetString(27500);
+			this.domainColumn.Name = ResourceLookup.StringTable.GetString(27530);
 			// 
 			// reportColumnFive
 			// 
-			this.reportColumnFive.DataPropertyName = ResourceLookup.StringTable.FneD1ApgSP(27552);
-			this.reportColumnFive.HeaderText = ResourceLookup.StringTable.FneD1ApgSP(27568);
-			this.reportColumnFive.Name = ResourceLookup.StringTable.FneD1ApgSP(27610);
-			this.reportColumnFive.ToolTipText = ResourceLookup.StringTable.FneD1ApgSP(27626);
+			this.reportColumnFive.DataPropertyName = ResourceLookup.StringTable.GetString(27552);
+			this.reportColumnFive.HeaderText = ResourceLookup.StringTable.GetString(27568);
+			this.reportColumnFive.Name = ResourceLookup.StringTable.GetString(27610);
+			this.reportColumnFive.ToolTipText = ResourceLookup.StringTable.GetString(27626);
 			// 
 			// descriptionColumn
 			// 
-			this.descriptionColumn.DataPropertyName = ResourceLookup.StringTable.FneD1ApgSP(27738);
-			this.descriptionColumn.HeaderText = ResourceLookup.StringTable.FneD1ApgSP(27764);
-			this.descriptionColumn.Name = ResourceLookup.StringTable.FneD1ApgSP(27794);
+			this.descriptionColumn.DataPropertyName = ResourceLookup.StringTable.GetString(27738);
+			this.descriptionColumn.HeaderText = ResourceLookup.StringTable.GetString(27764);
+			this.descriptionColumn.Name = ResourceLookup.StringTable.GetString(27794);
 			// 
 			// lastLogonColumn
 			// 
-			this.lastLogonColumn.DataPropertyName = ResourceLookup.StringTable.FneD1ApgSP(27810);
-			this.lastLogonColumn.HeaderText = ResourceLookup.StringTable.FneD1ApgSP(27824);
-			this.lastLogonColumn.Name = ResourceLookup.StringTable.FneD1ApgSP(27838);
+			this.lastLogonColumn.DataPropertyName = ResourceLookup.StringTable.GetString(27810);
+			this.lastLogonColumn.HeaderText = ResourceLookup.StringTable.GetString(27824);
+			this.lastLogonColumn.Name = ResourceLookup.StringTable.GetString(27838);
 			// 
 			// countLabel
 			// 
@@ -233,23 +233,23 @@ namespace ADAuditReports
 			this.countLabel.ForeColor = CountLabelForeColor();
 			this.countLabel.Location = new System.Drawing.Point(0, 411);
 			this.countLabel.Margin = new System.Windows.Forms.Padding(0);
-			this.countLabel.Name = ResourceLookup.StringTable.FneD1ApgSP(27852);
+			this.countLabel.Name = ResourceLookup.StringTable.GetString(27852);
 			this.countLabel.Size = new System.Drawing.Size(974, 20);
 			this.countLabel.TabIndex = 2;
-			this.countLabel.Text = ResourceLookup.StringTable.FneD1ApgSP(27884);
+			this.countLabel.Text = ResourceLookup.StringTable.GetString(27884);
 			this.countLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// statusLabel
 			// 
 			this.statusLabel.AutoSize = true;
 			this.statusLabel.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.statusLabel.Font = new System.Drawing.Font(ResourceLookup.StringTable.FneD1ApgSP(27904), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.statusLabel.Font = new System.Drawing.Font(ResourceLookup.StringTable.GetString(27904), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.statusLabel.Location = new System.Drawing.Point(0, 0);
 			this.statusLabel.Margin = new System.Windows.Forms.Padding(0);
-			this.statusLabel.Name = ResourceLookup.StringTable.FneD1ApgSP(27948);
+			this.statusLabel.Name = ResourceLookup.StringTable.GetString(27948);
 			this.statusLabel.Size = new System.Drawing.Size(974, 20);
 			this.statusLabel.TabIndex = 2;
-			this.statusLabel.Text = ResourceLookup.StringTable.FneD1ApgSP(27980);
+			this.statusLabel.Text = ResourceLookup.StringTable.GetString(27980);
 			this.statusLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// toolbarLayoutPanel
@@ -263,7 +263,7 @@ namespace ADAuditReports
 			this.toolbarLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.toolbarLayoutPanel.Location = new System.Drawing.Point(0, 20);
 			this.toolbarLayoutPanel.Margin = new System.Windows.Forms.Padding(0);
-			this.toolbarLayoutPanel.Name = ResourceLookup.StringTable.FneD1ApgSP(28004);
+			this.toolbarLayoutPanel.Name = ResourceLookup.StringTable.GetString(28004);
 			this.toolbarLayoutPanel.RowCount = 1;
 			this.toolbarLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
 			this.toolbarLayoutPanel.Size = new System.Drawing.Size(974, 50);
@@ -290,58 +290,58 @@ namespace ADAuditReports
 			this.filterNavigator.MoveLastItem = null;
 			this.filterNavigator.MoveNextItem = null;
 			this.filterNavigator.MovePreviousItem = null;
-			this.filterNavigator.Name = ResourceLookup.StringTable.FneD1ApgSP(28026);
+			this.filterNavigator.Name = ResourceLookup.StringTable.GetString(28026);
 			this.filterNavigator.PositionItem = null;
 			this.filterNavigator.Size = new System.Drawing.Size(468, 50);
 			this.filterNavigator.TabIndex = 1;
-			this.filterNavigator.Text = ResourceLookup.StringTable.FneD1ApgSP(28060);
+			this.filterNavigator.Text = ResourceLookup.StringTable.GetString(28060);
 			// 
 			// topLabel
 			// 
-			this.topLabel.Name = ResourceLookup.StringTable.FneD1ApgSP(28098);
+			this.topLabel.Name = ResourceLookup.StringTable.GetString(28098);
 			this.topLabel.Size = new System.Drawing.Size(29, 13);
-			this.topLabel.Text = ResourceLookup.StringTable.FneD1ApgSP(28128);
+			this.topLabel.Text = ResourceLookup.StringTable.GetString(28128);
 			this.topLabel.Visible = false;
 			// 
 			// exportButton
 			// 
 			this.exportButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.exportButton.Image = ((System.Drawing.Image)(resources.GetObject(ResourceLookup.StringTable.FneD1ApgSP(28140))));
+			this.exportButton.Image = ((System.Drawing.Image)(resources.GetObject(ResourceLookup.StringTable.GetString(28140))));
 			this.exportButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.exportButton.Name = ResourceLookup.StringTable.FneD1ApgSP(28174);
+			this.exportButton.Name = ResourceLookup.StringTable.GetString(28174);
 			this.exportButton.Size = new System.Drawing.Size(71, 17);
-			this.exportButton.Text = ResourceLookup.StringTable.FneD1ApgSP(28196);
+			this.exportButton.Text = ResourceLookup.StringTable.GetString(28196);
 			this.exportButton.Visible = false;
 			this.exportButton.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.OnExportItemClicked);
 			// 
 			// searchBox
 			// 
 			this.searchBox.AutoSize = false; // Mono sizes a self-sizing tool strip text box to no width
-			this.searchBox.Name = ResourceLookup.StringTable.FneD1ApgSP(28220);
+			this.searchBox.Name = ResourceLookup.StringTable.GetString(28220);
 			this.searchBox.Size = new System.Drawing.Size(300, 21);
-			this.searchBox.ToolTipText = ResourceLookup.StringTable.FneD1ApgSP(28240);
+			this.searchBox.ToolTipText = ResourceLookup.StringTable.GetString(28240);
 			this.searchBox.Visible = false;
 			// 
 			// searchButton
 			// 
 			this.searchButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
 			this.searchButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.searchButton.Name = ResourceLookup.StringTable.FneD1ApgSP(28322);
+			this.searchButton.Name = ResourceLookup.StringTable.GetString(28322);
 			this.searchButton.Size = new System.Drawing.Size(23, 17);
-			this.searchButton.Text = ResourceLookup.StringTable.FneD1ApgSP(28356);
+			this.searchButton.Text = ResourceLookup.StringTable.GetString(28356);
 			this.searchButton.Visible = false;
 			this.searchButton.Click += new System.EventHandler(this.OnSelectObjectsClick);
 			// 
 			// topSeparatorOne
 			// 
-			this.topSeparatorOne.Name = ResourceLookup.StringTable.FneD1ApgSP(28366);
+			this.topSeparatorOne.Name = ResourceLookup.StringTable.GetString(28366);
 			this.topSeparatorOne.Size = new System.Drawing.Size(6, 23);
 			// 
 			// pageLabel
 			// 
-			this.pageLabel.Name = ResourceLookup.StringTable.FneD1ApgSP(28408);
+			this.pageLabel.Name = ResourceLookup.StringTable.GetString(28408);
 			this.pageLabel.Size = new System.Drawing.Size(55, 13);
-			this.pageLabel.Text = ResourceLookup.StringTable.FneD1ApgSP(28442);
+			this.pageLabel.Text = ResourceLookup.StringTable.GetString(28442);
 			// 
 			// dateRangeButton
 			// 
@@ -352,46 +352,46 @@ namespace ADAuditReports
             this.topPrintItem,
             this.topEmailItem,
             this.topSaveItem});
-			this.dateRangeButton.Image = ((System.Drawing.Image)(resources.GetObject(ResourceLookup.StringTable.FneD1ApgSP(28466))));
+			this.dateRangeButton.Image = ((System.Drawing.Image)(resources.GetObject(ResourceLookup.StringTable.GetString(28466))));
 			this.dateRangeButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.dateRangeButton.Name = ResourceLookup.StringTable.FneD1ApgSP(28504);
+			this.dateRangeButton.Name = ResourceLookup.StringTable.GetString(28504);
 			this.dateRangeButton.Size = new System.Drawing.Size(75, 17);
-			this.dateRangeButton.Text = ResourceLookup.StringTable.FneD1ApgSP(28530);
+			this.dateRangeButton.Text = ResourceLookup.StringTable.GetString(28530);
 			this.dateRangeButton.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.OnDateRangeMenuClicked);
 			// 
 			// topFirstItem
 			// 
-			this.topFirstItem.Name = ResourceLookup.StringTable.FneD1ApgSP(28556);
+			this.topFirstItem.Name = ResourceLookup.StringTable.GetString(28556);
 			this.topFirstItem.Size = new System.Drawing.Size(129, 22);
-			this.topFirstItem.Text = ResourceLookup.StringTable.FneD1ApgSP(28596);
+			this.topFirstItem.Text = ResourceLookup.StringTable.GetString(28596);
 			// 
 			// topExportExcelItem
 			// 
-			this.topExportExcelItem.Name = ResourceLookup.StringTable.FneD1ApgSP(28606);
+			this.topExportExcelItem.Name = ResourceLookup.StringTable.GetString(28606);
 			this.topExportExcelItem.Size = new System.Drawing.Size(129, 22);
-			this.topExportExcelItem.Text = ResourceLookup.StringTable.FneD1ApgSP(28646);
+			this.topExportExcelItem.Text = ResourceLookup.StringTable.GetString(28646);
 			// 
 			// topPrintItem
 			// 
-			this.topPrintItem.Name = ResourceLookup.StringTable.FneD1ApgSP(28660);
+			this.topPrintItem.Name = ResourceLookup.StringTable.GetString(28660);
 			this.topPrintItem.Size = new System.Drawing.Size(129, 22);
-			this.topPrintItem.Text = ResourceLookup.StringTable.FneD1ApgSP(28700);
+			this.topPrintItem.Text = ResourceLookup.StringTable.GetString(28700);
 			// 
 			// topEmailItem
 			// 
-			this.topEmailItem.Name = ResourceLookup.StringTable.FneD1ApgSP(28722);
+			this.topEmailItem.Name = ResourceLookup.StringTable.GetString(28722);
 			this.topEmailItem.Size = new System.Drawing.Size(129, 22);
-			this.topEmailItem.Text = ResourceLookup.StringTable.FneD1ApgSP(28762);
+			this.topEmailItem.Text = ResourceLookup.StringTable.GetString(28762);
 			// 
 			// topSaveItem
 			// 
-			this.topSaveItem.Name = ResourceLookup.StringTable.FneD1ApgSP(28788);
+			this.topSaveItem.Name = ResourceLookup.StringTable.GetString(28788);
 			this.topSaveItem.Size = new System.Drawing.Size(129, 22);
-			this.topSaveItem.Text = ResourceLookup.StringTable.FneD1ApgSP(28828);
+			this.topSaveItem.Text = ResourceLookup.StringTable.GetString(28828);
 			// 
 			// topSeparatorTwo
 			// 
-			this.topSeparatorTwo.Name = ResourceLookup.StringTable.FneD1ApgSP(28844);
+			this.topSeparatorTwo.Name = ResourceLookup.StringTable.GetString(28844);
 			this.topSeparatorTwo.Size = new System.Drawing.Size(6, 23);
 			// 
 			// bindingNavigator
@@ -415,11 +415,11 @@ namespace ADAuditReports
 			this.bindingNavigator.MoveLastItem = null;
 			this.bindingNavigator.MoveNextItem = null;
 			this.bindingNavigator.MovePreviousItem = null;
-			this.bindingNavigator.Name = ResourceLookup.StringTable.FneD1ApgSP(28886);
+			this.bindingNavigator.Name = ResourceLookup.StringTable.GetString(28886);
 			this.bindingNavigator.PositionItem = null;
 			this.bindingNavigator.Size = new System.Drawing.Size(461, 50);
 			this.bindingNavigator.TabIndex = 2;
-			this.bindingNavigator.Text = ResourceLookup.StringTable.FneD1ApgSP(28906);
+			this.bindingNavigator.Text = ResourceLookup.StringTable.GetString(28906);
 			// 
 			// bottomOptionsButton
 			// 
@@ -432,69 +432,69 @@ namespace ADAuditReports
             this.bottomItemFive});
 			this.bottomOptionsButton.Image = OptionsButtonImage();
 			this.bottomOptionsButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.bottomOptionsButton.Name = ResourceLookup.StringTable.FneD1ApgSP(28944);
+			this.bottomOptionsButton.Name = ResourceLookup.StringTable.GetString(28944);
 			this.bottomOptionsButton.Size = new System.Drawing.Size(74, 20);
-			this.bottomOptionsButton.Text = ResourceLookup.StringTable.FneD1ApgSP(28966);
+			this.bottomOptionsButton.Text = ResourceLookup.StringTable.GetString(28966);
 			this.bottomOptionsButton.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.OnExportClicked);
 			// 
 			// bottomItemOne
 			// 
-			this.bottomItemOne.Name = ResourceLookup.StringTable.FneD1ApgSP(28984);
+			this.bottomItemOne.Name = ResourceLookup.StringTable.GetString(28984);
 			this.bottomItemOne.Size = new System.Drawing.Size(106, 22);
-			this.bottomItemOne.Tag = ResourceLookup.StringTable.FneD1ApgSP(29028);
-			this.bottomItemOne.Text = ResourceLookup.StringTable.FneD1ApgSP(29038);
+			this.bottomItemOne.Tag = ResourceLookup.StringTable.GetString(29028);
+			this.bottomItemOne.Text = ResourceLookup.StringTable.GetString(29038);
 			// 
 			// bottomItemTwo
 			// 
-			this.bottomItemTwo.Name = ResourceLookup.StringTable.FneD1ApgSP(29048);
+			this.bottomItemTwo.Name = ResourceLookup.StringTable.GetString(29048);
 			this.bottomItemTwo.Size = new System.Drawing.Size(106, 22);
-			this.bottomItemTwo.Tag = ResourceLookup.StringTable.FneD1ApgSP(29094);
-			this.bottomItemTwo.Text = ResourceLookup.StringTable.FneD1ApgSP(29106);
+			this.bottomItemTwo.Tag = ResourceLookup.StringTable.GetString(29094);
+			this.bottomItemTwo.Text = ResourceLookup.StringTable.GetString(29106);
 			// 
 			// bottomItemThree
 			// 
-			this.bottomItemThree.Name = ResourceLookup.StringTable.FneD1ApgSP(29118);
+			this.bottomItemThree.Name = ResourceLookup.StringTable.GetString(29118);
 			this.bottomItemThree.Size = new System.Drawing.Size(106, 22);
-			this.bottomItemThree.Tag = ResourceLookup.StringTable.FneD1ApgSP(29166);
-			this.bottomItemThree.Text = ResourceLookup.StringTable.FneD1ApgSP(29176);
+			this.bottomItemThree.Tag = ResourceLookup.StringTable.GetString(29166);
+			this.bottomItemThree.Text = ResourceLookup.StringTable.GetString(29176);
 			// 
 			// bottomItemFour
 			// 
-			this.bottomItemFour.Name = ResourceLookup.StringTable.FneD1ApgSP(29190);
+			this.bottomItemFour.Name = ResourceLookup.StringTable.GetString(29190);
 			this.bottomItemFour.Size = new System.Drawing.Size(106, 22);
-			this.bottomItemFour.Tag = ResourceLookup.StringTable.FneD1ApgSP(29234);
-			this.bottomItemFour.Text = ResourceLookup.StringTable.FneD1ApgSP(29244);
+			this.bottomItemFour.Tag = ResourceLookup.StringTable.GetString(29234);
+			this.bottomItemFour.Text = ResourceLookup.StringTable.GetString(29244);
 			// 
 			// bottomItemFive
 			// 
-			this.bottomItemFive.Name = ResourceLookup.StringTable.FneD1ApgSP(29254);
+			this.bottomItemFive.Name = ResourceLookup.StringTable.GetString(29254);
 			this.bottomItemFive.Size = new System.Drawing.Size(106, 22);
-			this.bottomItemFive.Tag = ResourceLookup.StringTable.FneD1ApgSP(29300);
-			this.bottomItemFive.Text = ResourceLookup.StringTable.FneD1ApgSP(29310);
+			this.bottomItemFive.Tag = ResourceLookup.StringTable.GetString(29300);
+			this.bottomItemFive.Text = ResourceLookup.StringTable.GetString(29310);
 			// 
 			// bottomSeparator
 			// 
 			this.bottomSeparator.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-			this.bottomSeparator.Name = ResourceLookup.StringTable.FneD1ApgSP(29322);
+			this.bottomSeparator.Name = ResourceLookup.StringTable.GetString(29322);
 			this.bottomSeparator.Size = new System.Drawing.Size(6, 23);
 			// 
 			// bottomLabel
 			// 
 			this.bottomLabel.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-			this.bottomLabel.Name = ResourceLookup.StringTable.FneD1ApgSP(29364);
+			this.bottomLabel.Name = ResourceLookup.StringTable.GetString(29364);
 			this.bottomLabel.Size = new System.Drawing.Size(40, 13);
-			this.bottomLabel.Text = ResourceLookup.StringTable.FneD1ApgSP(29398);
+			this.bottomLabel.Text = ResourceLookup.StringTable.GetString(29398);
 			// 
 			// bottomFormatButton
 			// 
 			this.bottomFormatButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
 			this.bottomFormatButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-			this.bottomFormatButton.Image = ((System.Drawing.Image)(resources.GetObject(ResourceLookup.StringTable.FneD1ApgSP(29414))));
+			this.bottomFormatButton.Image = ((System.Drawing.Image)(resources.GetObject(ResourceLookup.StringTable.GetString(29414))));
 			this.bottomFormatButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.bottomFormatButton.Name = ResourceLookup.StringTable.FneD1ApgSP(29450);
+			this.bottomFormatButton.Name = ResourceLookup.StringTable.GetString(29450);
 			this.bottomFormatButton.Size = new System.Drawing.Size(31, 17);
-			this.bottomFormatButton.Tag = ResourceLookup.StringTable.FneD1ApgSP(29474);
-			this.bottomFormatButton.Text = ResourceLookup.StringTable.FneD1ApgSP(29484);
+			this.bottomFormatButton.Tag = ResourceLookup.StringTable.GetString(29474);
+			this.bottomFormatButton.Text = ResourceLookup.StringTable.GetString(29484);
 			this.bottomFormatButton.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.OnMenuItemClicked);
 			// 
 			// bottomSortButton
@@ -508,54 +508,54 @@ namespace ADAuditReports
             this.bottomFilterItem,
             this.bottomColumnsItem,
             this.bottomResetItem});
-			this.bottomSortButton.Image = ((System.Drawing.Image)(resources.GetObject(ResourceLookup.StringTable.FneD1ApgSP(29494))));
+			this.bottomSortButton.Image = ((System.Drawing.Image)(resources.GetObject(ResourceLookup.StringTable.GetString(29494))));
 			this.bottomSortButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.bottomSortButton.Name = ResourceLookup.StringTable.FneD1ApgSP(29532);
+			this.bottomSortButton.Name = ResourceLookup.StringTable.GetString(29532);
 			this.bottomSortButton.Size = new System.Drawing.Size(62, 17);
-			this.bottomSortButton.Text = ResourceLookup.StringTable.FneD1ApgSP(29558);
+			this.bottomSortButton.Text = ResourceLookup.StringTable.GetString(29558);
 			this.bottomSortButton.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.OnReportDropDownItemClicked);
 			// 
 			// bottomSortAscItem
 			// 
-			this.bottomSortAscItem.Name = ResourceLookup.StringTable.FneD1ApgSP(29578);
+			this.bottomSortAscItem.Name = ResourceLookup.StringTable.GetString(29578);
 			this.bottomSortAscItem.Size = new System.Drawing.Size(129, 22);
-			this.bottomSortAscItem.Text = ResourceLookup.StringTable.FneD1ApgSP(29618);
+			this.bottomSortAscItem.Text = ResourceLookup.StringTable.GetString(29618);
 			// 
 			// bottomSortDescItem
 			// 
-			this.bottomSortDescItem.Name = ResourceLookup.StringTable.FneD1ApgSP(29642);
+			this.bottomSortDescItem.Name = ResourceLookup.StringTable.GetString(29642);
 			this.bottomSortDescItem.Size = new System.Drawing.Size(129, 22);
-			this.bottomSortDescItem.Text = ResourceLookup.StringTable.FneD1ApgSP(29682);
+			this.bottomSortDescItem.Text = ResourceLookup.StringTable.GetString(29682);
 			// 
 			// bottomGroupItem
 			// 
-			this.bottomGroupItem.Name = ResourceLookup.StringTable.FneD1ApgSP(29702);
+			this.bottomGroupItem.Name = ResourceLookup.StringTable.GetString(29702);
 			this.bottomGroupItem.Size = new System.Drawing.Size(129, 22);
-			this.bottomGroupItem.Text = ResourceLookup.StringTable.FneD1ApgSP(29742);
+			this.bottomGroupItem.Text = ResourceLookup.StringTable.GetString(29742);
 			// 
 			// bottomFilterItem
 			// 
-			this.bottomFilterItem.Name = ResourceLookup.StringTable.FneD1ApgSP(29762);
+			this.bottomFilterItem.Name = ResourceLookup.StringTable.GetString(29762);
 			this.bottomFilterItem.Size = new System.Drawing.Size(129, 22);
-			this.bottomFilterItem.Text = ResourceLookup.StringTable.FneD1ApgSP(29802);
+			this.bottomFilterItem.Text = ResourceLookup.StringTable.GetString(29802);
 			// 
 			// bottomColumnsItem
 			// 
-			this.bottomColumnsItem.Name = ResourceLookup.StringTable.FneD1ApgSP(29828);
+			this.bottomColumnsItem.Name = ResourceLookup.StringTable.GetString(29828);
 			this.bottomColumnsItem.Size = new System.Drawing.Size(129, 22);
-			this.bottomColumnsItem.Text = ResourceLookup.StringTable.FneD1ApgSP(29870);
+			this.bottomColumnsItem.Text = ResourceLookup.StringTable.GetString(29870);
 			// 
 			// bottomResetItem
 			// 
-			this.bottomResetItem.Name = ResourceLookup.StringTable.FneD1ApgSP(29878);
+			this.bottomResetItem.Name = ResourceLookup.StringTable.GetString(29878);
 			this.bottomResetItem.Size = new System.Drawing.Size(129, 22);
-			this.bottomResetItem.Text = ResourceLookup.StringTable.FneD1ApgSP(29920);
+			this.bottomResetItem.Text = ResourceLookup.StringTable.GetString(29920);
 			// 
 			// bottomSearchTextBox
 			// 
 			this.bottomSearchTextBox.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
 			this.bottomSearchTextBox.AutoSize = false; // Mono sizes a self-sizing tool strip text box to no width
-			this.bottomSearchTextBox.Name = ResourceLookup.StringTable.FneD1ApgSP(29942);
+			this.bottomSearchTextBox.Name = ResourceLookup.StringTable.GetString(29942);
 			this.bottomSearchTextBox.RightToLeft = System.Windows.Forms.RightToLeft.No;
 			this.bottomSearchTextBox.Size = new System.Drawing.Size(80, 21);
 			// 
@@ -565,9 +565,9 @@ namespace ADAuditReports
 			this.actionButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 			this.actionButton.Image = ActionButtonImage();
 			this.actionButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.actionButton.Name = ResourceLookup.StringTable.FneD1ApgSP(29962);
+			this.actionButton.Name = ResourceLookup.StringTable.GetString(29962);
 			this.actionButton.Size = new System.Drawing.Size(23, 20);
-			this.actionButton.Text = ResourceLookup.StringTable.FneD1ApgSP(29984);
+			this.actionButton.Text = ResourceLookup.StringTable.GetString(29984);
 			this.actionButton.Click += new System.EventHandler(this.RunLoadWithProgress);
 			// 
 			// bottomCancelButton
@@ -575,9 +575,9 @@ namespace ADAuditReports
 			this.bottomCancelButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 			this.bottomCancelButton.Image = CancelButtonImage();
 			this.bottomCancelButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.bottomCancelButton.Name = ResourceLookup.StringTable.FneD1ApgSP(30000);
+			this.bottomCancelButton.Name = ResourceLookup.StringTable.GetString(30000);
 			this.bottomCancelButton.Size = new System.Drawing.Size(23, 20);
-			this.bottomCancelButton.Text = ResourceLookup.StringTable.FneD1ApgSP(30032);
+			this.bottomCancelButton.Text = ResourceLookup.StringTable.GetString(30032);
 			this.bottomCancelButton.Click += new System.EventHandler(this.InitializeReportView);
 			// 
 			// dataWorker
@@ -610,7 +610,7 @@ namespace ADAuditReports
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Controls.Add(this.mainLayoutPanel);
-			this.Name = ResourceLookup.StringTable.FneD1ApgSP(30068);
+			this.Name = ResourceLookup.StringTable.GetString(30068);
 			this.Size = new System.Drawing.Size(1179, 431);
 			this.Load += new System.EventHandler(this.OnLoadStarted);
 			this.mainLayoutPanel.ResumeLayout(false);
