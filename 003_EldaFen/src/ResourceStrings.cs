@@ -51,9 +51,5 @@ namespace ResourceStrings
             return strings[id];
         }
 
-        public static string eyj01t0av(int id)
-        {
-            return strings[id];
-        }
     }
 }

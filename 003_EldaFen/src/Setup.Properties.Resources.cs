@@ -57,7 +57,7 @@ namespace Setup.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object @object = GetResourceObject(GetResourceManager(), StringLookup.eyj01t0av(30290), resourceCulture);
+				object @object = GetResourceObject(GetResourceManager(), StringLookup.GetString(30290), resourceCulture);
 				return (Bitmap)@object;
 			}
 		}
@@ -67,7 +67,7 @@ namespace Setup.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object @object = GetResourceObject(GetResourceManager(), StringLookup.eyj01t0av(30314), resourceCulture);
+				object @object = GetResourceObject(GetResourceManager(), StringLookup.GetString(30314), resourceCulture);
 				return (Bitmap)@object;
 			}
 		}
@@ -77,7 +77,7 @@ namespace Setup.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object @object = GetResourceObject(GetResourceManager(), StringLookup.eyj01t0av(30334), resourceCulture);
+				object @object = GetResourceObject(GetResourceManager(), StringLookup.GetString(30334), resourceCulture);
 				return (Bitmap)@object;
 			}
 		}
@@ -87,7 +87,7 @@ namespace Setup.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object @object = GetResourceObject(GetResourceManager(), StringLookup.eyj01t0av(30358), resourceCulture);
+				object @object = GetResourceObject(GetResourceManager(), StringLookup.GetString(30358), resourceCulture);
 				return (Bitmap)@object;
 			}
 		}
@@ -97,7 +97,7 @@ namespace Setup.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object @object = GetResourceObject(GetResourceManager(), StringLookup.eyj01t0av(30370), resourceCulture);
+				object @object = GetResourceObject(GetResourceManager(), StringLookup.GetString(30370), resourceCulture);
 				return (Bitmap)@object;
 			}
 		}
@@ -107,7 +107,7 @@ namespace Setup.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object @object = GetResourceObject(GetResourceManager(), StringLookup.eyj01t0av(30382), resourceCulture);
+				object @object = GetResourceObject(GetResourceManager(), StringLookup.GetString(30382), resourceCulture);
 				return (Bitmap)@object;
 			}
 		}
@@ -117,7 +117,7 @@ namespace Setup.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object @object = GetResourceObject(GetResourceManager(), StringLookup.eyj01t0av(30394), resourceCulture);
+				object @object = GetResourceObject(GetResourceManager(), StringLookup.GetString(30394), resourceCulture);
 				return (Bitmap)@object;
 			}
 		}
@@ -127,7 +127,7 @@ namespace Setup.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object @object = GetResourceObject(GetResourceManager(), StringLookup.eyj01t0av(30418), resourceCulture);
+				object @object = GetResourceObject(GetResourceManager(), StringLookup.GetString(30418), resourceCulture);
 				return (Bitmap)@object;
 			}
 		}
@@ -137,7 +137,7 @@ namespace Setup.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object @object = GetResourceObject(GetResourceManager(), StringLookup.eyj01t0av(30436), resourceCulture);
+				object @object = GetResourceObject(GetResourceManager(), StringLookup.GetString(30436), resourceCulture);
 				return (Bitmap)@object;
 			}
 		}
@@ -147,7 +147,7 @@ namespace Setup.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object @object = GetResourceObject(GetResourceManager(), StringLookup.eyj01t0av(30448), resourceCulture);
+				object @object = GetResourceObject(GetResourceManager(), StringLookup.GetString(30448), resourceCulture);
 				return (Bitmap)@object;
 			}
 		}
@@ -157,7 +157,7 @@ namespace Setup.Properties
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object @object = GetResourceObject(GetResourceManager(), StringLookup.eyj01t0av(30466), resourceCulture);
+				object @object = GetResourceObject(GetResourceManager(), StringLookup.GetString(30466), resourceCulture);
 				return (Bitmap)@object;
 			}
 		}
