@@ -2,9 +2,9 @@
 // content settings, and the status mapping file of the logon failures). Their call sites read it by id.
 using System.Collections.Generic;
 
-namespace ef1Bjw6JxXAGX04dxe
+namespace LogonStrings
 {
-    public static class eYgJk0MPml23SOq7Fh
+    public static class StringTable
     {
         private static readonly Dictionary<int, string> strings = new Dictionary<int, string>
         {
@@ -64,7 +64,7 @@ namespace ef1Bjw6JxXAGX04dxe
             { 6362, "select * from {0} where {1} = '{2}'" }, { 6436, "StatusMapping.xml" },
         };
 
-        public static string eyj01t0av(int id)
+        public static string GetString(int id)
         {
             return strings[id];
         }

@@ -18,12 +18,12 @@ public static Dictionary<string, string> StatusValue
 {
 [MethodImpl(MethodImplOptions.NoInlining)] get
 {
-if (_statusValue == null && File.Exists(Path.Combine(LogonCommonVariables.GetConfigDirectory, ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6262))))
+if (_statusValue == null && File.Exists(Path.Combine(LogonCommonVariables.GetConfigDirectory, LogonStrings.StringTable.GetString(6262))))
 {
 _statusValue = new Dictionary<string, string>();
 
 string message = string.Empty;
-DataTable parameterList = DbUtil.GetDataFromFile(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6300), out message);
+DataTable parameterList = DbUtil.GetDataFromFile(LogonStrings.StringTable.GetString(6300), out message);
 
 foreach (DataRow ErrorValue in parameterList.Rows)
 {
@@ -44,17 +44,17 @@ message = string.Empty;
 
 try
 {
-if (File.Exists(Path.Combine(LogonCommonVariables.GetConfigDirectory, ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6126))))
+if (File.Exists(Path.Combine(LogonCommonVariables.GetConfigDirectory, LogonStrings.StringTable.GetString(6126))))
 {
 DataTable tableData;
 
-tableData = DbUtil.GetDataFromFile(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6164), out message);
+tableData = DbUtil.GetDataFromFile(LogonStrings.StringTable.GetString(6164), out message);
 
 foreach (DataRow row in tableData.Rows)
 {
 Dictionary<string, string> tableStructure = new Dictionary<string, string>();
 
-tableStructure.Add(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6202), DBVariables.StatusMappingTable);
+tableStructure.Add(LogonStrings.StringTable.GetString(6202), DBVariables.StatusMappingTable);
 
 ///<Description>Check if data already exist in table, if not add data</Description>
 if (!CheckExist(row[DBVariables.StatusId].ToString(), out message))
@@ -62,7 +62,7 @@ if (!CheckExist(row[DBVariables.StatusId].ToString(), out message))
 tableStructure.Add(DBVariables.StatusId, row[DBVariables.StatusId].ToString());
 tableStructure.Add(DBVariables.StatusValue, row[DBVariables.StatusValue].ToString());
 
-DbUtil.InsertCommon(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6224), tableStructure, out message);
+DbUtil.InsertCommon(LogonStrings.StringTable.GetString(6224), tableStructure, out message);
 }
 }
 }
@@ -90,11 +90,11 @@ if (!CheckExist(statuscode, out message))
 cidmin = new Dictionary<string, string>();
 }
 
-cidmin.Add(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6066), DBVariables.StatusMappingTable);
+cidmin.Add(LogonStrings.StringTable.GetString(6066), DBVariables.StatusMappingTable);
 cidmin[DBVariables.StatusId] = statuscode;
 cidmin[DBVariables.StatusValue] = status;
 
-DbUtil.InsertCommon(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6088), cidmin, out message);
+DbUtil.InsertCommon(LogonStrings.StringTable.GetString(6088), cidmin, out message);
 if (_statusValue != null)
 _statusValue[statuscode] = status;
 }
@@ -116,9 +116,9 @@ DataTable dataTable = new DataTable();
 
 bool isExists = false;
 
-if ((((DBManagement)(DbUtil.DatabaseInstance)).Edition != ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6338)))
+if ((((DBManagement)(DbUtil.DatabaseInstance)).Edition != LogonStrings.StringTable.GetString(6338)))
 {
-dataTable = DbUtil.GetDataTable((string)(string.Format(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6362), DBVariables.StatusMappingTable, DBVariables.StatusId, Convert.ToString(statuscode).Replace("'", "''"))), out message);
+dataTable = DbUtil.GetDataTable((string)(string.Format(LogonStrings.StringTable.GetString(6362), DBVariables.StatusMappingTable, DBVariables.StatusId, Convert.ToString(statuscode).Replace("'", "''"))), out message);
 
 isExists = dataTable.Rows.Count > 0;
 
@@ -126,7 +126,7 @@ return isExists;
 }
 else
 {
-dataTable = DbUtil.GetDataFromFile(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(6436), out message);
+dataTable = DbUtil.GetDataFromFile(LogonStrings.StringTable.GetString(6436), out message);
 }
 
 foreach (DataRow currentResourceRow in dataTable.Rows)

@@ -104,9 +104,9 @@ namespace LogonCommonLibrary
 
             XElement root = (XElement)LoadXml(filePath);
 
-            object contentsElement = GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(564)));
+            object contentsElement = GetElement(root, ToXName(LogonStrings.StringTable.GetString(564)));
             if (contentsElement == null)
-                contentsElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(584)), (object)string.Empty);
+                contentsElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(584)), (object)string.Empty);
             IEnumerator<XElement> enumerator = ((XContainer)contentsElement).Elements().GetEnumerator();
             try
             {
@@ -114,10 +114,10 @@ namespace LogonCommonLibrary
                 {
                     XElement contentElement = enumerator.Current;
                     MailContentPars content = new MailContentPars();
-                    content.Subject = (string)GetValue(GetElement(contentElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(604))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(622)), (object)string.Empty));
-                    content.Content = (string)GetValue(GetElement(contentElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(640))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(658)), (object)string.Empty));
-                    content.NotifyOption = System.Enum.TryParse<NotificationOptions>((string)GetValue(GetElement(contentElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(676))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(708)), (object)ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(740))), out content.NotifyOption) ? content.NotifyOption : NotificationOptions.None;
-                    content.AdAction = System.Enum.TryParse<GeneralLib.ADAction>((string)GetValue(GetElement(contentElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(760))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(776)), (object)GeneralLib.ADAction.None)), out content.AdAction) ? content.AdAction : GeneralLib.ADAction.None;
+                    content.Subject = (string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(604))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(622)), (object)string.Empty));
+                    content.Content = (string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(640))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(658)), (object)string.Empty));
+                    content.NotifyOption = System.Enum.TryParse<NotificationOptions>((string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(676))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(708)), (object)LogonStrings.StringTable.GetString(740))), out content.NotifyOption) ? content.NotifyOption : NotificationOptions.None;
+                    content.AdAction = System.Enum.TryParse<GeneralLib.ADAction>((string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(760))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(776)), (object)GeneralLib.ADAction.None)), out content.AdAction) ? content.AdAction : GeneralLib.ADAction.None;
                     result.MailContents.Add(content);
                 }
             }
@@ -126,61 +126,61 @@ namespace LogonCommonLibrary
                 if (enumerator != null) DisposeObject(enumerator);
             }
 
-            XElement macroElement = (XElement)GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(792)));
+            XElement macroElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(792)));
             if (macroElement != null)
             {
-                result.UserNotifyLdapAttr = (string)GetValue(GetElement(macroElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(812))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(840)), (object)ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(868)));
-                result.UseDefMacroValue = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(880))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(906)), (object)bool.FalseString)), out result.UseDefMacroValue) ? result.UseDefMacroValue : false;
-                result.EnableFailedNotifyToAdmins = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(932))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(982)), (object)bool.FalseString)), out result.EnableFailedNotifyToAdmins) ? result.EnableFailedNotifyToAdmins : false;
-                object adminIds = ReplaceText(GetValue(GetElement(macroElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1032))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1052)), (object)"")), ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1072), string.Empty);
+                result.UserNotifyLdapAttr = (string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(812))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(840)), (object)LogonStrings.StringTable.GetString(868)));
+                result.UseDefMacroValue = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(880))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(906)), (object)bool.FalseString)), out result.UseDefMacroValue) ? result.UseDefMacroValue : false;
+                result.EnableFailedNotifyToAdmins = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(932))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(982)), (object)bool.FalseString)), out result.EnableFailedNotifyToAdmins) ? result.EnableFailedNotifyToAdmins : false;
+                object adminIds = ReplaceText(GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(1032))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1052)), (object)"")), LogonStrings.StringTable.GetString(1072), string.Empty);
                 char[] separators = new char[1];
                 separators[0] = ',';
                 result.AdminIdForFailedNotify = ((string[])SplitText(adminIds, separators)).ToList<string>();
-                result.DefMacroValue = (string)GetValue(GetElement(macroElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1078))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1104)), (object)""));
+                result.DefMacroValue = (string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(1078))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1104)), (object)""));
             }
 
-            XElement restoreElement = (XElement)GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1130)));
+            XElement restoreElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(1130)));
             if (restoreElement != null)
             {
-                result.RestoreSetting.AlwaysRestoreContainer = (string)GetValue(GetElement(restoreElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1148))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1196)), (object)""));
-                result.RestoreSetting.AlwaysRestoreToDefaultContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1244))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1288)), (object)bool.FalseString)), out result.RestoreSetting.AlwaysRestoreToDefaultContainer) ? result.RestoreSetting.AlwaysRestoreToDefaultContainer : false;
-                result.RestoreSetting.RestoreChildObjectsForContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1332))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1362)), (object)bool.FalseString)), out result.RestoreSetting.RestoreChildObjectsForContainer) ? result.RestoreSetting.RestoreChildObjectsForContainer : false;
-                result.RestoreSetting.RestoreOption = System.Enum.TryParse<GeneralLib.ADUtil.RestoreOptions>((string)GetValue(GetElement(restoreElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1392))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1422)), (object)default(GeneralLib.ADUtil.RestoreOptions))), out result.RestoreSetting.RestoreOption) ? result.RestoreSetting.RestoreOption : default(GeneralLib.ADUtil.RestoreOptions);
-                result.RestoreSetting.UseThisContainerWhenLKPNotAvail = (string)GetValue(GetElement(restoreElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1452))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1496)), (object)""));
+                result.RestoreSetting.AlwaysRestoreContainer = (string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1148))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1196)), (object)""));
+                result.RestoreSetting.AlwaysRestoreToDefaultContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1244))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1288)), (object)bool.FalseString)), out result.RestoreSetting.AlwaysRestoreToDefaultContainer) ? result.RestoreSetting.AlwaysRestoreToDefaultContainer : false;
+                result.RestoreSetting.RestoreChildObjectsForContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1332))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1362)), (object)bool.FalseString)), out result.RestoreSetting.RestoreChildObjectsForContainer) ? result.RestoreSetting.RestoreChildObjectsForContainer : false;
+                result.RestoreSetting.RestoreOption = System.Enum.TryParse<GeneralLib.ADUtil.RestoreOptions>((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1392))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1422)), (object)default(GeneralLib.ADUtil.RestoreOptions))), out result.RestoreSetting.RestoreOption) ? result.RestoreSetting.RestoreOption : default(GeneralLib.ADUtil.RestoreOptions);
+                result.RestoreSetting.UseThisContainerWhenLKPNotAvail = (string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1452))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1496)), (object)""));
             }
 
-            XElement deleteElement = (XElement)GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1540)));
+            XElement deleteElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(1540)));
             if (deleteElement != null)
             {
-                result.DeleteSetting.AllowToDeleteContainers = bool.TryParse((string)GetValue(GetElement(deleteElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1556))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1600)), (object)bool.FalseString)), out result.DeleteSetting.AllowToDeleteContainers) ? result.DeleteSetting.AllowToDeleteContainers : false;
-                result.DeleteSetting.DeleteOption = System.Enum.TryParse<DeleteOptions>((string)GetValue(GetElement(deleteElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1644))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1672)), (object)DeleteOptions.DoNotDeleteProtected)), out result.DeleteSetting.DeleteOption) ? result.DeleteSetting.DeleteOption : DeleteOptions.DoNotDeleteProtected;
+                result.DeleteSetting.AllowToDeleteContainers = bool.TryParse((string)GetValue(GetElement(deleteElement, ToXName(LogonStrings.StringTable.GetString(1556))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1600)), (object)bool.FalseString)), out result.DeleteSetting.AllowToDeleteContainers) ? result.DeleteSetting.AllowToDeleteContainers : false;
+                result.DeleteSetting.DeleteOption = System.Enum.TryParse<DeleteOptions>((string)GetValue(GetElement(deleteElement, ToXName(LogonStrings.StringTable.GetString(1644))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1672)), (object)DeleteOptions.DoNotDeleteProtected)), out result.DeleteSetting.DeleteOption) ? result.DeleteSetting.DeleteOption : DeleteOptions.DoNotDeleteProtected;
             }
 
-            XElement exportOptionElement = (XElement)GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1700)));
+            XElement exportOptionElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(1700)));
             if (exportOptionElement != null)
             {
-                result.ExportOption = System.Enum.TryParse<ExportOptions>((string)GetValue(GetElement(exportOptionElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1712))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1736)), (object)ExportOptions.OnlyVisible)), out result.ExportOption) ? result.ExportOption : ExportOptions.OnlyVisible;
+                result.ExportOption = System.Enum.TryParse<ExportOptions>((string)GetValue(GetElement(exportOptionElement, ToXName(LogonStrings.StringTable.GetString(1712))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1736)), (object)ExportOptions.OnlyVisible)), out result.ExportOption) ? result.ExportOption : ExportOptions.OnlyVisible;
             }
 
-            XElement searchElement = (XElement)GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1760)));
+            XElement searchElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(1760)));
             if (searchElement != null)
             {
-                result.CaseSensitiveSearch = bool.TryParse((string)GetValue(GetElement(searchElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1776))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1806)), (object)bool.FalseString)), out result.CaseSensitiveSearch) ? result.CaseSensitiveSearch : false;
+                result.CaseSensitiveSearch = bool.TryParse((string)GetValue(GetElement(searchElement, ToXName(LogonStrings.StringTable.GetString(1776))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1806)), (object)bool.FalseString)), out result.CaseSensitiveSearch) ? result.CaseSensitiveSearch : false;
             }
 
-            object exportParameterNode = GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1836)));
+            object exportParameterNode = GetElement(root, ToXName(LogonStrings.StringTable.GetString(1836)));
             if (exportParameterNode == null)
-                exportParameterNode = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1872)));
+                exportParameterNode = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1872)));
             XElement exportParameterElement = (XElement)exportParameterNode;
             if (exportOptionElement != null)
             {
-                result.ExportParameter.ImageName = (string)GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1908))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1930)), (object)string.Empty));
-                result.ExportParameter.FooterText = (string)GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1952))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(1976)), (object)ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2000)));
-                result.ExportParameter.Theme = (string)GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2040))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2054)), (object)ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2068)));
-                SetPageSize(result.ExportParameter, GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2078))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2098)), (object)ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2118))));
-                result.ExportParameter.needLogo = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2134))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2154)), (object)true)));
-                result.ExportParameter.needFooter = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2174))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2198)), (object)true)));
-                result.ExportParameter.needPageNumber = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2222))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2254)), (object)true)));
+                result.ExportParameter.ImageName = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(1908))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1930)), (object)string.Empty));
+                result.ExportParameter.FooterText = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(1952))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1976)), (object)LogonStrings.StringTable.GetString(2000)));
+                result.ExportParameter.Theme = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2040))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2054)), (object)LogonStrings.StringTable.GetString(2068)));
+                SetPageSize(result.ExportParameter, GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2078))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2098)), (object)LogonStrings.StringTable.GetString(2118))));
+                result.ExportParameter.needLogo = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2134))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2154)), (object)true)));
+                result.ExportParameter.needFooter = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2174))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2198)), (object)true)));
+                result.ExportParameter.needPageNumber = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2222))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2254)), (object)true)));
             }
             return result;
         }
@@ -197,71 +197,71 @@ namespace LogonCommonLibrary
             message = string.Empty;
             try
             {
-                XElement root = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2286)));
+                XElement root = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2286)));
                 if (!IsNullOrEmpty(xmlString)) root = (XElement)ParseXml(xmlString);
-                IEnumerator<XElement> enumerator = ((XContainer)(GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2318))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2338)), (object)string.Empty))).Elements().GetEnumerator();
+                IEnumerator<XElement> enumerator = ((XContainer)(GetElement(root, ToXName(LogonStrings.StringTable.GetString(2318))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2338)), (object)string.Empty))).Elements().GetEnumerator();
                 try
                 {
                     while (MoveNext(enumerator))
                     {
                         XElement contentElement = enumerator.Current;
                         MailContentPars content = new MailContentPars();
-                        content.Subject = (string)GetValue(GetElement(contentElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2358))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2376)), (object)string.Empty));
-                        content.Content = (string)GetValue(GetElement(contentElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2394))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2412)), (object)string.Empty));
-                        content.NotifyOption = System.Enum.TryParse<NotificationOptions>((string)GetValue(GetElement(contentElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2430))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2462)), (object)ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2494))), out content.NotifyOption) ? content.NotifyOption : NotificationOptions.None;
-                        content.AdAction = System.Enum.TryParse<GeneralLib.ADAction>((string)GetValue(GetElement(contentElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2514))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2530)), (object)GeneralLib.ADAction.None)), out content.AdAction) ? content.AdAction : GeneralLib.ADAction.None;
+                        content.Subject = (string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(2358))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2376)), (object)string.Empty));
+                        content.Content = (string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(2394))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2412)), (object)string.Empty));
+                        content.NotifyOption = System.Enum.TryParse<NotificationOptions>((string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(2430))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2462)), (object)LogonStrings.StringTable.GetString(2494))), out content.NotifyOption) ? content.NotifyOption : NotificationOptions.None;
+                        content.AdAction = System.Enum.TryParse<GeneralLib.ADAction>((string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(2514))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2530)), (object)GeneralLib.ADAction.None)), out content.AdAction) ? content.AdAction : GeneralLib.ADAction.None;
                         result.MailContents.Add(content);
                     }
                 }
                 finally { if (enumerator != null) DisposeObject(enumerator); }
 
-                XElement macroElement = (XElement)GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2546)));
+                XElement macroElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(2546)));
                 if (macroElement != null)
                 {
-                    result.UserNotifyLdapAttr = (string)GetValue(GetElement(macroElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2566))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2594)), (object)ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2622)));
-                    result.UseDefMacroValue = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2634))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2660)), (object)bool.FalseString)), out result.UseDefMacroValue) ? result.UseDefMacroValue : false;
-                    result.EnableFailedNotifyToAdmins = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2686))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2736)), (object)bool.FalseString)), out result.EnableFailedNotifyToAdmins) ? result.EnableFailedNotifyToAdmins : false;
-                    object adminIds = ReplaceText(GetValue(GetElement(macroElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2786))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2806)), (object)"")), ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2826), string.Empty);
+                    result.UserNotifyLdapAttr = (string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2566))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2594)), (object)LogonStrings.StringTable.GetString(2622)));
+                    result.UseDefMacroValue = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2634))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2660)), (object)bool.FalseString)), out result.UseDefMacroValue) ? result.UseDefMacroValue : false;
+                    result.EnableFailedNotifyToAdmins = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2686))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2736)), (object)bool.FalseString)), out result.EnableFailedNotifyToAdmins) ? result.EnableFailedNotifyToAdmins : false;
+                    object adminIds = ReplaceText(GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2786))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2806)), (object)"")), LogonStrings.StringTable.GetString(2826), string.Empty);
                     char[] separators = new char[1];
                     separators[0] = ',';
                     result.AdminIdForFailedNotify = ((string[])SplitText(adminIds, separators)).ToList<string>();
-                    result.DefMacroValue = (string)GetValue(GetElement(macroElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2832))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2858)), (object)""));
+                    result.DefMacroValue = (string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2832))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2858)), (object)""));
                 }
-                XElement restoreElement = (XElement)GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2884)));
+                XElement restoreElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(2884)));
                 if (restoreElement != null)
                 {
-                    result.RestoreSetting.AlwaysRestoreContainer = (string)GetValue(GetElement(restoreElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2902))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2950)), (object)""));
-                    result.RestoreSetting.AlwaysRestoreToDefaultContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(2998))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3042)), (object)bool.FalseString)), out result.RestoreSetting.AlwaysRestoreToDefaultContainer) ? result.RestoreSetting.AlwaysRestoreToDefaultContainer : false;
-                    result.RestoreSetting.RestoreChildObjectsForContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3086))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3116)), (object)bool.FalseString)), out result.RestoreSetting.RestoreChildObjectsForContainer) ? result.RestoreSetting.RestoreChildObjectsForContainer : false;
-                    result.RestoreSetting.RestoreOption = System.Enum.TryParse<GeneralLib.ADUtil.RestoreOptions>((string)GetValue(GetElement(restoreElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3146))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3176)), (object)default(GeneralLib.ADUtil.RestoreOptions))), out result.RestoreSetting.RestoreOption) ? result.RestoreSetting.RestoreOption : default(GeneralLib.ADUtil.RestoreOptions);
-                    result.RestoreSetting.UseThisContainerWhenLKPNotAvail = (string)GetValue(GetElement(restoreElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3206))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3250)), (object)""));
+                    result.RestoreSetting.AlwaysRestoreContainer = (string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(2902))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2950)), (object)""));
+                    result.RestoreSetting.AlwaysRestoreToDefaultContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(2998))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3042)), (object)bool.FalseString)), out result.RestoreSetting.AlwaysRestoreToDefaultContainer) ? result.RestoreSetting.AlwaysRestoreToDefaultContainer : false;
+                    result.RestoreSetting.RestoreChildObjectsForContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(3086))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3116)), (object)bool.FalseString)), out result.RestoreSetting.RestoreChildObjectsForContainer) ? result.RestoreSetting.RestoreChildObjectsForContainer : false;
+                    result.RestoreSetting.RestoreOption = System.Enum.TryParse<GeneralLib.ADUtil.RestoreOptions>((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(3146))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3176)), (object)default(GeneralLib.ADUtil.RestoreOptions))), out result.RestoreSetting.RestoreOption) ? result.RestoreSetting.RestoreOption : default(GeneralLib.ADUtil.RestoreOptions);
+                    result.RestoreSetting.UseThisContainerWhenLKPNotAvail = (string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(3206))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3250)), (object)""));
                 }
-                XElement deleteElement = (XElement)GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3294)));
+                XElement deleteElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(3294)));
                 if (deleteElement != null)
                 {
-                    result.DeleteSetting.AllowToDeleteContainers = bool.TryParse((string)GetValue(GetElement(deleteElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3310))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3354)), (object)bool.FalseString)), out result.DeleteSetting.AllowToDeleteContainers) ? result.DeleteSetting.AllowToDeleteContainers : false;
-                    result.DeleteSetting.DeleteOption = System.Enum.TryParse<DeleteOptions>((string)GetValue(GetElement(deleteElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3398))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3426)), (object)DeleteOptions.DoNotDeleteProtected)), out result.DeleteSetting.DeleteOption) ? result.DeleteSetting.DeleteOption : DeleteOptions.DoNotDeleteProtected;
+                    result.DeleteSetting.AllowToDeleteContainers = bool.TryParse((string)GetValue(GetElement(deleteElement, ToXName(LogonStrings.StringTable.GetString(3310))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3354)), (object)bool.FalseString)), out result.DeleteSetting.AllowToDeleteContainers) ? result.DeleteSetting.AllowToDeleteContainers : false;
+                    result.DeleteSetting.DeleteOption = System.Enum.TryParse<DeleteOptions>((string)GetValue(GetElement(deleteElement, ToXName(LogonStrings.StringTable.GetString(3398))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3426)), (object)DeleteOptions.DoNotDeleteProtected)), out result.DeleteSetting.DeleteOption) ? result.DeleteSetting.DeleteOption : DeleteOptions.DoNotDeleteProtected;
                 }
-                XElement exportOptionElement = (XElement)GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3454)));
+                XElement exportOptionElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(3454)));
                 if (exportOptionElement != null)
                 {
-                    result.ExportOption = System.Enum.TryParse<ExportOptions>((string)GetValue(GetElement(exportOptionElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3466))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3490)), (object)ExportOptions.OnlyVisible)), out result.ExportOption) ? result.ExportOption : ExportOptions.OnlyVisible;
+                    result.ExportOption = System.Enum.TryParse<ExportOptions>((string)GetValue(GetElement(exportOptionElement, ToXName(LogonStrings.StringTable.GetString(3466))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3490)), (object)ExportOptions.OnlyVisible)), out result.ExportOption) ? result.ExportOption : ExportOptions.OnlyVisible;
                 }
-                XElement searchElement = (XElement)GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3514)));
+                XElement searchElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(3514)));
                 if (searchElement != null)
                 {
-                    result.CaseSensitiveSearch = bool.TryParse((string)GetValue(GetElement(searchElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3530))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3560)), (object)bool.FalseString)), out result.CaseSensitiveSearch) ? result.CaseSensitiveSearch : false;
+                    result.CaseSensitiveSearch = bool.TryParse((string)GetValue(GetElement(searchElement, ToXName(LogonStrings.StringTable.GetString(3530))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3560)), (object)bool.FalseString)), out result.CaseSensitiveSearch) ? result.CaseSensitiveSearch : false;
                 }
-                XElement exportParameterElement = (XElement)(GetElement(root, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3590))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3626))));
+                XElement exportParameterElement = (XElement)(GetElement(root, ToXName(LogonStrings.StringTable.GetString(3590))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3626))));
                 if (exportOptionElement != null)
                 {
-                    result.ExportParameter.ImageName = (string)GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3662))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3684)), (object)string.Empty));
-                    result.ExportParameter.FooterText = (string)GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3706))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3730)), (object)ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3754)));
-                    result.ExportParameter.Theme = (string)GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3794))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3808)), (object)ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3822)));
-                    SetPageSize(result.ExportParameter, GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3832))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3852)), (object)ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3872))));
-                    result.ExportParameter.needLogo = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3888))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3908)), (object)true)));
-                    result.ExportParameter.needFooter = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3928))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3952)), (object)true)));
-                    result.ExportParameter.needPageNumber = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(3976))) ?? new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4008)), (object)true)));
+                    result.ExportParameter.ImageName = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3662))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3684)), (object)string.Empty));
+                    result.ExportParameter.FooterText = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3706))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3730)), (object)LogonStrings.StringTable.GetString(3754)));
+                    result.ExportParameter.Theme = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3794))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3808)), (object)LogonStrings.StringTable.GetString(3822)));
+                    SetPageSize(result.ExportParameter, GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3832))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3852)), (object)LogonStrings.StringTable.GetString(3872))));
+                    result.ExportParameter.needLogo = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3888))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3908)), (object)true)));
+                    result.ExportParameter.needFooter = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3928))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3952)), (object)true)));
+                    result.ExportParameter.needPageNumber = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3976))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4008)), (object)true)));
                 }
             }
             catch (System.Exception ex) { message = (string)GetMessage(ex); }
@@ -280,56 +280,56 @@ namespace LogonCommonLibrary
             message = string.Empty;
             try
             {
-                XElement root = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4040)));
-                XElement contentsElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4072)));
+                XElement root = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4040)));
+                XElement contentsElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4072)));
                 XElement macroElement, restoreElement, deleteElement, exportOptionElement, searchElement, exportParameterElement;
                 string filePath;
                 foreach (MailContentPars content in MailContents)
                 {
-                    XElement contentElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4092)));
-                    AddContent(contentElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4110)), (object)content.AdAction));
-                    AddContent(contentElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4126)), (object)content.Subject));
-                    AddContent(contentElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4144)), (object)content.NotifyOption));
-                    AddContent(contentElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4176)), (object)content.Content));
+                    XElement contentElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4092)));
+                    AddContent(contentElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4110)), (object)content.AdAction));
+                    AddContent(contentElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4126)), (object)content.Subject));
+                    AddContent(contentElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4144)), (object)content.NotifyOption));
+                    AddContent(contentElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4176)), (object)content.Content));
                     AddContent(contentsElement, contentElement);
                 }
                 AddContent(root, contentsElement);
-                macroElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4194)));
-                AddContent(macroElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4214)), (object)UseDefMacroValue));
-                AddContent(macroElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4240)), (object)DefMacroValue));
-                AddContent(macroElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4266)), JoinText(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4286), ToStringArray(AdminIdForFailedNotify))));
-                AddContent(macroElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4292)), (object)EnableFailedNotifyToAdmins));
-                AddContent(macroElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4342)), (object)UserNotifyLdapAttr));
+                macroElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4194)));
+                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4214)), (object)UseDefMacroValue));
+                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4240)), (object)DefMacroValue));
+                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4266)), JoinText(LogonStrings.StringTable.GetString(4286), ToStringArray(AdminIdForFailedNotify))));
+                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4292)), (object)EnableFailedNotifyToAdmins));
+                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4342)), (object)UserNotifyLdapAttr));
                 AddContent(root, macroElement);
-                restoreElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4370)));
-                AddContent(restoreElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4388)), (object)RestoreSetting.AlwaysRestoreContainer));
-                AddContent(restoreElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4436)), (object)RestoreSetting.AlwaysRestoreToDefaultContainer));
-                AddContent(restoreElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4480)), (object)RestoreSetting.RestoreChildObjectsForContainer));
-                AddContent(restoreElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4510)), (object)RestoreSetting.RestoreOption));
-                AddContent(restoreElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4540)), (object)RestoreSetting.UseThisContainerWhenLKPNotAvail));
+                restoreElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4370)));
+                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4388)), (object)RestoreSetting.AlwaysRestoreContainer));
+                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4436)), (object)RestoreSetting.AlwaysRestoreToDefaultContainer));
+                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4480)), (object)RestoreSetting.RestoreChildObjectsForContainer));
+                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4510)), (object)RestoreSetting.RestoreOption));
+                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4540)), (object)RestoreSetting.UseThisContainerWhenLKPNotAvail));
                 AddContent(root, restoreElement);
-                deleteElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4584)));
-                AddContent(deleteElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4600)), (object)DeleteSetting.AllowToDeleteContainers));
-                AddContent(deleteElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4644)), (object)DeleteSetting.DeleteOption));
+                deleteElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4584)));
+                AddContent(deleteElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4600)), (object)DeleteSetting.AllowToDeleteContainers));
+                AddContent(deleteElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4644)), (object)DeleteSetting.DeleteOption));
                 AddContent(root, deleteElement);
-                exportOptionElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4672)));
-                AddContent(exportOptionElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4684)), (object)ExportOption));
+                exportOptionElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4672)));
+                AddContent(exportOptionElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4684)), (object)ExportOption));
                 AddContent(root, exportOptionElement);
-                searchElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4708)));
-                AddContent(searchElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4724)), (object)CaseSensitiveSearch));
+                searchElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4708)));
+                AddContent(searchElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4724)), (object)CaseSensitiveSearch));
                 AddContent(root, searchElement);
-                exportParameterElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4754)));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4790)), (object)ExportParameter.ImageName));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4812)), (object)ExportParameter.FooterText));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4836)), (object)ExportParameter.Theme));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4850)), (object)ExportParameter.needLogo));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4870)), (object)ExportParameter.needFooter));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4894)), (object)ExportParameter.needPageNumber));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4926)), GetPageSize(ExportParameter)));
+                exportParameterElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4754)));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4790)), (object)ExportParameter.ImageName));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4812)), (object)ExportParameter.FooterText));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4836)), (object)ExportParameter.Theme));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4850)), (object)ExportParameter.needLogo));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4870)), (object)ExportParameter.needFooter));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4894)), (object)ExportParameter.needPageNumber));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4926)), GetPageSize(ExportParameter)));
                 AddContent(root, exportParameterElement);
                 filePath = (string)CombinePath(CombinePath(GetConfigDirectory(), domainName), LogonCommonVariables.MailContentSettingsFileName);
                 SaveXml(root, filePath);
-                message = ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4946);
+                message = LogonStrings.StringTable.GetString(4946);
                 result = true;
             }
             catch (System.Exception ex) { message = (string)GetMessage(ex); }
@@ -345,51 +345,51 @@ namespace LogonCommonLibrary
             string result = string.Empty;
             try
             {
-                XElement root = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(4992)));
-                XElement contentsElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5024)));
+                XElement root = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4992)));
+                XElement contentsElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5024)));
                 XElement macroElement, restoreElement, deleteElement, exportOptionElement, searchElement, exportParameterElement;
                 foreach (MailContentPars content in MailContents)
                 {
-                    XElement contentElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5044)));
-                    contentElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5062)), (object)content.AdAction));
-                    contentElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5078)), (object)content.Subject));
-                    contentElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5096)), (object)content.NotifyOption));
-                    contentElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5128)), (object)content.Content));
+                    XElement contentElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5044)));
+                    contentElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5062)), (object)content.AdAction));
+                    contentElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5078)), (object)content.Subject));
+                    contentElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5096)), (object)content.NotifyOption));
+                    contentElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5128)), (object)content.Content));
                     contentsElement.Add(contentElement);
                 }
                 root.Add(contentsElement);
-                macroElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5146)));
-                macroElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5166)), (object)UseDefMacroValue));
-                macroElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5192)), (object)DefMacroValue));
-                macroElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5218)), JoinText(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5238), ToStringArray(AdminIdForFailedNotify))));
-                macroElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5244)), (object)EnableFailedNotifyToAdmins));
-                macroElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5294)), (object)UserNotifyLdapAttr));
+                macroElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5146)));
+                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5166)), (object)UseDefMacroValue));
+                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5192)), (object)DefMacroValue));
+                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5218)), JoinText(LogonStrings.StringTable.GetString(5238), ToStringArray(AdminIdForFailedNotify))));
+                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5244)), (object)EnableFailedNotifyToAdmins));
+                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5294)), (object)UserNotifyLdapAttr));
                 root.Add(macroElement);
-                restoreElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5322)));
-                restoreElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5340)), (object)RestoreSetting.AlwaysRestoreContainer));
-                restoreElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5388)), (object)RestoreSetting.AlwaysRestoreToDefaultContainer));
-                restoreElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5432)), (object)RestoreSetting.RestoreChildObjectsForContainer));
-                restoreElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5462)), (object)RestoreSetting.RestoreOption));
-                restoreElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5492)), (object)RestoreSetting.UseThisContainerWhenLKPNotAvail));
+                restoreElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5322)));
+                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5340)), (object)RestoreSetting.AlwaysRestoreContainer));
+                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5388)), (object)RestoreSetting.AlwaysRestoreToDefaultContainer));
+                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5432)), (object)RestoreSetting.RestoreChildObjectsForContainer));
+                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5462)), (object)RestoreSetting.RestoreOption));
+                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5492)), (object)RestoreSetting.UseThisContainerWhenLKPNotAvail));
                 root.Add(restoreElement);
-                deleteElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5536)));
-                deleteElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5552)), (object)DeleteSetting.AllowToDeleteContainers));
-                deleteElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5596)), (object)DeleteSetting.DeleteOption));
+                deleteElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5536)));
+                deleteElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5552)), (object)DeleteSetting.AllowToDeleteContainers));
+                deleteElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5596)), (object)DeleteSetting.DeleteOption));
                 root.Add(deleteElement);
-                exportOptionElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5624)));
-                exportOptionElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5636)), (object)ExportOption));
+                exportOptionElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5624)));
+                exportOptionElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5636)), (object)ExportOption));
                 root.Add(exportOptionElement);
-                searchElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5660)));
-                searchElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5676)), (object)CaseSensitiveSearch));
+                searchElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5660)));
+                searchElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5676)), (object)CaseSensitiveSearch));
                 root.Add(searchElement);
-                exportParameterElement = new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5706)));
-                exportParameterElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5742)), (object)ExportParameter.ImageName));
-                exportParameterElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5764)), (object)ExportParameter.FooterText));
-                exportParameterElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5788)), (object)ExportParameter.Theme));
-                exportParameterElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5802)), (object)ExportParameter.needLogo));
-                exportParameterElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5822)), (object)ExportParameter.needFooter));
-                exportParameterElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5846)), (object)ExportParameter.needPageNumber));
-                exportParameterElement.Add(new XElement((XName)ToXName(ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5878)), GetPageSize(ExportParameter)));
+                exportParameterElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5706)));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5742)), (object)ExportParameter.ImageName));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5764)), (object)ExportParameter.FooterText));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5788)), (object)ExportParameter.Theme));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5802)), (object)ExportParameter.needLogo));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5822)), (object)ExportParameter.needFooter));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5846)), (object)ExportParameter.needPageNumber));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5878)), GetPageSize(ExportParameter)));
                 root.Add(exportParameterElement);
                 result = root.ToString();
             }
@@ -405,7 +405,7 @@ namespace LogonCommonLibrary
             InitializeModule();
             MailContents = new List<MailContentPars>();
             DefMacroValue = string.Empty;
-            UserNotifyLdapAttr = ef1Bjw6JxXAGX04dxe.eYgJk0MPml23SOq7Fh.eyj01t0av(5898);
+            UserNotifyLdapAttr = LogonStrings.StringTable.GetString(5898);
             AdminIdForFailedNotify = new List<string>();
             RestoreSetting = new RestoreSettings();
             DeleteSetting = new DeleteSettings();
