@@ -39,7 +39,7 @@ namespace Rdl {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChartSeriesCollectionType() {
             InitializeRuntime();
-            sTRf3kZ0sgFvkpqdUmt(this);
+            InitializeInstance(this);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -54,7 +54,7 @@ namespace Rdl {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime() {
-            eBEFSiQ1oNwhUa8Ijh.eEUDWpgeHRwFyCfRQD.FK8mE8pzSrNkW();
+            ObfuscatorRuntime.RuntimeHooks.InitializeRuntime();
         }
     }
 }

@@ -46,7 +46,7 @@ namespace Rdl {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChartMemberType() {
             InitializeRuntime();
-            NHNZIEZjLyoVwHwSETl(this);
+            InitializeInstance(this);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -61,7 +61,7 @@ namespace Rdl {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime() {
-            eBEFSiQ1oNwhUa8Ijh.eEUDWpgeHRwFyCfRQD.FK8mE8pzSrNkW();
+            ObfuscatorRuntime.RuntimeHooks.InitializeRuntime();
         }
     }
 }

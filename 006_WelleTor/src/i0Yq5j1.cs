@@ -68,7 +68,7 @@ namespace Rdl {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChartSmartLabelType() {
             InitializeRuntime();
-            ukVO0VZioPjUVxAElSr(this);
+            InitializeInstance(this);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -83,7 +83,7 @@ namespace Rdl {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime() {
-            eBEFSiQ1oNwhUa8Ijh.eEUDWpgeHRwFyCfRQD.FK8mE8pzSrNkW();
+            ObfuscatorRuntime.RuntimeHooks.InitializeRuntime();
         }
     }
 }

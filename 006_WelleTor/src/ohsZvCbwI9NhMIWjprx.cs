@@ -40,7 +40,7 @@ namespace Rdl {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ChartHierarchyType() {
             InitializeRuntime();
-            sgBUniKhoTYtCNVdp9I(this);
+            InitializeInstance(this);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -55,7 +55,7 @@ namespace Rdl {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime() {
-            eBEFSiQ1oNwhUa8Ijh.eEUDWpgeHRwFyCfRQD.FK8mE8pzSrNkW();
+            ObfuscatorRuntime.RuntimeHooks.InitializeRuntime();
         }
     }
 }

@@ -54,7 +54,7 @@ namespace Rdl {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public QueryParameterType() {
             InitializeRuntime();
-            h2HibtKAJmdLIE2lBhq(this);
+            InitializeInstance(this);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -69,7 +69,7 @@ namespace Rdl {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime() {
-            eBEFSiQ1oNwhUa8Ijh.eEUDWpgeHRwFyCfRQD.FK8mE8pzSrNkW();
+            ObfuscatorRuntime.RuntimeHooks.InitializeRuntime();
         }
     }
 }

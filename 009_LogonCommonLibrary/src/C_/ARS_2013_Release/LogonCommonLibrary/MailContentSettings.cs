@@ -458,6 +458,6 @@ namespace LogonCommonLibrary
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object JoinText(object separator, object values) { return string.Join((string)separator, (string[])values);}
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object GetPageSize(object parameter) { return ((WelleTor.ExportParameter)parameter).PageSize; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void SaveXml(object element, object path) { ((System.Xml.Linq.XElement)element).Save((string)path); }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void InitializeModule() { eBEFSiQ1oNwhUa8Ijh.eEUDWpgeHRwFyCfRQD.EMMkT1lzw8R0M(); }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void InitializeModule() { ObfuscatorRuntime.RuntimeHooks.InitializeModule(); }
     }
 }
