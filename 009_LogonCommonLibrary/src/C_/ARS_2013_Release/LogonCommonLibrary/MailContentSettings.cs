@@ -411,7 +411,7 @@ namespace LogonCommonLibrary
             DeleteSetting = new DeleteSettings();
             ExportOption = ExportOptions.OnlyVisible;
             ExportParameter = new WelleTor.ExportParameter();
-            j8y01dvAoY8YPl1Yajo(this);
+            InitializeInstance(this);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object GetConfigDirectory() { return LogonCommonVariables.GetConfigDirectory; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object CombinePath(object first, object second) { return System.IO.Path.Combine((string)first, (string)second); }
