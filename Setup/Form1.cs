@@ -12,8 +12,8 @@ using ValriRix;
 
 namespace Setup
 {
-    // The designer half of Form1 (its InitializeComponent is in Form1.cs beside this file): constructor, controls, state,
-    // the handlers the designer wires and the helpers the other halves call.
+    // The main part of Form1 (its InitializeComponent is in Form1.Designer.cs): constructor, controls, state,
+    // the handlers the designer wires and the helpers the other parts call.
     public partial class Form1 : FormBase
     {
         private const string Exit_the_program = "Do you want to exit the configuration?";
@@ -182,7 +182,7 @@ namespace Setup
             }
         }
 
-        // Install (wizard) or restart the service; the closures of MainForm.cs show the outcome on the page.
+        // Install (wizard) or restart the service; the closures of Form1.Closures.cs show the outcome on the page.
         private void bgwRestart_DoWork(object sender, DoWorkEventArgs e)
         {
             InstallContext context = new InstallContext { bc = this };
