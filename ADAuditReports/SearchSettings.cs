@@ -299,7 +299,7 @@ namespace ADAuditReports
             // 
             this.labelHeader.AutoSize = true;
             this.labelHeader.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.labelHeader.Font = new System.Drawing.Font(ResourceLookup.StringTable.GetString(15426), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelHeader.Font = new System.Drawing.Font(ResourceLookup.StringTable.GetString(15426), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.labelHeader.Location = new System.Drawing.Point(0, 0);
             this.labelHeader.Margin = new System.Windows.Forms.Padding(0);
             this.labelHeader.Name = ResourceLookup.StringTable.GetString(15470);

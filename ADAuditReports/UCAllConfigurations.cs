@@ -243,7 +243,7 @@ namespace ADAuditReports
             // 
             this.rdbGPOSettings.Appearance = System.Windows.Forms.Appearance.Button;
             this.rdbGPOSettings.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.rdbGPOSettings.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdbGPOSettings.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.rdbGPOSettings.Location = new System.Drawing.Point(626, 0);
             this.rdbGPOSettings.Margin = new System.Windows.Forms.Padding(0);
             this.rdbGPOSettings.Name = "rdbGPOSettings";
@@ -259,7 +259,7 @@ namespace ADAuditReports
             // 
             this.rdbExportSettings.Appearance = System.Windows.Forms.Appearance.Button;
             this.rdbExportSettings.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.rdbExportSettings.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdbExportSettings.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.rdbExportSettings.Location = new System.Drawing.Point(366, 0);
             this.rdbExportSettings.Margin = new System.Windows.Forms.Padding(0);
             this.rdbExportSettings.Name = "rdbExportSettings";
@@ -275,7 +275,7 @@ namespace ADAuditReports
             // 
             this.rdbMails.Appearance = System.Windows.Forms.Appearance.Button;
             this.rdbMails.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.rdbMails.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdbMails.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.rdbMails.Location = new System.Drawing.Point(239, 0);
             this.rdbMails.Margin = new System.Windows.Forms.Padding(0);
             this.rdbMails.Name = "rdbMails";
@@ -291,7 +291,7 @@ namespace ADAuditReports
             // 
             this.rdbDBSettings.Appearance = System.Windows.Forms.Appearance.Button;
             this.rdbDBSettings.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.rdbDBSettings.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdbDBSettings.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.rdbDBSettings.Location = new System.Drawing.Point(493, 0);
             this.rdbDBSettings.Margin = new System.Windows.Forms.Padding(0);
             this.rdbDBSettings.Name = "rdbDBSettings";
@@ -307,7 +307,7 @@ namespace ADAuditReports
             // 
             this.rdbReportSettings.Appearance = System.Windows.Forms.Appearance.Button;
             this.rdbReportSettings.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.rdbReportSettings.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdbReportSettings.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.rdbReportSettings.Location = new System.Drawing.Point(119, 0);
             this.rdbReportSettings.Margin = new System.Windows.Forms.Padding(0);
             this.rdbReportSettings.Name = "rdbReportSettings";
@@ -323,7 +323,7 @@ namespace ADAuditReports
             // 
             this.rdbDomains.Appearance = System.Windows.Forms.Appearance.Button;
             this.rdbDomains.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.rdbDomains.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdbDomains.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.rdbDomains.Location = new System.Drawing.Point(0, 0);
             this.rdbDomains.Margin = new System.Windows.Forms.Padding(0);
             this.rdbDomains.Name = "rdbDomains";

@@ -24,7 +24,7 @@ namespace ADAuditReports
             foreach (GeneralLib.FormUtil.ListItemExtender item in (sender as CheckedListBox).CheckedItems)
             {
                 values[index] = (int)item.Value;
-                itemNames[index] = (string)item.Text;
+                itemNames[index] = item.Text;
                 index++;
             }
             pendingState = values;

@@ -131,15 +131,15 @@ namespace ADAuditReports
                     {
                         dataContainer = formMain.logOnClient.SearchData(GlobalVariables.ConnectedDomain,
                             this.reportType, this.reportFilter, this.pendingState.ToString(), fromDate,
-                            toDate, bottomFormatButton.Tag.ToString(), bottomSortButton.Text as string,
-                            bottomSearchTextBox.Text as string, out returnData);
+                            toDate, bottomFormatButton.Tag.ToString(), bottomSortButton.Text,
+                            bottomSearchTextBox.Text, out returnData);
                     }
                     else
                     {
                         dataContainer = formMain.logOnClient.SearchDataForDC(GlobalVariables.ConnectedDomain,
                             this.reportType, this.reportFilter, (int[])this.pendingState, fromDate,
-                            toDate, bottomFormatButton.Tag.ToString(), bottomSortButton.Text as string,
-                            bottomSearchTextBox.Text as string, out returnData);
+                            toDate, bottomFormatButton.Tag.ToString(), bottomSortButton.Text,
+                            bottomSearchTextBox.Text, out returnData);
                     }
 
                     reportGrid.DataSource = dataContainer;

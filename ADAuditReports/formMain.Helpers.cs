@@ -60,7 +60,7 @@ namespace ADAuditReports
             llSupport.Font = new Font(llSupport.Font, FontStyle.Bold);
             llSupport.Text = ResourceLookup.StringTable.GetString(46894) + GlobalVariables.UserName;
             llSupport.Click += new EventHandler(ShowLogin);
-            host = new ToolStripControlHost((Control)llSupport, ResourceLookup.StringTable.GetString(46932));
+            host = new ToolStripControlHost(llSupport, ResourceLookup.StringTable.GetString(46932));
             llSupport.AutoSize = true;
             bindingNavigator.Items.Add(host);
             FormBase.ApplicationName = LogonCommonVariables.ApplicationName;

@@ -26,7 +26,7 @@ namespace DBManager
                 {
                     sqlConnection = GetDBConnection();
                     SqlCommand cmd = new SqlCommand(query, sqlConnection);
-                    using (var da = (SqlDataReader)cmd.ExecuteReader())
+                    using (var da = cmd.ExecuteReader())
                     {
                         dt.Load(da);
                     }
@@ -110,7 +110,7 @@ namespace DBManager
                     var dbConfiguration = LogonCommonMethods.LoadSettings(LogonCommonVariables.DatabaseConfigFileName);
                     if (!string.IsNullOrEmpty(dbConfiguration))
                     {
-                        DatabaseInstance = DBManagement.GetInstanceFromXmlString(dbConfiguration) as DBManagement;
+                        DatabaseInstance = DBManagement.GetInstanceFromXmlString(dbConfiguration);
                     }
                 }
 
@@ -186,7 +186,7 @@ namespace DBManager
                     }
                     else
                     {
-                        dbManagement = DBManagement.GetInstanceFromXmlString(dbConfiguration) as DBManagement;
+                        dbManagement = DBManagement.GetInstanceFromXmlString(dbConfiguration);
                     }
                 }
                 return dbManagement;
@@ -200,7 +200,7 @@ namespace DBManager
         public static bool CreateSqlDatabase(string dbName, out string message)
         {
             bool dbExists = false;
-            SqlConnection tmpConn = (SqlConnection)GetServerConnection();
+            SqlConnection tmpConn = GetServerConnection();
             try
             {
                 using (SqlCommand cmd = tmpConn.CreateCommand())
@@ -244,7 +244,7 @@ namespace DBManager
 
         public static void DeleteDataBase()
         {
-            var tmpConn = (SqlConnection)GetServerConnection();
+            var tmpConn = GetServerConnection();
             try
             {
                 var sqlQry = string.Concat("ALTER DATABASE ", QuoteIdentifier(DatabaseInstance.DatabaseName), " SET SINGLE_USER WITH ROLLBACK IMMEDIATE");
@@ -296,7 +296,7 @@ namespace DBManager
             {
                 if (DatabaseInstance == null)
                 {
-                    DatabaseInstance = DBManagement.GetInstanceFromXmlString(LogonCommonMethods.LoadSettings(LogonCommonVariables.DatabaseConfigFileName)) as DBManagement;
+                    DatabaseInstance = DBManagement.GetInstanceFromXmlString(LogonCommonMethods.LoadSettings(LogonCommonVariables.DatabaseConfigFileName));
                 }
                 if (sqlConn == null || sqlConn.State == ConnectionState.Closed)
                 {
@@ -453,7 +453,7 @@ namespace DBManager
                     cmd.Parameters.Add(param);
                     param = new SqlParameter("@EndDate", endDate);
                     cmd.Parameters.Add(param);
-                    using (var da = (SqlDataReader)cmd.ExecuteReader())
+                    using (var da = cmd.ExecuteReader())
                     {
                         dt.Load(da);
                     }
@@ -476,7 +476,7 @@ namespace DBManager
                 var cmd = new SqlCommand(query, sqlConnection);
                 var param = new SqlParameter("@InDate", startDate);
                 cmd.Parameters.Add(param);
-                using (var da = (SqlDataReader)cmd.ExecuteReader())
+                using (var da = cmd.ExecuteReader())
                 {
                     dt.Load(da);
                 }

@@ -18,12 +18,12 @@ namespace GeneralLib
                 foreach (XElement objTypeSearchSetting in XElement.Parse(xmlStr).Elements("ObjTypeSearchSetting"))
                 {
                     GeneralLib.ObjTypeSearchSetting typeSetting = new GeneralLib.ObjTypeSearchSetting();
-                    typeSetting.objType = (ObjectType) Enum.Parse(typeof(ObjectType), ((objTypeSearchSetting.Attribute("objType") ?? new XAttribute("objType", (object) ObjectType.User)) as XAttribute).Value);
-                    typeSetting.isNeedAnd = (bool.TryParse(((objTypeSearchSetting.Attribute("isNeedAnd") ?? new XAttribute("isNeedAnd", false)) as XAttribute).Value, out typeSetting.isNeedAnd) ? typeSetting.isNeedAnd : false);
+                    typeSetting.objType = (ObjectType) Enum.Parse(typeof(ObjectType), (objTypeSearchSetting.Attribute("objType") ?? new XAttribute("objType", ObjectType.User)).Value);
+                    typeSetting.isNeedAnd = (bool.TryParse((objTypeSearchSetting.Attribute("isNeedAnd") ?? new XAttribute("isNeedAnd", false)).Value, out typeSetting.isNeedAnd) ? typeSetting.isNeedAnd : false);
                     typeSetting.propColList = new Dictionary<string, string>();
                     foreach (XElement colElement in (objTypeSearchSetting.Element("propertyColList") ?? new XElement("propertyColList")).Elements())
                     {
-                        typeSetting.propColList[((colElement.Attribute("propName") ?? new XAttribute("propName", string.Empty)) as XAttribute).Value.ToLower()] = ((colElement.Attribute("colName") ?? new XAttribute("colName", string.Empty)) as XAttribute).Value;
+                        typeSetting.propColList[(colElement.Attribute("propName") ?? new XAttribute("propName", string.Empty)).Value.ToLower()] = (colElement.Attribute("colName") ?? new XAttribute("colName", string.Empty)).Value;
                     }
                     if (!typeSetting.propColList.ContainsKey("name"))
                     {
@@ -34,11 +34,11 @@ namespace GeneralLib
                     {
                         XAttribute attribute = new XAttribute("type", 1);
                         int num;
-                        if (!int.TryParse(((modeElement.Attribute("type") ?? attribute) as XAttribute).Value, out num))
+                        if (!int.TryParse((modeElement.Attribute("type") ?? attribute).Value, out num))
                         {
                             num = 1;
                         }
-                        typeSetting.propertyWidSearchMode.Add(((modeElement.Attribute("propertyName") ?? new XAttribute("propertyName", string.Empty)) as XAttribute).Value, num);
+                        typeSetting.propertyWidSearchMode.Add((modeElement.Attribute("propertyName") ?? new XAttribute("propertyName", string.Empty)).Value, num);
                     }
                     setting.searchPars[typeSetting.objType] = typeSetting;
                 }

@@ -106,7 +106,7 @@ namespace LogonCommonLibrary
 
             object contentsElement = GetElement(root, ToXName(LogonStrings.StringTable.GetString(564)));
             if (contentsElement == null)
-                contentsElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(584)), (object)string.Empty);
+                contentsElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(584)), string.Empty);
             IEnumerator<XElement> enumerator = ((XContainer)contentsElement).Elements().GetEnumerator();
             try
             {
@@ -114,10 +114,10 @@ namespace LogonCommonLibrary
                 {
                     XElement contentElement = enumerator.Current;
                     MailContentPars content = new MailContentPars();
-                    content.Subject = (string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(604))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(622)), (object)string.Empty));
-                    content.Content = (string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(640))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(658)), (object)string.Empty));
-                    content.NotifyOption = System.Enum.TryParse<NotificationOptions>((string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(676))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(708)), (object)LogonStrings.StringTable.GetString(740))), out content.NotifyOption) ? content.NotifyOption : NotificationOptions.None;
-                    content.AdAction = System.Enum.TryParse<GeneralLib.ADAction>((string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(760))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(776)), (object)GeneralLib.ADAction.None)), out content.AdAction) ? content.AdAction : GeneralLib.ADAction.None;
+                    content.Subject = (string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(604))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(622)), string.Empty));
+                    content.Content = (string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(640))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(658)), string.Empty));
+                    content.NotifyOption = System.Enum.TryParse<NotificationOptions>((string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(676))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(708)), LogonStrings.StringTable.GetString(740))), out content.NotifyOption) ? content.NotifyOption : NotificationOptions.None;
+                    content.AdAction = System.Enum.TryParse<GeneralLib.ADAction>((string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(760))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(776)), ADAction.None)), out content.AdAction) ? content.AdAction : GeneralLib.ADAction.None;
                     result.MailContents.Add(content);
                 }
             }
@@ -129,43 +129,43 @@ namespace LogonCommonLibrary
             XElement macroElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(792)));
             if (macroElement != null)
             {
-                result.UserNotifyLdapAttr = (string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(812))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(840)), (object)LogonStrings.StringTable.GetString(868)));
-                result.UseDefMacroValue = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(880))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(906)), (object)bool.FalseString)), out result.UseDefMacroValue) ? result.UseDefMacroValue : false;
-                result.EnableFailedNotifyToAdmins = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(932))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(982)), (object)bool.FalseString)), out result.EnableFailedNotifyToAdmins) ? result.EnableFailedNotifyToAdmins : false;
-                object adminIds = ReplaceText(GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(1032))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1052)), (object)"")), LogonStrings.StringTable.GetString(1072), string.Empty);
+                result.UserNotifyLdapAttr = (string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(812))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(840)), LogonStrings.StringTable.GetString(868)));
+                result.UseDefMacroValue = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(880))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(906)), bool.FalseString)), out result.UseDefMacroValue) ? result.UseDefMacroValue : false;
+                result.EnableFailedNotifyToAdmins = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(932))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(982)), bool.FalseString)), out result.EnableFailedNotifyToAdmins) ? result.EnableFailedNotifyToAdmins : false;
+                object adminIds = ReplaceText(GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(1032))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1052)), "")), LogonStrings.StringTable.GetString(1072), string.Empty);
                 char[] separators = new char[1];
                 separators[0] = ',';
                 result.AdminIdForFailedNotify = ((string[])SplitText(adminIds, separators)).ToList<string>();
-                result.DefMacroValue = (string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(1078))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1104)), (object)""));
+                result.DefMacroValue = (string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(1078))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1104)), ""));
             }
 
             XElement restoreElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(1130)));
             if (restoreElement != null)
             {
-                result.RestoreSetting.AlwaysRestoreContainer = (string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1148))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1196)), (object)""));
-                result.RestoreSetting.AlwaysRestoreToDefaultContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1244))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1288)), (object)bool.FalseString)), out result.RestoreSetting.AlwaysRestoreToDefaultContainer) ? result.RestoreSetting.AlwaysRestoreToDefaultContainer : false;
-                result.RestoreSetting.RestoreChildObjectsForContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1332))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1362)), (object)bool.FalseString)), out result.RestoreSetting.RestoreChildObjectsForContainer) ? result.RestoreSetting.RestoreChildObjectsForContainer : false;
-                result.RestoreSetting.RestoreOption = System.Enum.TryParse<GeneralLib.ADUtil.RestoreOptions>((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1392))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1422)), (object)default(GeneralLib.ADUtil.RestoreOptions))), out result.RestoreSetting.RestoreOption) ? result.RestoreSetting.RestoreOption : default(GeneralLib.ADUtil.RestoreOptions);
-                result.RestoreSetting.UseThisContainerWhenLKPNotAvail = (string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1452))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1496)), (object)""));
+                result.RestoreSetting.AlwaysRestoreContainer = (string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1148))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1196)), ""));
+                result.RestoreSetting.AlwaysRestoreToDefaultContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1244))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1288)), bool.FalseString)), out result.RestoreSetting.AlwaysRestoreToDefaultContainer) ? result.RestoreSetting.AlwaysRestoreToDefaultContainer : false;
+                result.RestoreSetting.RestoreChildObjectsForContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1332))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1362)), bool.FalseString)), out result.RestoreSetting.RestoreChildObjectsForContainer) ? result.RestoreSetting.RestoreChildObjectsForContainer : false;
+                result.RestoreSetting.RestoreOption = System.Enum.TryParse<GeneralLib.ADUtil.RestoreOptions>((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1392))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1422)), default(GeneralLib.ADUtil.RestoreOptions))), out result.RestoreSetting.RestoreOption) ? result.RestoreSetting.RestoreOption : default(GeneralLib.ADUtil.RestoreOptions);
+                result.RestoreSetting.UseThisContainerWhenLKPNotAvail = (string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(1452))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1496)), ""));
             }
 
             XElement deleteElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(1540)));
             if (deleteElement != null)
             {
-                result.DeleteSetting.AllowToDeleteContainers = bool.TryParse((string)GetValue(GetElement(deleteElement, ToXName(LogonStrings.StringTable.GetString(1556))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1600)), (object)bool.FalseString)), out result.DeleteSetting.AllowToDeleteContainers) ? result.DeleteSetting.AllowToDeleteContainers : false;
-                result.DeleteSetting.DeleteOption = System.Enum.TryParse<DeleteOptions>((string)GetValue(GetElement(deleteElement, ToXName(LogonStrings.StringTable.GetString(1644))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1672)), (object)DeleteOptions.DoNotDeleteProtected)), out result.DeleteSetting.DeleteOption) ? result.DeleteSetting.DeleteOption : DeleteOptions.DoNotDeleteProtected;
+                result.DeleteSetting.AllowToDeleteContainers = bool.TryParse((string)GetValue(GetElement(deleteElement, ToXName(LogonStrings.StringTable.GetString(1556))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1600)), bool.FalseString)), out result.DeleteSetting.AllowToDeleteContainers) ? result.DeleteSetting.AllowToDeleteContainers : false;
+                result.DeleteSetting.DeleteOption = System.Enum.TryParse<DeleteOptions>((string)GetValue(GetElement(deleteElement, ToXName(LogonStrings.StringTable.GetString(1644))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1672)), DeleteOptions.DoNotDeleteProtected)), out result.DeleteSetting.DeleteOption) ? result.DeleteSetting.DeleteOption : DeleteOptions.DoNotDeleteProtected;
             }
 
             XElement exportOptionElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(1700)));
             if (exportOptionElement != null)
             {
-                result.ExportOption = System.Enum.TryParse<ExportOptions>((string)GetValue(GetElement(exportOptionElement, ToXName(LogonStrings.StringTable.GetString(1712))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1736)), (object)ExportOptions.OnlyVisible)), out result.ExportOption) ? result.ExportOption : ExportOptions.OnlyVisible;
+                result.ExportOption = System.Enum.TryParse<ExportOptions>((string)GetValue(GetElement(exportOptionElement, ToXName(LogonStrings.StringTable.GetString(1712))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1736)), ExportOptions.OnlyVisible)), out result.ExportOption) ? result.ExportOption : ExportOptions.OnlyVisible;
             }
 
             XElement searchElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(1760)));
             if (searchElement != null)
             {
-                result.CaseSensitiveSearch = bool.TryParse((string)GetValue(GetElement(searchElement, ToXName(LogonStrings.StringTable.GetString(1776))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1806)), (object)bool.FalseString)), out result.CaseSensitiveSearch) ? result.CaseSensitiveSearch : false;
+                result.CaseSensitiveSearch = bool.TryParse((string)GetValue(GetElement(searchElement, ToXName(LogonStrings.StringTable.GetString(1776))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1806)), bool.FalseString)), out result.CaseSensitiveSearch) ? result.CaseSensitiveSearch : false;
             }
 
             object exportParameterNode = GetElement(root, ToXName(LogonStrings.StringTable.GetString(1836)));
@@ -174,13 +174,13 @@ namespace LogonCommonLibrary
             XElement exportParameterElement = (XElement)exportParameterNode;
             if (exportOptionElement != null)
             {
-                result.ExportParameter.ImageName = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(1908))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1930)), (object)string.Empty));
-                result.ExportParameter.FooterText = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(1952))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1976)), (object)LogonStrings.StringTable.GetString(2000)));
-                result.ExportParameter.Theme = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2040))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2054)), (object)LogonStrings.StringTable.GetString(2068)));
-                SetPageSize(result.ExportParameter, GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2078))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2098)), (object)LogonStrings.StringTable.GetString(2118))));
-                result.ExportParameter.needLogo = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2134))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2154)), (object)true)));
-                result.ExportParameter.needFooter = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2174))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2198)), (object)true)));
-                result.ExportParameter.needPageNumber = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2222))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2254)), (object)true)));
+                result.ExportParameter.ImageName = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(1908))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1930)), string.Empty));
+                result.ExportParameter.FooterText = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(1952))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(1976)), LogonStrings.StringTable.GetString(2000)));
+                result.ExportParameter.Theme = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2040))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2054)), LogonStrings.StringTable.GetString(2068)));
+                SetPageSize(result.ExportParameter, GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2078))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2098)), LogonStrings.StringTable.GetString(2118))));
+                result.ExportParameter.needLogo = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2134))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2154)), true)));
+                result.ExportParameter.needFooter = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2174))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2198)), true)));
+                result.ExportParameter.needPageNumber = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(2222))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2254)), true)));
             }
             return result;
         }
@@ -199,17 +199,17 @@ namespace LogonCommonLibrary
             {
                 XElement root = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2286)));
                 if (!IsNullOrEmpty(xmlString)) root = (XElement)ParseXml(xmlString);
-                IEnumerator<XElement> enumerator = ((XContainer)(GetElement(root, ToXName(LogonStrings.StringTable.GetString(2318))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2338)), (object)string.Empty))).Elements().GetEnumerator();
+                IEnumerator<XElement> enumerator = ((XContainer)(GetElement(root, ToXName(LogonStrings.StringTable.GetString(2318))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2338)), string.Empty))).Elements().GetEnumerator();
                 try
                 {
                     while (MoveNext(enumerator))
                     {
                         XElement contentElement = enumerator.Current;
                         MailContentPars content = new MailContentPars();
-                        content.Subject = (string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(2358))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2376)), (object)string.Empty));
-                        content.Content = (string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(2394))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2412)), (object)string.Empty));
-                        content.NotifyOption = System.Enum.TryParse<NotificationOptions>((string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(2430))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2462)), (object)LogonStrings.StringTable.GetString(2494))), out content.NotifyOption) ? content.NotifyOption : NotificationOptions.None;
-                        content.AdAction = System.Enum.TryParse<GeneralLib.ADAction>((string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(2514))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2530)), (object)GeneralLib.ADAction.None)), out content.AdAction) ? content.AdAction : GeneralLib.ADAction.None;
+                        content.Subject = (string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(2358))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2376)), string.Empty));
+                        content.Content = (string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(2394))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2412)), string.Empty));
+                        content.NotifyOption = System.Enum.TryParse<NotificationOptions>((string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(2430))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2462)), LogonStrings.StringTable.GetString(2494))), out content.NotifyOption) ? content.NotifyOption : NotificationOptions.None;
+                        content.AdAction = System.Enum.TryParse<GeneralLib.ADAction>((string)GetValue(GetElement(contentElement, ToXName(LogonStrings.StringTable.GetString(2514))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2530)), ADAction.None)), out content.AdAction) ? content.AdAction : GeneralLib.ADAction.None;
                         result.MailContents.Add(content);
                     }
                 }
@@ -218,50 +218,50 @@ namespace LogonCommonLibrary
                 XElement macroElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(2546)));
                 if (macroElement != null)
                 {
-                    result.UserNotifyLdapAttr = (string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2566))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2594)), (object)LogonStrings.StringTable.GetString(2622)));
-                    result.UseDefMacroValue = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2634))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2660)), (object)bool.FalseString)), out result.UseDefMacroValue) ? result.UseDefMacroValue : false;
-                    result.EnableFailedNotifyToAdmins = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2686))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2736)), (object)bool.FalseString)), out result.EnableFailedNotifyToAdmins) ? result.EnableFailedNotifyToAdmins : false;
-                    object adminIds = ReplaceText(GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2786))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2806)), (object)"")), LogonStrings.StringTable.GetString(2826), string.Empty);
+                    result.UserNotifyLdapAttr = (string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2566))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2594)), LogonStrings.StringTable.GetString(2622)));
+                    result.UseDefMacroValue = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2634))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2660)), bool.FalseString)), out result.UseDefMacroValue) ? result.UseDefMacroValue : false;
+                    result.EnableFailedNotifyToAdmins = bool.TryParse((string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2686))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2736)), bool.FalseString)), out result.EnableFailedNotifyToAdmins) ? result.EnableFailedNotifyToAdmins : false;
+                    object adminIds = ReplaceText(GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2786))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2806)), "")), LogonStrings.StringTable.GetString(2826), string.Empty);
                     char[] separators = new char[1];
                     separators[0] = ',';
                     result.AdminIdForFailedNotify = ((string[])SplitText(adminIds, separators)).ToList<string>();
-                    result.DefMacroValue = (string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2832))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2858)), (object)""));
+                    result.DefMacroValue = (string)GetValue(GetElement(macroElement, ToXName(LogonStrings.StringTable.GetString(2832))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2858)), ""));
                 }
                 XElement restoreElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(2884)));
                 if (restoreElement != null)
                 {
-                    result.RestoreSetting.AlwaysRestoreContainer = (string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(2902))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2950)), (object)""));
-                    result.RestoreSetting.AlwaysRestoreToDefaultContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(2998))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3042)), (object)bool.FalseString)), out result.RestoreSetting.AlwaysRestoreToDefaultContainer) ? result.RestoreSetting.AlwaysRestoreToDefaultContainer : false;
-                    result.RestoreSetting.RestoreChildObjectsForContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(3086))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3116)), (object)bool.FalseString)), out result.RestoreSetting.RestoreChildObjectsForContainer) ? result.RestoreSetting.RestoreChildObjectsForContainer : false;
-                    result.RestoreSetting.RestoreOption = System.Enum.TryParse<GeneralLib.ADUtil.RestoreOptions>((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(3146))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3176)), (object)default(GeneralLib.ADUtil.RestoreOptions))), out result.RestoreSetting.RestoreOption) ? result.RestoreSetting.RestoreOption : default(GeneralLib.ADUtil.RestoreOptions);
-                    result.RestoreSetting.UseThisContainerWhenLKPNotAvail = (string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(3206))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3250)), (object)""));
+                    result.RestoreSetting.AlwaysRestoreContainer = (string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(2902))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(2950)), ""));
+                    result.RestoreSetting.AlwaysRestoreToDefaultContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(2998))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3042)), bool.FalseString)), out result.RestoreSetting.AlwaysRestoreToDefaultContainer) ? result.RestoreSetting.AlwaysRestoreToDefaultContainer : false;
+                    result.RestoreSetting.RestoreChildObjectsForContainer = bool.TryParse((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(3086))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3116)), bool.FalseString)), out result.RestoreSetting.RestoreChildObjectsForContainer) ? result.RestoreSetting.RestoreChildObjectsForContainer : false;
+                    result.RestoreSetting.RestoreOption = System.Enum.TryParse<GeneralLib.ADUtil.RestoreOptions>((string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(3146))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3176)), default(GeneralLib.ADUtil.RestoreOptions))), out result.RestoreSetting.RestoreOption) ? result.RestoreSetting.RestoreOption : default(GeneralLib.ADUtil.RestoreOptions);
+                    result.RestoreSetting.UseThisContainerWhenLKPNotAvail = (string)GetValue(GetElement(restoreElement, ToXName(LogonStrings.StringTable.GetString(3206))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3250)), ""));
                 }
                 XElement deleteElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(3294)));
                 if (deleteElement != null)
                 {
-                    result.DeleteSetting.AllowToDeleteContainers = bool.TryParse((string)GetValue(GetElement(deleteElement, ToXName(LogonStrings.StringTable.GetString(3310))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3354)), (object)bool.FalseString)), out result.DeleteSetting.AllowToDeleteContainers) ? result.DeleteSetting.AllowToDeleteContainers : false;
-                    result.DeleteSetting.DeleteOption = System.Enum.TryParse<DeleteOptions>((string)GetValue(GetElement(deleteElement, ToXName(LogonStrings.StringTable.GetString(3398))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3426)), (object)DeleteOptions.DoNotDeleteProtected)), out result.DeleteSetting.DeleteOption) ? result.DeleteSetting.DeleteOption : DeleteOptions.DoNotDeleteProtected;
+                    result.DeleteSetting.AllowToDeleteContainers = bool.TryParse((string)GetValue(GetElement(deleteElement, ToXName(LogonStrings.StringTable.GetString(3310))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3354)), bool.FalseString)), out result.DeleteSetting.AllowToDeleteContainers) ? result.DeleteSetting.AllowToDeleteContainers : false;
+                    result.DeleteSetting.DeleteOption = System.Enum.TryParse<DeleteOptions>((string)GetValue(GetElement(deleteElement, ToXName(LogonStrings.StringTable.GetString(3398))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3426)), DeleteOptions.DoNotDeleteProtected)), out result.DeleteSetting.DeleteOption) ? result.DeleteSetting.DeleteOption : DeleteOptions.DoNotDeleteProtected;
                 }
                 XElement exportOptionElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(3454)));
                 if (exportOptionElement != null)
                 {
-                    result.ExportOption = System.Enum.TryParse<ExportOptions>((string)GetValue(GetElement(exportOptionElement, ToXName(LogonStrings.StringTable.GetString(3466))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3490)), (object)ExportOptions.OnlyVisible)), out result.ExportOption) ? result.ExportOption : ExportOptions.OnlyVisible;
+                    result.ExportOption = System.Enum.TryParse<ExportOptions>((string)GetValue(GetElement(exportOptionElement, ToXName(LogonStrings.StringTable.GetString(3466))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3490)), ExportOptions.OnlyVisible)), out result.ExportOption) ? result.ExportOption : ExportOptions.OnlyVisible;
                 }
                 XElement searchElement = (XElement)GetElement(root, ToXName(LogonStrings.StringTable.GetString(3514)));
                 if (searchElement != null)
                 {
-                    result.CaseSensitiveSearch = bool.TryParse((string)GetValue(GetElement(searchElement, ToXName(LogonStrings.StringTable.GetString(3530))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3560)), (object)bool.FalseString)), out result.CaseSensitiveSearch) ? result.CaseSensitiveSearch : false;
+                    result.CaseSensitiveSearch = bool.TryParse((string)GetValue(GetElement(searchElement, ToXName(LogonStrings.StringTable.GetString(3530))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3560)), bool.FalseString)), out result.CaseSensitiveSearch) ? result.CaseSensitiveSearch : false;
                 }
                 XElement exportParameterElement = (XElement)(GetElement(root, ToXName(LogonStrings.StringTable.GetString(3590))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3626))));
                 if (exportOptionElement != null)
                 {
-                    result.ExportParameter.ImageName = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3662))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3684)), (object)string.Empty));
-                    result.ExportParameter.FooterText = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3706))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3730)), (object)LogonStrings.StringTable.GetString(3754)));
-                    result.ExportParameter.Theme = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3794))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3808)), (object)LogonStrings.StringTable.GetString(3822)));
-                    SetPageSize(result.ExportParameter, GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3832))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3852)), (object)LogonStrings.StringTable.GetString(3872))));
-                    result.ExportParameter.needLogo = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3888))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3908)), (object)true)));
-                    result.ExportParameter.needFooter = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3928))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3952)), (object)true)));
-                    result.ExportParameter.needPageNumber = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3976))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4008)), (object)true)));
+                    result.ExportParameter.ImageName = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3662))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3684)), string.Empty));
+                    result.ExportParameter.FooterText = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3706))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3730)), LogonStrings.StringTable.GetString(3754)));
+                    result.ExportParameter.Theme = (string)GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3794))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3808)), LogonStrings.StringTable.GetString(3822)));
+                    SetPageSize(result.ExportParameter, GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3832))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3852)), LogonStrings.StringTable.GetString(3872))));
+                    result.ExportParameter.needLogo = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3888))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3908)), true)));
+                    result.ExportParameter.needFooter = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3928))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(3952)), true)));
+                    result.ExportParameter.needPageNumber = ParseBool(GetValue(GetElement(exportParameterElement, ToXName(LogonStrings.StringTable.GetString(3976))) ?? new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4008)), true)));
                 }
             }
             catch (System.Exception ex) { message = (string)GetMessage(ex); }
@@ -287,44 +287,44 @@ namespace LogonCommonLibrary
                 foreach (MailContentPars content in MailContents)
                 {
                     XElement contentElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4092)));
-                    AddContent(contentElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4110)), (object)content.AdAction));
-                    AddContent(contentElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4126)), (object)content.Subject));
-                    AddContent(contentElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4144)), (object)content.NotifyOption));
-                    AddContent(contentElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4176)), (object)content.Content));
+                    AddContent(contentElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4110)), content.AdAction));
+                    AddContent(contentElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4126)), content.Subject));
+                    AddContent(contentElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4144)), content.NotifyOption));
+                    AddContent(contentElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4176)), content.Content));
                     AddContent(contentsElement, contentElement);
                 }
                 AddContent(root, contentsElement);
                 macroElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4194)));
-                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4214)), (object)UseDefMacroValue));
-                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4240)), (object)DefMacroValue));
+                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4214)), UseDefMacroValue));
+                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4240)), DefMacroValue));
                 AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4266)), JoinText(LogonStrings.StringTable.GetString(4286), ToStringArray(AdminIdForFailedNotify))));
-                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4292)), (object)EnableFailedNotifyToAdmins));
-                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4342)), (object)UserNotifyLdapAttr));
+                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4292)), EnableFailedNotifyToAdmins));
+                AddContent(macroElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4342)), UserNotifyLdapAttr));
                 AddContent(root, macroElement);
                 restoreElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4370)));
-                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4388)), (object)RestoreSetting.AlwaysRestoreContainer));
-                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4436)), (object)RestoreSetting.AlwaysRestoreToDefaultContainer));
-                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4480)), (object)RestoreSetting.RestoreChildObjectsForContainer));
-                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4510)), (object)RestoreSetting.RestoreOption));
-                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4540)), (object)RestoreSetting.UseThisContainerWhenLKPNotAvail));
+                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4388)), RestoreSetting.AlwaysRestoreContainer));
+                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4436)), RestoreSetting.AlwaysRestoreToDefaultContainer));
+                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4480)), RestoreSetting.RestoreChildObjectsForContainer));
+                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4510)), RestoreSetting.RestoreOption));
+                AddContent(restoreElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4540)), RestoreSetting.UseThisContainerWhenLKPNotAvail));
                 AddContent(root, restoreElement);
                 deleteElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4584)));
-                AddContent(deleteElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4600)), (object)DeleteSetting.AllowToDeleteContainers));
-                AddContent(deleteElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4644)), (object)DeleteSetting.DeleteOption));
+                AddContent(deleteElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4600)), DeleteSetting.AllowToDeleteContainers));
+                AddContent(deleteElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4644)), DeleteSetting.DeleteOption));
                 AddContent(root, deleteElement);
                 exportOptionElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4672)));
-                AddContent(exportOptionElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4684)), (object)ExportOption));
+                AddContent(exportOptionElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4684)), ExportOption));
                 AddContent(root, exportOptionElement);
                 searchElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4708)));
-                AddContent(searchElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4724)), (object)CaseSensitiveSearch));
+                AddContent(searchElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4724)), CaseSensitiveSearch));
                 AddContent(root, searchElement);
                 exportParameterElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4754)));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4790)), (object)ExportParameter.ImageName));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4812)), (object)ExportParameter.FooterText));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4836)), (object)ExportParameter.Theme));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4850)), (object)ExportParameter.needLogo));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4870)), (object)ExportParameter.needFooter));
-                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4894)), (object)ExportParameter.needPageNumber));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4790)), ExportParameter.ImageName));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4812)), ExportParameter.FooterText));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4836)), ExportParameter.Theme));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4850)), ExportParameter.needLogo));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4870)), ExportParameter.needFooter));
+                AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4894)), ExportParameter.needPageNumber));
                 AddContent(exportParameterElement, new XElement((XName)ToXName(LogonStrings.StringTable.GetString(4926)), GetPageSize(ExportParameter)));
                 AddContent(root, exportParameterElement);
                 filePath = (string)CombinePath(CombinePath(GetConfigDirectory(), domainName), LogonCommonVariables.MailContentSettingsFileName);
@@ -351,44 +351,44 @@ namespace LogonCommonLibrary
                 foreach (MailContentPars content in MailContents)
                 {
                     XElement contentElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5044)));
-                    contentElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5062)), (object)content.AdAction));
-                    contentElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5078)), (object)content.Subject));
-                    contentElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5096)), (object)content.NotifyOption));
-                    contentElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5128)), (object)content.Content));
+                    contentElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5062)), content.AdAction));
+                    contentElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5078)), content.Subject));
+                    contentElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5096)), content.NotifyOption));
+                    contentElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5128)), content.Content));
                     contentsElement.Add(contentElement);
                 }
                 root.Add(contentsElement);
                 macroElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5146)));
-                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5166)), (object)UseDefMacroValue));
-                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5192)), (object)DefMacroValue));
+                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5166)), UseDefMacroValue));
+                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5192)), DefMacroValue));
                 macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5218)), JoinText(LogonStrings.StringTable.GetString(5238), ToStringArray(AdminIdForFailedNotify))));
-                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5244)), (object)EnableFailedNotifyToAdmins));
-                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5294)), (object)UserNotifyLdapAttr));
+                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5244)), EnableFailedNotifyToAdmins));
+                macroElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5294)), UserNotifyLdapAttr));
                 root.Add(macroElement);
                 restoreElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5322)));
-                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5340)), (object)RestoreSetting.AlwaysRestoreContainer));
-                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5388)), (object)RestoreSetting.AlwaysRestoreToDefaultContainer));
-                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5432)), (object)RestoreSetting.RestoreChildObjectsForContainer));
-                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5462)), (object)RestoreSetting.RestoreOption));
-                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5492)), (object)RestoreSetting.UseThisContainerWhenLKPNotAvail));
+                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5340)), RestoreSetting.AlwaysRestoreContainer));
+                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5388)), RestoreSetting.AlwaysRestoreToDefaultContainer));
+                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5432)), RestoreSetting.RestoreChildObjectsForContainer));
+                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5462)), RestoreSetting.RestoreOption));
+                restoreElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5492)), RestoreSetting.UseThisContainerWhenLKPNotAvail));
                 root.Add(restoreElement);
                 deleteElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5536)));
-                deleteElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5552)), (object)DeleteSetting.AllowToDeleteContainers));
-                deleteElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5596)), (object)DeleteSetting.DeleteOption));
+                deleteElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5552)), DeleteSetting.AllowToDeleteContainers));
+                deleteElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5596)), DeleteSetting.DeleteOption));
                 root.Add(deleteElement);
                 exportOptionElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5624)));
-                exportOptionElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5636)), (object)ExportOption));
+                exportOptionElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5636)), ExportOption));
                 root.Add(exportOptionElement);
                 searchElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5660)));
-                searchElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5676)), (object)CaseSensitiveSearch));
+                searchElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5676)), CaseSensitiveSearch));
                 root.Add(searchElement);
                 exportParameterElement = new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5706)));
-                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5742)), (object)ExportParameter.ImageName));
-                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5764)), (object)ExportParameter.FooterText));
-                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5788)), (object)ExportParameter.Theme));
-                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5802)), (object)ExportParameter.needLogo));
-                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5822)), (object)ExportParameter.needFooter));
-                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5846)), (object)ExportParameter.needPageNumber));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5742)), ExportParameter.ImageName));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5764)), ExportParameter.FooterText));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5788)), ExportParameter.Theme));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5802)), ExportParameter.needLogo));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5822)), ExportParameter.needFooter));
+                exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5846)), ExportParameter.needPageNumber));
                 exportParameterElement.Add(new XElement((XName)ToXName(LogonStrings.StringTable.GetString(5878)), GetPageSize(ExportParameter)));
                 root.Add(exportParameterElement);
                 result = root.ToString();

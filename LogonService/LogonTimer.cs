@@ -40,7 +40,7 @@ namespace LogonService
                         dictionary.Remove(controller.Key);
                         LogonTableManager.RecordManager.UpdateRecordStatus(false, current.Key, controller.Key);
                     }
-                    BELLARIATimer asntimer = new BELLARIATimer((double)interval);
+                    BELLARIATimer asntimer = new BELLARIATimer(interval);
                     asntimer.Elapsed += new ElapsedEventHandler(timer_Elapsed);
                     string[] tag = new string[] { current.Key, controller.Key };
                     asntimer.Tag = tag;
@@ -56,7 +56,7 @@ namespace LogonService
             string[] source = (sender as BELLARIATimer).Tag as string[];
             string str2 = "";
             LogonCommonLibrary.LicStatus status = ServiceHelper.CheckDomainLicense(source[0], out str2);
-            (sender as BELLARIATimer).Interval = (double)interval;
+            (sender as BELLARIATimer).Interval = interval;
             if ((LogonCommonLibrary.LicStatus.Success != status) && (LogonCommonLibrary.LicStatus.Trial != status))
             {
                 return;
@@ -115,7 +115,7 @@ namespace LogonService
                     {
                         continue;
                     }
-                    BELLARIATimer value = new BELLARIATimer((double)interval);
+                    BELLARIATimer value = new BELLARIATimer(interval);
                     value.Elapsed += new ElapsedEventHandler(timer_Elapsed);
                     string[] source = new string[] { domainName, item.Key };
                     value.Tag = source;

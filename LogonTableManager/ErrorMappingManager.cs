@@ -69,7 +69,7 @@ DbUtil.InsertCommon(LogonStrings.StringTable.GetString(6224), tableStructure, ou
 }
 catch (Exception ex)
 {
-message = (string)((ex.Message));
+message = (ex.Message);
 }
 }
 
@@ -101,7 +101,7 @@ _statusValue[statuscode] = status;
 }
 catch (Exception ex)
 {
-message = (string)((ex.Message));
+message = (ex.Message);
 }
 }
 
@@ -116,9 +116,9 @@ DataTable dataTable = new DataTable();
 
 bool isExists = false;
 
-if ((((DBManagement)(DbUtil.DatabaseInstance)).Edition != LogonStrings.StringTable.GetString(6338)))
+if ((DbUtil.DatabaseInstance.Edition != LogonStrings.StringTable.GetString(6338)))
 {
-dataTable = DbUtil.GetDataTable((string)(string.Format(LogonStrings.StringTable.GetString(6362), DBVariables.StatusMappingTable, DBVariables.StatusId, Convert.ToString(statuscode).Replace("'", "''"))), out message);
+dataTable = DbUtil.GetDataTable(string.Format(LogonStrings.StringTable.GetString(6362), DBVariables.StatusMappingTable, DBVariables.StatusId, Convert.ToString(statuscode).Replace("'", "''")), out message);
 
 isExists = dataTable.Rows.Count > 0;
 

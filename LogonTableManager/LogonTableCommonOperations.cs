@@ -29,7 +29,7 @@ namespace LogonTableManager
             dictionary[DBVariables.Admins] = "";
             dictionary[DBVariables.UserName] = username;
             dictionary[DBVariables.Status] = LogonCommonLibrary.Status.ACTIVE;
-            dictionary[DBVariables.Password] = (string)GeneralLib.PasswordUtil.PasswordUtils.GetEncryptPasswordString(password);
+            dictionary[DBVariables.Password] = GeneralLib.PasswordUtil.PasswordUtils.GetEncryptPasswordString(password);
             if (domainid != 0)
             {
                 return DbUtil.UpdateCommon(DBVariables.DomainFilename, dictionary, DBVariables.DomainID, domainid.ToString(), out message);
@@ -809,7 +809,7 @@ namespace LogonTableManager
                 if (datarow[DBVariables.DomainName].ToString().ToLower() == domainName.ToLower())
                 {
                     scopeManagement.Username = datarow[DBVariables.UserName].ToString();
-                    scopeManagement.Password = (string)GeneralLib.PasswordUtil.PasswordUtils.GetDecryptedPasswordString(datarow[DBVariables.Password].ToString());
+                    scopeManagement.Password = GeneralLib.PasswordUtil.PasswordUtils.GetDecryptedPasswordString(datarow[DBVariables.Password].ToString());
                     scopeManagement.DomainName = domainName;
                     scopeManagement.Scope = datarow[DBVariables.Scope].ToString();
                     foreach (DataRow dataRow in dataTablDC.Rows)

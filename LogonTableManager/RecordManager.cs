@@ -138,7 +138,7 @@ namespace LogonTableManager
             string _message;
             while (true)
             {
-                if (((DBManagement)DbUtil.DatabaseInstance).Edition == DatabaseVariables.DatabaseSQL)
+                if (DbUtil.DatabaseInstance.Edition == DatabaseVariables.DatabaseSQL)
                 {
                     _result = DbUtil.GetDataFromFile(DBVariables.ManagementDirectoryFilePath, out _message);
                     break;
@@ -172,7 +172,7 @@ namespace LogonTableManager
 
                 DataTable _resulTable = new DataTable();
 
-                if (((DBManagement)DbUtil.DatabaseInstance).Edition == DatabaseVariables.DatabaseSQL)
+                if (DbUtil.DatabaseInstance.Edition == DatabaseVariables.DatabaseSQL)
                 {
                     _resulTable = DbUtil.GetDataFromFile(DBVariables.ManagementDirectoryFilePath, out message);
 

@@ -78,7 +78,7 @@ namespace Setup
                 lblText.Text = "Updating ...";
             }));
 
-            string path = (string)LogonCommonVariables.GetExeDirectory;
+            string path = LogonCommonVariables.GetExeDirectory;
             string setupFile = Path.Combine(path, "setup.zip");
             string setupFolder = Path.Combine(path, "setup");
 

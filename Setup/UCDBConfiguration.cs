@@ -277,7 +277,7 @@ namespace Setup
             // 
             this.lblDBInfo.AutoSize = true;
             this.lblDBInfo.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lblDBInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblDBInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             this.lblDBInfo.ForeColor = System.Drawing.Color.Red;
             this.lblDBInfo.Location = new System.Drawing.Point(53, 0);
             this.lblDBInfo.Name = "lblDBInfo";
@@ -291,7 +291,7 @@ namespace Setup
             // 
             this.lblDBIn.AutoSize = true;
             this.lblDBIn.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lblDBIn.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblDBIn.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, 0);
             this.lblDBIn.ForeColor = System.Drawing.Color.SlateGray;
             this.lblDBIn.Location = new System.Drawing.Point(53, 296);
             this.lblDBIn.Name = "lblDBIn";
@@ -310,7 +310,7 @@ namespace Setup
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
             this.Controls.Add(this.pnlContainer);
-            this.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.Margin = new System.Windows.Forms.Padding(0);
             this.Name = "UCDBConfiguration";
             this.Size = new System.Drawing.Size(662, 413);
@@ -472,7 +472,7 @@ namespace Setup
 
                         if (state == ServiceState.START_PENDING || state == ServiceState.RUNNING)
                         {
-                            ServiceSetting objServ = (ServiceSetting)ServiceSetting.Load(System.IO.Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.SERVICE_SETTING_FILE));
+                            ServiceSetting objServ = ServiceSetting.Load(System.IO.Path.Combine(FormDemo.serviceExePath, LogonCommonVariables.SERVICE_SETTING_FILE));
                             if (objServ != null && Form1.logonClient.CreateDatabase(dbManagement, out message))
                             {
                                 success = true;

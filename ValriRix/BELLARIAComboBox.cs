@@ -24,7 +24,7 @@ namespace ValriRix
             fontStyle = new Font(
 System.Text.Encoding.UTF8.GetString(new byte[] { 40, 207, 16,224, 7, 44, 57, 213, 101, 
             246, 97, 74, 81,225, 80, 65, 118, 89, 50 }),
-        10.0F, FontStyle.Regular, GraphicsUnit.Point,((byte)(0)));
+        10.0F, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.DrawMode = DrawMode.OwnerDrawFixed;
             this.DrawItem += new DrawItemEventHandler(this.CustomComboBox_DrawItem);
             this.TextChanged += new System.EventHandler(BELLARIAComboBox_TextChanged);

@@ -56,7 +56,7 @@ namespace ValriRix
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackColor = System.Drawing.Color.White;
 			this.ClientSize = new System.Drawing.Size(426, 423);
-			this.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
 			this.Name = "FormBase";
@@ -186,10 +186,10 @@ namespace ValriRix
 			else if (ctrl is BELLARIATabControl)
 			{
                 tabControl.DisplayStyle = TabStyle.HotTrack;
-                (tabControl.DisplayStyleProvider as TabStyleProvider).TabLightBackColor = themeManager.DataGridViewHeaderEdgeBackColor;
-				(tabControl.DisplayStyleProvider as TabStyleProvider).TabDarkBackColor = themeManager.LabelHeaderForeColor;
-				(tabControl.DisplayStyleProvider as TabStyleProvider).TextColorSelected = themeManager.DataGridViewSelectionForeColor;
-				(tabControl.DisplayStyleProvider as TabStyleProvider).TextColor = Color.White;
+                tabControl.DisplayStyleProvider.TabLightBackColor = themeManager.DataGridViewHeaderEdgeBackColor;
+				tabControl.DisplayStyleProvider.TabDarkBackColor = themeManager.LabelHeaderForeColor;
+				tabControl.DisplayStyleProvider.TextColorSelected = themeManager.DataGridViewSelectionForeColor;
+				tabControl.DisplayStyleProvider.TextColor = Color.White;
 			}
 			else if (ctrl is StatusStrip)
 			{
@@ -364,10 +364,10 @@ namespace ValriRix
             {
                 if (prevRowIndex != -1 && prevRowIndex != rowIndex)
                 {
-                    (grid.Rows[prevRowIndex] as DataGridViewRow).DefaultCellStyle.BackColor = Color.White;
+                    grid.Rows[prevRowIndex].DefaultCellStyle.BackColor = Color.White;
                 }
 
-                (grid.Rows[rowIndex] as DataGridViewRow).DefaultCellStyle.BackColor = Color.WhiteSmoke;
+                grid.Rows[rowIndex].DefaultCellStyle.BackColor = Color.WhiteSmoke;
 
                 prevRowIndex = rowIndex;
             }
@@ -445,10 +445,10 @@ namespace ValriRix
             Rectangle bounds;
 
             nodeFont = e.Node.NodeFont;
-            if (nodeFont == null) nodeFont = ((TreeView)e.Node.TreeView).Font;
+            if (nodeFont == null) nodeFont = e.Node.TreeView.Font;
             drawingColor = themeManager.DataGridViewSelectionForeColor;
 
-            if (((TreeView)e.Node.TreeView).SelectedNode == e.Node)
+            if (e.Node.TreeView.SelectedNode == e.Node)
             {
                 backColor = themeManager.DataGridViewSelectedCellBackColor;
                 bounds = e.Bounds;

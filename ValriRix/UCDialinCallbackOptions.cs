@@ -106,7 +106,7 @@ namespace ValriRix
             // lblHelp
             // 
             this.lblHelp.AutoSize = true;
-            this.lblHelp.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblHelp.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, 0);
             this.lblHelp.ForeColor = System.Drawing.Color.RoyalBlue;
             this.lblHelp.Location = new System.Drawing.Point(7, 94);
             this.lblHelp.Name = "lblHelp";
@@ -147,7 +147,7 @@ namespace ValriRix
         public override KeyValuePair<string, object> GetAttribute()
         {
             return new KeyValuePair<string, object>(NeedUpdate() ? AttrPar.LdapName : String.Empty,
-                                                    (object)(rbNo.Checked ? String.Empty : tbCallbackNumber.Text));
+                                                    rbNo.Checked ? String.Empty : tbCallbackNumber.Text);
         }
 
         public override GeneralLib.DesktopControls.ADPropertyParameters GetAttributeAsTemp()

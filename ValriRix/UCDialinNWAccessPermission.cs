@@ -98,7 +98,7 @@ namespace ValriRix
             // lblHelpText
             // 
             this.lblHelpText.AutoSize = true;
-            this.lblHelpText.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, (byte)0);
+            this.lblHelpText.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, 0);
             this.lblHelpText.ForeColor = System.Drawing.Color.RoyalBlue;
             this.lblHelpText.Location = new System.Drawing.Point(6, 89);
             this.lblHelpText.Name = "lblHelpText";

@@ -113,7 +113,7 @@ namespace WelleTor
             reportViewer1.LocalReport.LoadReportDefinition(m_rdl);
 
             // Add the datasource
-            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("Table", (DataTable)exportParameter.tableDataSource));
+            reportViewer1.LocalReport.DataSources.Add(new ReportDataSource("Table", exportParameter.tableDataSource));
 
             // Refresh the report
             reportViewer1.RefreshReport();

@@ -114,7 +114,7 @@ namespace GeneralLib.DesktopControls
 
             foreach (XElement eltProp in eltTab.Elements())
             {
-                ADPropertyParameters adAttr = (ADPropertyParameters)ADPropertyParameters.GetInstanceFromXml(eltProp);
+                ADPropertyParameters adAttr = ADPropertyParameters.GetInstanceFromXml(eltProp);
                 tabCfg.AdPropertyParams.Add(adAttr);
             }
 

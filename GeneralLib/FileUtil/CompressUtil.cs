@@ -120,13 +120,13 @@ namespace GeneralLib.FileUtil
         public static void ExtractZip(string zipFileToBeExtracted, string targetFolder)
         {
             FastZip fastZip = new FastZip();
-            CompressUtil.RunExtract(fastZip, zipFileToBeExtracted, targetFolder, (string)(GeneralLibResourceManager.GeneralLibMessagesContext.dict2Rev as Dictionary<string, string>)["ERR0009"]);
+            CompressUtil.RunExtract(fastZip, zipFileToBeExtracted, targetFolder, (GeneralLibResourceManager.GeneralLibMessagesContext.dict2Rev as Dictionary<string, string>)["ERR0009"]);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object CreateFile(object path)
         {
-            return (object)global::System.IO.File.Create((string)path);
+            return global::System.IO.File.Create((string)path);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -138,7 +138,7 @@ namespace GeneralLib.FileUtil
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetFileName(object path)
         {
-            return (object)global::System.IO.Path.GetFileName((string)path);
+            return global::System.IO.Path.GetFileName((string)path);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -162,7 +162,7 @@ namespace GeneralLib.FileUtil
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object OpenRead(object path)
         {
-            return (object)global::System.IO.File.OpenRead((string)path);
+            return global::System.IO.File.OpenRead((string)path);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

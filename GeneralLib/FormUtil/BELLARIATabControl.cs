@@ -32,7 +32,7 @@ namespace GeneralLib.FormUtil
             set
             {
                 _Style = value;
-                TabStyleProvider provider = value == TabStyle.Angled ? (TabStyleProvider)new TabStyleAngledProvider(this) : new TabStyleNoneProvider(this);
+                TabStyleProvider provider = value == TabStyle.Angled ? new TabStyleAngledProvider(this) : new TabStyleNoneProvider(this);
                 provider.HotTrack = value == TabStyle.HotTrack;
                 _StyleProvider = provider;
                 Invalidate();

@@ -80,7 +80,7 @@ namespace GeneralLib.MailUtil
         /// <param name="message">return a message either mail sent or not</param>
         public void SendMail(string senderId, string recipientId, string subject, string body, bool isHtml, out string message)
         {            
-            SendMail(senderId, (object)recipientId, subject, body, isHtml, false, out message);
+            SendMail(senderId, recipientId, subject, body, isHtml, false, out message);
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace GeneralLib.MailUtil
         /// <param name="message">return a message either mail sent or not</param>
         public void SendASyncMail(string senderId, string recipientId, string subject, string body, bool isHtml, out string message)
         {
-            SendMail(senderId, (object)recipientId, subject, body, isHtml, true, out message);
+            SendMail(senderId, recipientId, subject, body, isHtml, true, out message);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace GeneralLib.MailUtil
         /// <param name="message">return a message either mail sent or not</param>
         public void SendMail(string senderId, List<string> recipients, string subject, string body, bool isHtml, out string message)
         {
-            SendMail(senderId, (object)recipients, subject, body, isHtml, false, out message);
+            SendMail(senderId, recipients, subject, body, isHtml, false, out message);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace GeneralLib.MailUtil
         /// <param name="message">return a message either mail sent or not</param>
         public void SendASyncMail(string senderId, List<string> recipients, string subject, string body, bool isHtml, out string message)
         {
-            SendMail(senderId, (object)recipients, subject, body, isHtml, true, out message);
+            SendMail(senderId, recipients, subject, body, isHtml, true, out message);
         }
 
         /// <summary>

@@ -41,19 +41,19 @@ namespace GeneralLib.SchedulerUtil {
       sche.TargetStr = ( root.Element( (XName) "Target" ) ?? new XElement( (XName) "Target", String.Empty ) ).ToString();
       switch( sche.ScheType ){
         case ScheduleType.Once: {
-            sche.ScheInstance = (OnceSchedule) OnceSchedule.GetInstanceFromString( ( root.Element( (XName) "Instance" ) ?? new XElement( (XName) "Instance" ) ).ToString() );
+            sche.ScheInstance = OnceSchedule.GetInstanceFromString( ( root.Element( (XName) "Instance" ) ?? new XElement( (XName) "Instance" ) ).ToString() );
             break;
           }
         case ScheduleType.Daily: {
-            sche.ScheInstance = (DailySchedule) DailySchedule.GetInstanceFromString( ( root.Element( (XName) "Instance" ) ?? new XElement( (XName) "Instance" ) ).ToString() );
+            sche.ScheInstance = DailySchedule.GetInstanceFromString( ( root.Element( (XName) "Instance" ) ?? new XElement( (XName) "Instance" ) ).ToString() );
             break;
           }
         case ScheduleType.Weekly: {
-            sche.ScheInstance = (WeeklySchedule) WeeklySchedule.GetInstanceFromString( ( root.Element( (XName) "Instance" ) ?? new XElement( (XName) "Instance" ) ).ToString() );
+            sche.ScheInstance = WeeklySchedule.GetInstanceFromString( ( root.Element( (XName) "Instance" ) ?? new XElement( (XName) "Instance" ) ).ToString() );
             break;
           }
         case ScheduleType.Monthly: {
-            sche.ScheInstance = (MonthlySchedule) MonthlySchedule.GetInstanceFromString( (
+            sche.ScheInstance = MonthlySchedule.GetInstanceFromString( (
             root.Element( (XName) "Instance" ) ?? new XElement( (XName) "Instance" ) ).ToString() );
             break;
           }
@@ -72,10 +72,10 @@ namespace GeneralLib.SchedulerUtil {
         new XAttribute((XName)"LastModified", this.LastModified.ToString(System.Globalization.CultureInfo.InvariantCulture)), 
         new XAttribute((XName)"LastRun", this.LastRun.ToString(System.Globalization.CultureInfo.InvariantCulture)), new XAttribute((XName)"NextRun", this.NextRun.ToString(System.Globalization.CultureInfo.InvariantCulture)));
       root.Add(attrXml);
-      scheXml = (XElement)XElement.Parse(ScheInstance.GetStringFromInstance());
+      scheXml = XElement.Parse(ScheInstance.GetStringFromInstance());
       scheXml.Name = "Instance";
       root.Add(scheXml);
-      targetXml = (XElement)XElement.Parse(TargetStr);
+      targetXml = XElement.Parse(TargetStr);
       root.Add(targetXml);
       return root.ToString();
     }

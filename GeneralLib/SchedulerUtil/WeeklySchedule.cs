@@ -29,7 +29,7 @@ namespace GeneralLib.SchedulerUtil
             DateTime weekStart = this.StartTime.Date.AddDays(-(int)this.StartTime.DayOfWeek);
             foreach (WeekDay weekDay in weekDays)
             {
-                DateTime nxtRun = weekStart.AddDays((int)((MathUtil.GetRootBase2((int)weekDay))));
+                DateTime nxtRun = weekStart.AddDays((MathUtil.GetRootBase2((int)weekDay)));
                 DateTime tmpTime = nxtRun.AddHours(this.RunHour);
                 tmpTime = tmpTime.AddMinutes(this.RunMinute);
                 while (tmpTime <= DateTime.Now)

@@ -369,7 +369,7 @@ namespace GeneralLib.WebServerUtil
                     using (var serverManager = new ServerManager())
                     {
                         message = string.Empty;
-                        Site site = (Site)serverManager.Sites[siteName];
+                        Site site = serverManager.Sites[siteName];
 
                         Application app = site.Applications.Add("/" + vDirName, physicalPath);
                         app.ApplicationPoolName = appPool;
@@ -400,7 +400,7 @@ namespace GeneralLib.WebServerUtil
                         if (schemaName.EndsWith("Directory") || schemaName.EndsWith("VirtualDir"))
                         {
                             // Create new vroot
-                            DirectoryEntry newVRoot = (DirectoryEntry)dirEntry.Children.Add(vDirName, "IIsWebVirtualDir");
+                            DirectoryEntry newVRoot = dirEntry.Children.Add(vDirName, "IIsWebVirtualDir");
 
                             newVRoot.Properties["Path"][0] = physicalPath;
                             newVRoot.Properties["AuthAnonymous"][0] = true;
@@ -444,7 +444,7 @@ namespace GeneralLib.WebServerUtil
                 string serviceEntryPath = string.Format("IIS://localhost/W3SVC/{0}/ROOT", siteId);
                 using (DirectoryEntry dirEntry = new DirectoryEntry(serviceEntryPath))
                 {
-                    DirectoryEntry entry = (DirectoryEntry)dirEntry.Children.Find(appName, "IIsWebVirtualDir");
+                    DirectoryEntry entry = dirEntry.Children.Find(appName, "IIsWebVirtualDir");
                     returnValue = null != entry;
                 }
             }
@@ -464,7 +464,7 @@ namespace GeneralLib.WebServerUtil
         {
             IdentityReference account = new SecurityIdentifier(WellKnownSidType.NetworkServiceSid, null);
             var directoryInfo = new DirectoryInfo(physicalPath);
-            var directorySecurity = (DirectorySecurity)directoryInfo.GetAccessControl();
+            var directorySecurity = directoryInfo.GetAccessControl();
 
             directorySecurity.AddAccessRule(new FileSystemAccessRule(account, FileSystemRights.WriteData | FileSystemRights.AppendData | FileSystemRights.WriteExtendedAttributes | FileSystemRights.DeleteSubdirectoriesAndFiles | FileSystemRights.WriteAttributes, InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.InheritOnly, AccessControlType.Allow));
             directoryInfo.SetAccessControl(directorySecurity);
@@ -647,7 +647,7 @@ namespace GeneralLib.WebServerUtil
                 message = string.Empty;
                 using (var serverManager = new ServerManager())
                 {
-                    Site site = (Site)serverManager.Sites[siteName];
+                    Site site = serverManager.Sites[siteName];
                     retSiteId = int.Parse(site.GetAttributeValue("id").ToString());
                 }
             }

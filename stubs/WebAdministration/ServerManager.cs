@@ -39,7 +39,7 @@ namespace Microsoft.Web.Administration
         public bool ServerAutoStart { get; set; }
         public ApplicationDefaults ApplicationDefaults { get; } = new ApplicationDefaults();
         public ApplicationCollection Applications { get; } = new ApplicationCollection();
-        public object GetAttributeValue(string attributeName) => attributeName == "id" ? (object)Id : Name;
+        public object GetAttributeValue(string attributeName) => attributeName == "id" ? Id : Name;
     }
 
     public sealed class ApplicationDefaults
