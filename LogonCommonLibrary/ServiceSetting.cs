@@ -35,7 +35,7 @@ namespace LogonCommonLibrary
             {
                 XElement root = XElement.Load(filePath);
                 setting = new ServiceSetting();
-                setting.TcpPort = Int32.Parse(root.Element((XName)portElt)?.Value ?? "8880");
+                setting.TcpPort = Int32.Parse(root.Element((XName)portElt)?.Value ?? LogonCommonVariables.DefaultTcpPort.ToString());
                 setting.StartUpApp = root.Element((XName)startupappElt)?.Value ?? "";
                 setting.Host = root.Element((XName)hostELt)?.Value ?? "";
             }
@@ -48,7 +48,7 @@ namespace LogonCommonLibrary
         }
         public ServiceSetting()
         {
-            TcpPort = 8880;
+            TcpPort = LogonCommonVariables.DefaultTcpPort;
         }
     }
 }
