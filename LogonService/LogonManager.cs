@@ -1335,7 +1335,8 @@ namespace LogonService
             try
             {
 
-                foreach (string domain in DomainAndControllerManager.GetAllDomain(out message))
+                // The domain of exactly that name first, so that no child domain whose name contains it is taken instead.
+                foreach (string domain in DomainAndControllerManager.GetAllDomain(out message).OrderBy(d => !d.Equals(domainName, StringComparison.InvariantCultureIgnoreCase)))
                 {
                     if (domainName.Equals(domain, StringComparison.InvariantCultureIgnoreCase))
                     {
@@ -1343,7 +1344,7 @@ namespace LogonService
                         break;
                     }
 
-                    if (domainName.Equals(domain, StringComparison.InvariantCultureIgnoreCase) || domain.ToLower().Contains(domainName.ToLower()))
+                    if (domain.ToLower().Contains(domainName.ToLower()))
                     {
                         domainName = domain;
                     }

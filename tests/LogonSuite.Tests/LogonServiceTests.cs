@@ -96,8 +96,9 @@ namespace LogonSuite.Tests
         public void AdministratorIsCheckedInTheDomainNamedNotInAChildDomain()
         {
             string message;
-            Assert.True(client.InsertDomain("corp.local", "dc=corp,dc=local", "alice", "pw", new Dictionary<string, bool>(), out message), message);
             Assert.True(client.InsertDomain("sub.corp.local", "dc=sub,dc=corp,dc=local", "bob", "pw", new Dictionary<string, bool>(), out message), message);
+            Assert.True(client.InsertDomain("corp.local", "dc=corp,dc=local", "alice", "pw", new Dictionary<string, bool>(), out message), message);
+            Assert.True(client.InsertDomain("lab.corp.local", "dc=lab,dc=corp,dc=local", "carol", "pw", new Dictionary<string, bool>(), out message), message);
             try
             {
                 Assert.True(client.UserExistInAdmins("alice", "corp.local", out message), message);
@@ -105,6 +106,7 @@ namespace LogonSuite.Tests
             }
             finally
             {
+                client.DeleteDomain("lab.corp.local", true, true, out message);
                 client.DeleteDomain("sub.corp.local", true, true, out message);
                 client.DeleteDomain("corp.local", true, true, out message);
             }
