@@ -523,6 +523,8 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
             {
 
                 MailContentSettings settingsObject = MailContentSettings.GetObjectFromXmlString(LogonCommonMethods.LoadSettings(Path.Combine(GlobalVariables.ConnectedDomain, LogonCommonVariables.MailContentSettingsFileName)), out message);
+                // A negated condition keeps a row only when no column has the keyword.
+                bool negated = condition.ToLower() == "notcontains" || condition.ToLower() == "notequals";
                 foreach (DataRow row in logonFailureData.Rows)
                 {
                     bool stringVal = false;
@@ -551,7 +553,7 @@ inner join {21}  on {21}.{24} = {13}.{24}) as LogonFailureData where {22}='{23}'
                                 stringVal = !cellValue.Equals(keyword, comparison);
                                 break;
                         }
-                        if (stringVal != (condition.ToLower() == "notcontains" || condition.ToLower() == "notequals")) break;
+                        if (stringVal != negated) break;
                     }
                     if (stringVal) result.ImportRow(row);
                 }

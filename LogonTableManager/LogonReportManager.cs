@@ -440,6 +440,8 @@ namespace LogonTableManager
                 }
 
                 MailContentSettings mailContentSettings = MailContentSettings.GetObjectFromXmlString(LogonCommonMethods.LoadSettings(Path.Combine(GlobalVariables.ConnectedDomain, LogonCommonVariables.MailContentSettingsFileName)), out message);
+                // A negated condition keeps a row only when no column has the keyword.
+                bool negated = condition.ToLower() == "notcontains" || condition.ToLower() == "notequals";
                 foreach (DataRow dr in logonData.Rows)
                 {
                     bool isMatch = false;
@@ -529,7 +531,7 @@ namespace LogonTableManager
                                     break;
                             }
                         }
-                        if (isMatch != (condition.ToLower() == "notcontains" || condition.ToLower() == "notequals"))
+                        if (isMatch != negated)
                             break;
                     }
                     if (isMatch)
