@@ -67,27 +67,27 @@ namespace ValriRix
 
 			switch (attr.Value.ToString())
 			{
-				case "-2147483646":
+				case "-2147483644":
 					rbDomainLocal.Checked = true;
+					rbSecurity.Checked = true;
+					break;
+				case "4":
+					rbDomainLocal.Checked = true;
+					rbDist.Checked = true;
+					break;
+				case "-2147483646":
+					rbGlobal.Checked = true;
 					rbSecurity.Checked = true;
 					break;
 				case "2":
-					rbDomainLocal.Checked = true;
-					rbDist.Checked = true;
-					break;
-				case "2147483650":
 					rbGlobal.Checked = true;
-					rbSecurity.Checked = true;
+					rbDist.Checked = true;
 					break;
 				case "-2147483640":
-					rbGlobal.Checked = true;
-					rbDist.Checked = true;
-					break;
-				case "8":
 					rbUniversal.Checked = true;
 					rbSecurity.Checked = true;
 					break;
-				case "2147483656":
+				case "8":
 					rbUniversal.Checked = true;
 					rbDist.Checked = true;
 					break;
