@@ -147,7 +147,7 @@ namespace ValriRix
         public override KeyValuePair<string, object> GetAttribute()
         {
             return new KeyValuePair<string, object>(NeedUpdate() ? AttrPar.LdapName : String.Empty,
-                                                    rbNo.Checked ? String.Empty : tbCallbackNumber.Text);
+                                                    rbAlways.Checked ? tbCallbackNumber.Text : String.Empty);
         }
 
         public override GeneralLib.DesktopControls.ADPropertyParameters GetAttributeAsTemp()
