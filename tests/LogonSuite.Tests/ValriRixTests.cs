@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using GeneralLib.DesktopControls;
 using GeneralLib.Export;
 using ValriRix;
 using Xunit;
@@ -64,6 +65,29 @@ namespace LogonSuite.Tests
             {
                 Application.ThreadException -= handler;
                 FormBase.themeManager = new BELLARIAThemeManager(BELLARIAThemes.Default);
+            }
+        }
+
+        [Fact]
+        public void AttributeEditorsGiveBackWhatTheyShow()
+        {
+            foreach (GroupType scope in new[] { GroupType.DomainLocal, GroupType.Global, GroupType.Universal })
+                foreach (GroupType type in new[] { GroupType.Security, (GroupType)0 })
+                    using (UCGroupType groupType = new UCGroupType())
+                    {
+                        string value = ((int)(scope | type)).ToString();
+                        groupType.LoadAttribute(new ADPropertyParameters { LdapName = "groupType", DisplayName = "Group", Value = value });
+                        Assert.Equal(value, groupType.GetAttribute().Value);
+                    }
+
+            using (UCDialinCallbackOptions callback = new UCDialinCallbackOptions())
+            {
+                callback.LoadAttribute(new ADPropertyParameters { LdapName = "msRADIUSCallbackNumber", DisplayName = "Callback", Editable = true });
+                callback.Controls.Find("tbCallbackNumber", true)[0].Text = "5550100";
+                ((RadioButton)callback.Controls.Find("rbAlways", true)[0]).Checked = true;
+                Assert.Equal("5550100", callback.GetAttribute().Value);
+                ((RadioButton)callback.Controls.Find("rbSet", true)[0]).Checked = true;
+                Assert.Equal(string.Empty, callback.GetAttribute().Value);
             }
         }
 
