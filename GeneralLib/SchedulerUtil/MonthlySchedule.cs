@@ -49,7 +49,8 @@ namespace GeneralLib.SchedulerUtil
             {
                 tempMilliSeconds = GetIntervalByNumber(Months, out nextRun);
             }
-            
+            if (nextRun > EndTime)
+                status = ScheduleStatus.Expired;
             return tempMilliSeconds;
         }
         private double GetIntervalByNumber(List<int>months, out DateTime scheduledTime)

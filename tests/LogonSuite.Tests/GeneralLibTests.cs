@@ -58,6 +58,9 @@ namespace LogonSuite.Tests
 
             new DailySchedule(1, 0, 8, DateTime.Today.AddDays(-10), DateTime.Today.AddDays(-1)).GetNextRun(out next, out status);
             Assert.Equal(ScheduleStatus.Expired, status);
+
+            new MonthlySchedule(4095, new List<int> { 1 }, 0, 0, DateTime.Today.AddYears(-1), DateTime.Today.AddDays(-1)).GetNextRun(out next, out status);
+            Assert.Equal(ScheduleStatus.Expired, status);
         }
 
         [Fact]
