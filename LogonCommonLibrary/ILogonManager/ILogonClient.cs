@@ -77,7 +77,7 @@ namespace ILogonManager
             this.port = port;
         }
 
-        /// <summary>The service's net.tcp binding (security none, large quotas, no timeouts, reliable session where the runtime has one).</summary>
+        /// <summary>The service's net.tcp binding (security none, large quotas, no receive timeout and the longest send timeout a socket takes, reliable session where the runtime has one).</summary>
         public static NetTcpBinding CreateBinding()
         {
             NetTcpBinding binding = new NetTcpBinding();
@@ -89,7 +89,7 @@ namespace ILogonManager
                 binding.ReliableSession.Enabled = true;
             }
             binding.ReceiveTimeout = TimeSpan.MaxValue;
-            binding.SendTimeout = TimeSpan.MaxValue;
+            binding.SendTimeout = TimeSpan.FromMilliseconds(int.MaxValue);
             binding.ReaderQuotas.MaxDepth = 100;
             binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
             binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
